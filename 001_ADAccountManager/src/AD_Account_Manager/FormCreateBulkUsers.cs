@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using CommonLibrary;
+using GeneralLibrary;
+
+namespace ADAccountManager
+{
+    public partial class FormCreateBulkUsers : FormBase
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AddRecordsByImportCSVMethod()
+        {
+            OpenFileDialog openFileDialog  = new OpenFileDialog();
+            openFileDialog.Title = "Import CSV File - " + CommonVariables.ApplicationName;
+            openFileDialog.Filter = "Omni-Folio Package (*.oip)|*.oip";
+
+            if (DialogResult.OK == openFileDialog.ShowDialog())
+            {
+                var dataTable = GetDataTableFromCSVFile(openFileDialog.FileNames[0], true);
+
+                foreach ( var item in dataTable.Columns)
+                {
+                    DataColumn col = (DataColumn)item;
+                    if (!dgvData.Columns.Contains(col.ColumnName))
+                        AddColumnToGrid(col.ToString(), col.ColumnName);
+                }
+
+                foreach (DataRow dr in dataTable.Rows)
+                {
+                    int rowIdx = dgvData.Rows.Add();
+
+                    foreach (DataGridViewColumn col in dgvData.Columns)
+                    {
+                        if (col.Name != colResult.Name)
+                        {
+                            string value = string.Empty;
+
+                            if (dataTable.Columns.Contains(col.Name))
+                                value = dr[col.Name].ToString();
+
+                            dgvData.Rows[rowIdx].Cells[col.Name].Value =
+                                mgmtSettings.CreationSettings.ResolveMacroFinally ?
+                                value :
+                                ResolveMacrosForRow(dgvData.Rows[rowIdx], col.Name, value);
+                        }
+                        else
+                        {
+                            dgvData.Rows[rowIdx].Cells[col.Name].Value = "";
+                        }
+                    }
+                }
+
+                lblStatus.Text = StringEx.Format(Resources.RecordsCount, dgvData.Rows.Count);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AddRecordOKClicked(object arg)
+        {
+            var dlg = (FormADProperties)arg;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool CheckMacroExistence(out string pwdMsg)
+        {
+            bool result = false;
+            pwdMsg = String.Empty;
+            foreach (DataGridViewRow row in dgvData.Rows)
+            {
+                foreach (DataGridViewCell item in row.Cells)
+                {
+                    result = item.Value.ToString().Contains(Resources.Random) &&
+                             item.Value.ToString().Contains(Resources.BlankPassword);
+                    if (result)
+                    {
+                        item.Selected = true;
+                        dgvData.CurrentCell = item;
+                        break;
+                    }
+                }
+                if (result)
+                    break;
+                else if (objType == ObjectType.AADUser1 && string.IsNullOrEmpty(row.Cells[Resources.AccountPassword].Value.ToString()))
+                {
+                    row.Cells[Resources.AccountPassword].Selected = true;
+                    dgvData.CurrentCell = row.Cells[Resources.AccountPassword];
+                    pwdMsg = Resources.CreateActiveDirectoryUserNoPasswordError;
+                }
+            }
+            return result;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ResolveMacroForAllRows()
+        {
+            foreach (DataGridViewRow row in dgvData.Rows)
+            {
+                foreach (DataGridViewCell item in row.Cells)
+                {
+                    if (item.ColumnIndex > 2)
+                    {
+                        item.Value = ResolveMacrosForRow(row, item.OwningColumn.Name, item.Value.ToString());
+                    }
+                }
+            }
+        }
+    }
+}

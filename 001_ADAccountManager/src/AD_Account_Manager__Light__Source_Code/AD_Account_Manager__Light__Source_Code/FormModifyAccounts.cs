@@ -1,0 +1,244 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Data;
+using System.IO;
+using CommonLibrary;
+using IADMScheduler;
+
+namespace ADAccountManager
+{
+    public partial class FormModifyAccounts : FormBase
+    {
+        #region Controls Events
+
+        private void tsddbModes_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            int mode = this.tsddbModes.DropDownItems.IndexOf(e.ClickedItem);
+            this.tsddbModes.Tag = mode;
+            formProgress = new FormProgress(Messages.INITIALIZING_USER_LIST, false);
+            ObjectType[] objTypes;
+            FormObjectPicker frmAdObjPick;
+            DialogResult dr;
+            bool b;
+            switch (mode)
+            {
+                case 0://Object List                                    
+                    objTypes = new ObjectType[1];
+                    objTypes[0] = objType;
+                    frmAdObjPick = new FormObjectPicker(objTypes, true);
+
+                    if (callChildDialog)
+                        dr = ShowChildDialog(frmAdObjPick);
+                    else
+                        dr = frmAdObjPick.ShowDialog();
+
+                    if (dr == DialogResult.OK)
+                    {
+                        this.bgwAddRecords.RunWorkerAsync(new object[] { mode, frmAdObjPick.SelectedObjects });
+                        formProgress.ShowDialog();
+                    }
+                    break;
+                case 1://Directory Scope
+                    b = this.objType == ObjectType.AdOrgUnit;
+                    if (!b)
+                    {
+                        objTypes = new ObjectType[1] { ObjectType.AdContainer };
+
+                        frmAdObjPick = new FormObjectPicker(objTypes, true);
+
+                        if (callChildDialog)
+                            dr = ShowChildDialog(frmAdObjPick);
+                        else
+                            dr = frmAdObjPick.ShowDialog();
+
+                        if (dr == DialogResult.OK)
+                        {
+                            this.bgwAddRecords.RunWorkerAsync(new object[] { mode, frmAdObjPick.SelectedObjects });
+                            formProgress.ShowDialog();
+                        }
+                    }
+                    break;
+                case 2://Scope
+
+                    FormScopePicker frmScopePicker = new FormScopePicker();
+                    if (callChildDialog)
+                        dr = ShowChildDialog(frmScopePicker);
+                    else
+                        dr = frmScopePicker.ShowDialog();
+
+
+                    if (dr == DialogResult.OK)
+                    {
+                        System.ComponentModel.BackgroundWorker bgw = this.bgwAddRecords;
+                        object[] args = { mode, frmScopePicker.SelectedObject };
+                        bgw.RunWorkerAsync(args);
+                        formProgress.ShowDialog();
+                    }
+                    break;
+                case 3://CSV
+                    ImportCSV();                    
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        private void tsbAddRecords_Click(object sender, EventArgs e)
+        {
+            int index = Convert.ToInt32(this.tsddbModes.Tag.ToString());
+        }
+
+        private void tsddbRelatedConfig_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            int mode = this.tsddbRelatedConfig.DropDownItems.IndexOf(e.ClickedItem);
+            bool b;
+            switch (mode)
+            {
+                case 0://Settings
+                    FormADMgmtSettings frmSettings = new FormADMgmtSettings();
+                    DialogResult dr = frmSettings.ShowDialog();
+                    b = dr != DialogResult.OK;
+                    if (!b)
+                    {
+                        this.mgmtSettings = AdMgmtSettings.ReadADManagerSettings(CurrentSettings.CurrentDomainName);
+                    }
+                    break;
+                case 1://Attributes
+                    FormAttrConfig frmAttrConfig = new FormAttrConfig(objType, false);
+                    frmAttrConfig.ShowDialog();
+                    break;
+                case 2://Macros
+                    FormMacros frmMacros = new FormMacros(false, false);
+                    b = DialogResult.OK != frmMacros.ShowDialog();
+                    if (!b)
+                        InitializeMacrosMenu();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        private void tsbRemove_Click(object sender, EventArgs e)
+        {
+            DataGridViewSelectedRowCollection dataGridViewSelectedRows = this.dgvData.SelectedRows;
+            bool b = dataGridViewSelectedRows.Count <= 0;
+            if (b)
+                return;
+
+            if (DialogResult.OK != MessageBox.Show(Messages.REMOVE_ALL_MODIFIED_RECORDS_QUERY, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
+                return;
+
+            foreach (DataGridViewRow row in this.dgvData.SelectedRows)
+            {
+                this.dgvData.Rows.Remove(row);
+            }
+            this.lblStatus.Text = Messages.TOTAL_RECORDS + this.dgvData.RowCount;
+        }
+
+        private void tsbReset_Click(object sender, EventArgs e)
+        {
+            bool b = DialogResult.OK != MessageBox.Show(Messages.RESET_RECORDS_QUERY, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
+            if (!b)
+            {
+                this.dgvData.Rows.Clear();
+                int count = this.dgvData.Columns.Count - 1;
+                while (count > 3)
+                {
+                    this.dgvData.Columns.RemoveAt(count);
+                    count--;
+                }
+            }
+            this.lblStatus.Text = string.Empty;
+            ShowHideControls(true);
+            colDelete.Visible = true;
+            colEdit.Visible = true;
+            colResult.Visible = false;
+            recordsToBeUpdted.Clear();
+        }
+
+        private void tsbSave_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Filter = Messages.CSV_FILE_FILTER;
+            if (sfd.ShowDialog() == DialogResult.OK)
+            {
+                DataTable dt = new DataTable();
+                foreach (DataGridViewColumn col in this.dgvData.Columns)
+                {
+                    bool b = col.Index <= 1;
+                    if (!b)
+                        dt.Columns.Add(col.HeaderText);
+                }
+
+                foreach (DataGridViewRow row in this.dgvData.Rows)
+                {
+                    bool b = IsTrialVersion && row.Index >= 2;
+                    if (b)
+                    {
+                        MessageBox.Show(Messages.TRIAL_VERSION_EXCESS_OBJECTS, CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        break;
+                    }
+
+                    List<string> data = new List<string>();
+                    foreach (DataGridViewCell cell in row.Cells)
+                    {
+                        b = cell.ColumnIndex <= 1;
+                        if (!b)
+                        {
+                            data.Add(cell.Value.ToString());
+                        }
+                    }
+                    dt.Rows.Add(data.ToArray());
+                }
+                CommonLibrary.Utilities.ConvertTableToCSV(sfd.FileName, dt);
+            }
+        }
+
+        private void tsbUpdate_Click(object sender, EventArgs e)
+        {
+            bool result = this.ValidationBeforeUpdate();
+            if (result)
+            {
+                result = this.CheckMacroExistence();
+                if (result)
+                {
+                    string resolveMacroFinallyMsg;
+                    if (this.mgmtSettings.UpdationSettings.ResolveMacroFinally)
+                        resolveMacroFinallyMsg = Messages.RESOLVE_MACRO_FINALLY_MANUAL;
+                    else
+                        resolveMacroFinallyMsg = Messages.RESOLVE_MACRO_FINALLY_AUTO;
+
+                    result = DialogResult.OK == MessageBox.Show(resolveMacroFinallyMsg, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                    if (!result)
+                        return;
+
+                    ResolveMacroForAllRows();
+
+                    result = DialogResult.OK == MessageBox.Show(Messages.MACROS_RESOLVED_UPDATE_QUERY, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                }
+                else
+                {
+                    result = DialogResult.OK == MessageBox.Show(Messages.UPDATE_RECORDS_QUERY, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                }
+
+                if (result)
+                {
+                    this.colResult.Visible = true;
+                    ShowHideControls(false);
+
+                    formProgress = new FormProgress(Messages.PERFORMING_CHANGES, true);
+                    this.bgwUpdate.RunWorkerAsync();
+                    if (formProgress.ShowDialog() == DialogResult.OK)
+                    {
+                        formProgress.Dispose();
+                        this.tsbContinue.Visible = true;
+                    }
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+namespace ModuleSupport
+{
+	internal partial class ModuleInitializer
+	{
+		private static bool initialized;
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal static void Initialize()
+		{
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public ModuleInitializer()
+		{
+			InitializeInstance(this);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		static ModuleInitializer()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace ADAccountManager
+{
+    public interface IFormBase
+    {
+        DialogResult ShowChildDialog(Form childForm);
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using WelleTor;
+using CommonLibrary;
+using GeneralLib;
+using HelperUtil;
+
+namespace ADAccountManager
+{
+    public partial class FormReport : FormBase
+    {
+        public string Message1;
+
+        private TableLayoutPanel tableLayoutPanel1;
+        private DataGridView dgvData;
+        private BindingNavigator bnFilterOptions;
+        private ToolStripLabel tslReportResult;
+        private ToolStripDropDownButton tsddbScope;
+
+        private CheckBox cbReportProgess;
+
+        private ObjectType objType;
+
+        //progress
+        private FormProgress formProgress;
+        private bool stopped = false;
+        private ProgressDelegate progress;
+
+        private object reportArg = null;
+        private bool refreshClicked = false;
+        private AvailableFilters filterType;
+
+        void bgvFilter_DoWork(object sender, DoWorkEventArgs e)
+        {
+            string filter = (string)tsddbScope.Tag;
+
+            Action action = delegate
+            {
+                tableLayoutPanel1.RowStyles[3].Height = 25f;
+                tableLayoutPanel1.RowStyles[4].Height = 100f;
+                tableLayoutPanel1.RowStyles[5].Height = 0f;
+                dgvData.Visible = true;
+                bnFilterOptions.Visible = true;
+            };
+            Invoke(action);
+
+            AddRecordDelegate setRecord = new AddRecordDelegate(SetRecord);
+            progress = cbReportProgess.Checked ? new ProgressDelegate(SetProgressText) : null;
+
+            if (objType == ObjectType.Mailbox || objType == ObjectType.MailUser || objType == ObjectType.MailContact
+                || objType == ObjectType.DistributionGroup || objType == ObjectType.PublicFolder)
+            {
+                ExchangeReportGeneration(objType, filterType);
+                return;
+            }
+
+            switch (filterType)
+            {
+                case AvailableFilters.UsersInGroup:
+                case AvailableFilters.ComputersInGroup:
+                case AvailableFilters.GroupMembers:
+                case AvailableFilters.NestedGroupMembers:
+                case AvailableFilters.UsersInOU:
+                case AvailableFilters.ComputersInOU:
+                case AvailableFilters.CustomUserReport:
+                case AvailableFilters.CustomGroupReport:
+                case AvailableFilters.GroupsInOU:
+                case AvailableFilters.ContactsInOU:
+                case AvailableFilters.UserGroupMembership:
+                case AvailableFilters.ComputerGroupMembership:
+                case AvailableFilters.GroupMembership:
+                case AvailableFilters.UsersManagedBy:
+                case AvailableFilters.GroupsManagedBy:
+                case AvailableFilters.ComputersManagedBy:
+                case AvailableFilters.DirectReports:
+                case AvailableFilters.UsersByDepartment:
+                case AvailableFilters.UsersByCompany:
+                case AvailableFilters.UsersByTitle:
+                case AvailableFilters.UsersByOffice:
+                case AvailableFilters.UsersByCity:
+                case AvailableFilters.UsersByCountry:
+                case AvailableFilters.UsersCreatedInDays:
+                case AvailableFilters.UsersModifiedInDays:
+                case AvailableFilters.UsersNotLoggedOnInDays:
+                case AvailableFilters.ComputersNotLoggedOnInDays:
+                case AvailableFilters.PasswordExpiresInDays:
+                case AvailableFilters.ObjectsWithPermission:
+                    if (reportArg != null)
+                        ADReportUtil.ExecuteReport(objType, filterType, filter, CurrentSettings.CurrentScope, reportArg, ref progress, setRecord, ref stopped);
+                    break;
+                case AvailableFilters.ADObjectsWithPermissions:
+                    ADReportUtil.GetObjectsPermission(reportArg, ObjectType.FileSystem, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped);
+                    break;
+                case AvailableFilters.SharedPermissions:
+                    if (reportArg != null)
+                        ADReportUtil.GetComputerSharesPermissions(reportArg, objType, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped);
+                    break;
+                case AvailableFilters.NonInheritablePermissions:
+                    ADReportUtil.GetNonInheritableObjects(filter, objType, AvailableFilters.NonInheritablePermissions, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped); 
+                    break;
+                case AvailableFilters.NonInheritedPermissions:
+                    ADReportUtil.GetNonInheritedComputerShares(reportArg, objType, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped); 
+                    break;
+                case AvailableFilters.FileShares:
+                    ADReportUtil.GetComputerShares(reportArg, CurrentSettings.CurrentScope, objType, ref progress, setRecord, ref stopped);
+                    break;
+                default:
+                    reportArg = null;
+                    ADReportUtil.ExecuteReport(objType, filterType, filter, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped);
+                    break;
+            }
+        }
+
+        private void UpdateReportStatus(ObjectType objType, AvailableFilters filterType, bool interrupted)
+        {
+            tslReportResult.ForeColor = SystemColors.ControlText;
+            if (!interrupted)
+            {
+                string message = dgvData.RowCount == 0 ? "No records found." : string.Format("{0} records found.", dgvData.RowCount);
+                tslReportResult.Text = message;
+                this.Message1 = message;
+            }
+            FormMain.DisplayMessage1(tslReportResult.Text);
+        }
+
+        void bgvFilter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            UpdateReportStatus(objType, filterType, stopped); 
+            formProgress.HideProgressBar();
+            dgvData.ClearSelection();
+            refreshClicked = false;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace CommonLibrary
+{
+    public class DisplaySettings
+    {
+        public FiltersDisplayView FilterView;
+        public bool ShowLogoToolbar;
+        public BELLARIAThemes Theme;
+        
+        public DisplaySettings()
+        {
+            FilterView = FiltersDisplayView.Row;
+            ShowLogoToolbar = true;
+        }
+    }
+}

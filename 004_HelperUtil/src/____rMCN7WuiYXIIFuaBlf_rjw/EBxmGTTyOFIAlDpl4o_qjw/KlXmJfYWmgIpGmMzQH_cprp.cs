@@ -1,0 +1,6 @@
+namespace HelperUtil
+{
+	public partial class ADReportUtil
+	{
+	}
+}
