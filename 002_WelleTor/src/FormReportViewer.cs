@@ -78,7 +78,7 @@ namespace WelleTor
             reportViewer1.Reset();
             reportViewer1.LocalReport.LoadReportDefinition(m_rdl);
 
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("DataSet1", exportParameter.tableDataSource));
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("MyData", exportParameter.tableDataSource));
             reportViewer1.RefreshReport();
         }
 
@@ -88,7 +88,7 @@ namespace WelleTor
             {
                 if ((extension.Name.ToLower() == "excel"))
                 {
-                    renderingExts[extension.Name.ToLower()] = extension;
+                    renderingExts["xls"] = extension;
                 }
                 else if ((extension.Name.ToLower() == "image"))
                 {

@@ -14,6 +14,12 @@ namespace ADAccountManager
             InitializeComponent();
         }
 
+        public FormFullScreen(Control ctrl)
+            : this()
+        {
+            this.ctrl = ctrl;
+        }
+
         private void FormFullScreen_Load(object sender, EventArgs e)
         {
             if (ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eiHO8S4Gj(768))
@@ -34,9 +40,8 @@ namespace ADAccountManager
                         data[cell.OwningColumn.HeaderText] = Convert.ToString(cell.Value);
                     }
 
-                    UCReportDetails details = new UCReportDetails();
+                    Panel details = LoadDetails(data);
                     panel.Controls.Add(details, 0, count);
-                    details.LoadDetails(data);
                     details.Dock = DockStyle.Fill;
                     count = count + 1;
                 }

@@ -81,7 +81,7 @@ namespace ADAccountManager
             scheduler.ScheType = GetTriggerType();
 
             ADMSchedule content = GetTargetAndGenaralFromUI();
-            scheduler.TargetStr = content.ToString();
+            scheduler.TargetStr = content.GetXmlStringFromInstance();
 
             return success;
         }
@@ -106,7 +106,7 @@ namespace ADAccountManager
 
         private void FormNewSchedule_Load(object sender, EventArgs e)
         {
-            bool flag = CurrentSettings.MailSettings != null;
+            bool flag = CurrentSettings.MailServerSettings != null;
 
             if (flag)
                 return;

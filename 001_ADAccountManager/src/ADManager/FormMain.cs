@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.DirectoryServices;
 using System.DirectoryServices.ActiveDirectory;
-using System.Management.Automation;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Security.Principal;
@@ -13,7 +12,6 @@ using System.Security.AccessControl;
 using GeneralLib;
 using System.Security.Cryptography;
 using CommonLibrary;
-using ASNExports;
 
 namespace ADAccountManager
 {
@@ -51,7 +49,7 @@ namespace ADAccountManager
 
             string clickedDomain = e.Argument.ToString();
             string message = null;
-            DomainSettings settings = (DomainSettings)loadSettings();
+            DomainSettings settings = (DomainSettings)DomainSettings.Load();
             ScopeManagement scope = settings.Scopes.Find(s => string.Equals(s.DomainName, clickedDomain, StringComparison.InvariantCultureIgnoreCase));
 
             if (string.Equals(tsddbDomains.Text, clickedDomain, StringComparison.InvariantCultureIgnoreCase))
@@ -210,7 +208,7 @@ namespace ADAccountManager
         }
         public void DoLoadWork()
         {
-            DomainSettings settings = (DomainSettings)loadSettings();
+            DomainSettings settings = (DomainSettings)DomainSettings.Load();
             foreach (ScopeManagement sm in settings.Scopes)
             {
                 domains.Add(sm.DomainName);

@@ -15,6 +15,13 @@ namespace ADAccountManager
         private PictureBox pbWait;
         private ASNProgressBar apbProgress;
 
+        public FormProgress(string text, bool showStop)
+        {
+            InitializeComponent();
+            SetProgressText = text;
+            ShowStop = showStop;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

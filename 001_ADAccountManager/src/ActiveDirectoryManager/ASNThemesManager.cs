@@ -10,12 +10,32 @@ namespace ADAccountManager
         {
             this.theme = theme;
         }
+        private ASNThemes Scheme
+        {
+            get
+            {
+                switch (theme)
+                {
+                    case ASNThemes.Default:
+                    case ASNThemes.Red:
+                        return ASNThemes.Tomato;
+                    case ASNThemes.Gray:
+                        return ASNThemes.WhiteSmoke;
+                    case ASNThemes.Blue:
+                        return ASNThemes.Ocean;
+                    case ASNThemes.Green:
+                        return ASNThemes.OceanDark;
+                    default:
+                        return theme;
+                }
+            }
+        }
         public Color ButtonBackColor
         {
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#DDE1E6");
@@ -42,7 +62,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#336699");
@@ -69,7 +89,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#336699");
@@ -96,7 +116,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#336699");
@@ -123,7 +143,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#336699");
@@ -150,7 +170,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#71A2F1");
@@ -177,7 +197,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#71A2F1");
@@ -204,7 +224,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#71A2F1");
@@ -231,7 +251,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = Color.Maroon;
@@ -258,7 +278,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#EBF2FF");
@@ -285,7 +305,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#DDE1E6");
@@ -312,7 +332,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#000814");
@@ -339,7 +359,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#AAB4C8");
@@ -366,7 +386,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#3E629E");
@@ -393,7 +413,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#71A2F1");
@@ -420,7 +440,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#0353A4");
@@ -447,7 +467,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#EBF2FF");
@@ -474,7 +494,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#71A2F1");
@@ -501,7 +521,7 @@ namespace ADAccountManager
             get
             {
                 Color result;
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         result = FormBase.StringToColor("#E7DDFF");
@@ -529,7 +549,7 @@ namespace ADAccountManager
             {
                 Dictionary<int, Color> dictionary;
                 dictionary = new Dictionary<int, Color>();
-                switch (theme)
+                switch (Scheme)
                 {
                     case ASNThemes.WhiteSmoke:
                         dictionary[0] = FormBase.StringToColor("#a3e635");

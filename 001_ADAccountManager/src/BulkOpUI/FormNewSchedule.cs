@@ -171,7 +171,7 @@ namespace ADAccountManager
         {
             this.tbScheduleName.Text = this.scheduler.ScheduleName;
 
-            var target = (ADMSchedule)JsonUtility.FromJson(this.scheduler.TargetStr, typeof(ADMSchedule));
+            var target = ADMSchedule.GetInstanceFromXmlStr(this.scheduler.TargetStr);
 
             this.tbSubject.Text = target.MailSubject;
 

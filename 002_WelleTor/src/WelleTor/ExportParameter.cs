@@ -39,7 +39,8 @@ namespace WelleTor
 			set
 			{
 				pagesize = value;
-				IEnumerator enumerator = new PrinterSettings().PaperSizes.GetEnumerator();
+				IEnumerator enumerator;
+				try { enumerator = new PrinterSettings().PaperSizes.GetEnumerator(); } catch (InvalidPrinterException) { return; }
 				try
 				{
 					while (enumerator.MoveNext())

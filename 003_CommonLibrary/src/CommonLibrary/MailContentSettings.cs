@@ -40,7 +40,7 @@ namespace CommonLibrary
                 {
                     var mc = new MailContentPars();
                     mc.Subject = (xmc.Element("Subject") ?? new XElement("Subject", "")).Value;
-                    mc.NotifyOption = Enum.TryParse((xmc.Element("NotifyOption") ?? new XElement("NotifyOption", NotificationOptions.Both)).Value, out mc.NotifyOption) ? mc.NotifyOption : NotificationOptions.Both;
+                    mc.NotifyOption = Enum.TryParse((xmc.Element("NotifyOption") ?? new XElement("NotifyOption", NotificationOptions.Optional)).Value, out mc.NotifyOption) ? mc.NotifyOption : NotificationOptions.Optional;
                     mc.AdAction = Enum.TryParse((xmc.Element("AdAction") ?? new XElement("AdAction", ADAction.Reset)).Value, out mc.AdAction) ? mc.AdAction : ADAction.Reset;
                     mc.Content = (xmc.Element("Content") ?? new XElement("Content", "")).Value;
                     s.MailContents.Add(mc);

@@ -4,7 +4,6 @@ using System.DirectoryServices.ActiveDirectory;
 using System.DirectoryServices;
 using System.IO;
 using System.Linq;
-using System.Management.Automation;
 using System.Security.AccessControl;
 using CommonLibrary;
 using GeneralLib;
@@ -40,7 +39,7 @@ namespace HelperUtil
             GetDefaultReportColumns(objType).Keys.ToList();
 
             List<string> memberSidList = ServiceHelpUtil.GetObjectMembershipsAsSids(input, scopeMgmt);
-            string basePath = string.Format(Constants.UncPrefix, net1Grp);
+            string basePath = string.Format("WinNT://{0}/LanmanServer", net1Grp);
 
             DirectoryEntry dirEntry = scopeMgmt == null ? new DirectoryEntry(basePath) : new DirectoryEntry(basePath, scopeMgmt.Username, scopeMgmt.Password);
 

@@ -99,7 +99,7 @@ namespace HelperUtil
                     foreach (ActiveDirectoryAccessRule ar in ent.ObjectSecurity.GetAccessRules(true, true, typeof(NTAccount)))
                     {
                         Permission p;
-                        p = GetObjectAccessRule(ar, scopeMgmt);
+                        p = GetPermissionList(ar, scopeMgmt);
                         Permissions.Rows.Add(p.Name, p.AccessCtrlType, p.ActiveDirectoryRights, p.ApplyTo, p.Inherited);
                     }
                 }
@@ -130,7 +130,7 @@ namespace HelperUtil
             rules = dirSec.GetAccessRules(true, true, typeof(NTAccount));
             foreach (FileSystemAccessRule ar in rules)
             {
-                var perm = GetNTFSAccessRule(ar, scopeMgmt);
+                var perm = GetFilePermissionList(ar, scopeMgmt);
                 if (FileEntry.ExcludeFilesystemPermissions.IndexOf(perm.FileRights.ToString()) < 0)
                     Permissions.Rows.Add(perm.Name, perm.AccessCtrlType, perm.FileRights, perm.ApplyTo, perm.Inherited);
             }
@@ -172,7 +172,7 @@ namespace HelperUtil
                     int i = 0;
                     while (i < ACL_INFO.AceCount)
                     {
-                        var perm = GetSharePermission(pSD, i, scope);
+                        var perm = GetSharePermissionList(pSD, i, scope);
                         Permissions.Rows.Add(perm.Name, perm.AccessCtrlType, perm.FileRights, perm.ApplyTo);
                         i += 1;
                     }

@@ -168,7 +168,7 @@ namespace HelperUtil
                 {
                     str += "(" + attr + ">=)";
                 }
-                else if (opt.Equals(CommonLibrary.SearchMode.ExactMatch.ToString()))
+                else if (opt.Equals(CommonLibrary.SearchMode.Equals.ToString()))
                 {
                     str += "(" + attr + "~:=)";
                 }

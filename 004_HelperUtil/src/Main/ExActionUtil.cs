@@ -16,9 +16,6 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CommonLibrary;
-using GeneralLib.DatabaseUtil;
-using GeneralLib.LogUtil;
-using CommonLibrary.Properties;
 using GeneralLib.FileUtil;
 
 namespace HelperUtil

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.DirectoryServices;
 using System.Collections.Generic;
-using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using System.Security.Principal;
 using CommonLibrary;
 
@@ -21,7 +19,7 @@ namespace HelperUtil
             var defaultReportColumns = new Dictionary<string, string>();
             switch (objType)
             {
-                case ObjectType.user:
+                case ObjectType.User:
                     defaultReportColumns["displayName"] = "Account Display Name";
                     defaultReportColumns["sAMAccountName"] = "NT Name";
                     defaultReportColumns["principalName"] = "User Principal Name";
@@ -31,20 +29,20 @@ namespace HelperUtil
                     defaultReportColumns["userCertificate"] = "PKI Certificate";
                     defaultReportColumns["department"] = "Department";
                     break;
-                case ObjectType.computer:
+                case ObjectType.Computer:
                     defaultReportColumns["displayName"] = "Account Display Name";
                     defaultReportColumns["sAMAccountName"] = "NT Name";
                     defaultReportColumns["dNSHostName"] = "DNS Host Name";
                     defaultReportColumns["userCertificate"] = "PKI Certificate";
                     break;
-                case ObjectType.group:
+                case ObjectType.Group:
                     defaultReportColumns["displayName"] = "Account Display Name";
                     defaultReportColumns["sAMAccountName"] = "NT Name";
                     defaultReportColumns["group_member"] = "Member Of Group";
                     defaultReportColumns["groupType"] = "Group Type";
                     defaultReportColumns["mail"] = "E-mail Address";
                     break;
-                case ObjectType.contact:
+                case ObjectType.Contact:
                     defaultReportColumns["displayName"] = "Account Display Name";
                     defaultReportColumns["mail"] = "E-mail Address";
                     defaultReportColumns["company"] = "Company";
@@ -52,13 +50,13 @@ namespace HelperUtil
                     defaultReportColumns["department"] = "Department";
                     defaultReportColumns["title"] = "Job Title";
                     break;
-                case ObjectType.ou:
+                case ObjectType.OrganizationalUnit:
                     defaultReportColumns["ou"] = "Name";
                     defaultReportColumns["description"] = "Description";
                     defaultReportColumns["whenCreated"] = "Date Created";
                     defaultReportColumns["whenChanged"] = "Last Modified";
                     break;
-                case ObjectType.gpo:
+                case ObjectType.GroupPolicyContainer:
                     defaultReportColumns["displayName"] = "Name";
                     defaultReportColumns["whenChanged"] = "Last Modified";
                     defaultReportColumns["accountdisabled"] = "Account Disabled";
@@ -99,7 +97,7 @@ namespace HelperUtil
                     defaultReportColumns["trustatTRIBUTES"] = "Trust Type";
                     defaultReportColumns["whenCreated"] = "Date Created";
                     break;
-                case ObjectType.printer:
+                case ObjectType.printQueue:
                     defaultReportColumns["displayName"] = "Name";
                     defaultReportColumns["printerName"] = "Printer Name";
                     defaultReportColumns["serverName"] = "Server Name";
@@ -113,14 +111,14 @@ namespace HelperUtil
                     defaultReportColumns["description"] = "Description";
                     defaultReportColumns["managedBy"] = "Managed By";
                     break;
-                case ObjectType.domain:
+                case ObjectType.Domain:
                     defaultReportColumns["displayName"] = "Name";
                     defaultReportColumns["dnsRoot"] = "DNS Name";
                     defaultReportColumns["msDS-Behavior-Version"] = "Functional Level";
                     defaultReportColumns["whenCreated"] = "Date Created";
                     defaultReportColumns["whenChanged"] = "Last Modified";
                     break;
-                case ObjectType.any:
+                case ObjectType.All:
                     defaultReportColumns["displayName"] = "Account Display Name";
                     defaultReportColumns["sAMAccountName"] = "NT Name";
                     defaultReportColumns["objectClass"] = "Account Type";

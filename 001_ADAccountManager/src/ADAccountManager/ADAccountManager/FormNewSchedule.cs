@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CommonLibrary.Locale;
-using GeneralLib.SchedulerService;
 using GeneralLib.SchedulerUtil;
 namespace ADAccountManager
 {

@@ -7,7 +7,6 @@ namespace ADAccountManager
     using System.Windows.Forms;
     using System.Collections.Generic;
     using HelperUtil;
-    using HelperLib;
 
     public partial class FormMain : FormBase
     {

@@ -173,7 +173,7 @@ namespace ADAccountManager
             for (int i = 0; i < lst.Length; i++)
             {
                 string item = lst[i];
-                dates.Add(int.Parse(item.Trim()));
+                dates.Add(int.Parse(item.Split('(', ':').Last().Trim()));
             }
             return dates;
         }
@@ -188,7 +188,7 @@ namespace ADAccountManager
             for (int i = 0; i <= strWeeks.Length - 1; i++)
             {
                 str = strWeeks[i];
-                MonthlyWeeks weeks = (MonthlyWeeks)Enum.Parse(typeof(MonthlyWeeks), str.Trim());
+                MonthlyWeeks weeks = (MonthlyWeeks)Enum.Parse(typeof(MonthlyWeeks), str.Split('(', ':').Last().Trim());
                 monthWeeksCode += (int)weeks;
             }
             return monthWeeksCode;

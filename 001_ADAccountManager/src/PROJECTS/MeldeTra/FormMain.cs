@@ -1,10 +1,6 @@
-using ADAccountManager.Helpers;
 using System.Windows.Forms;
-using ADAccountManager.UI;
 using System.Diagnostics;
 using System.Threading;
-using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using System.DirectoryServices;
 using System.Diagnostics.CodeAnalysis;
 using System.Timers;
@@ -39,8 +35,8 @@ namespace ADAccountManager
         {
             if (disposing)
             {
-                if (br != null)
-                    br.Dispose();
+                if (components != null)
+                    components.Dispose();
             }
             base.Dispose(disposing);
         }

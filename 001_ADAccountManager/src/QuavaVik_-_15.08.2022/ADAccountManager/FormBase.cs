@@ -18,7 +18,7 @@ using GeneralLib;
 
 namespace ADAccountManager
 {
-    public class FormBase : Form
+    public partial class FormBase : Form, IFormBase
     {
         protected System.ComponentModel.IContainer components;
 
@@ -473,6 +473,9 @@ namespace ADAccountManager
             r = 0;
             g = 0;
             b = 0;
+            colorCode = colorCode.TrimStart('#');
+            if (!System.Text.RegularExpressions.Regex.IsMatch(colorCode, "^[0-9A-Fa-f]{6}$"))
+                return Color.FromName(colorCode);
             r = int.Parse(colorCode.Substring(0, 2), NumberStyles.AllowHexSpecifier);
             g = int.Parse(colorCode.Substring(2, 2), NumberStyles.AllowHexSpecifier);
             b = int.Parse(colorCode.Substring(4, 2), NumberStyles.AllowHexSpecifier);

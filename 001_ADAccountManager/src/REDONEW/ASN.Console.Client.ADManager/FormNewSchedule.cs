@@ -1,16 +1,9 @@
 using System;
-using System.Management.Automation;
 using System.Windows.Forms;
-using ADAccountManager.EventArgs;
 using CommonLibrary;
-using GeneralLib.ADQuery;
-using GeneralLib.UI;
 using GeneralLib.SchedulerUtil;
 using IADMScheduler;
-using ADAccountManager.Helpers;
-using GeneralLib.Data.Report;
 using WelleTor;
-using ADAccountManager.Util;
 using GeneralLib.Install;
 
 namespace ADAccountManager
@@ -98,7 +91,7 @@ namespace ADAccountManager
             int index = dgvReports.Rows.Add();
             dgvReports.Rows[index].Cells[1].Tag = ucReportNew.SelectedObjectType;
             dgvReports.Rows[index].Cells[1].Value = CurrentSettings.ObjectTypesDisplayNames[ucReportNew.SelectedObjectType];
-            dgvReports.Rows[index].Cells[5].Value = ucReportNew.SelectedScope;
+            dgvReports.Rows[index].Cells[5].Value = ucReportNew.SelectedFileType;
             dgvReports.Rows[index].Cells[2].Value = ucReportNew.SelectedReport.Value;
             dgvReports.Rows[index].Cells[2].Tag = ucReportNew.SelectedReport.Key;
             dgvReports.Rows[index].Cells[3].Value = ucReportNew.SelectedDomain;

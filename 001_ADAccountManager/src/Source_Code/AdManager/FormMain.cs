@@ -10,7 +10,6 @@ namespace ADAccountManager
 {
     public partial class FormMain : ADAccountManager.FormBase
     {
-        delegate void DelClickedOption();
         #region Control Events
 
         private void rbRegister_CheckedChanged(object sender, EventArgs e)
@@ -120,7 +119,7 @@ namespace ADAccountManager
         private void tsbAbout_Click(object sender, EventArgs e)
         {
             AboutBox1 aboutBox = new AboutBox1();
-            ShowDialog(this, aboutBox);
+            ShowChildDialog(this, aboutBox);
         }
 
         private void tsddbDomains_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)

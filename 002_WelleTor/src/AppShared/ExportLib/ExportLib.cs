@@ -111,7 +111,7 @@ namespace WelleTor
             reportViewer1.LocalReport.LoadReportDefinition(m_rdl);
 
             reportViewer1.LocalReport.DataSources.Add(
-                new ReportDataSource("aiCoeSql", (DataTable)this.exportParameter.tableDataSource)); 
+                new ReportDataSource("MyData", (DataTable)this.exportParameter.tableDataSource)); 
             
             reportViewer1.RefreshReport();
         }
@@ -127,16 +127,24 @@ namespace WelleTor
               {
                   if (extension.Name.ToLower() == "csv")
                   {
-                      renderingExts["CSV"] = extension;
+                      renderingExts["csv"] = extension;
                       continue;
                   }
                   else if (extension.Name.ToLower() == "pdf")
                   {
-                      renderingExts["PDF"] = extension;
+                      renderingExts["pdf"] = extension;
                   }
                   else if (extension.Name.ToLower() == "html")
                   {
                       renderingExts[extension.Name.ToLower()] = extension;
+                  }
+                  else if (extension.Name.ToLower() == "excel")
+                  {
+                      renderingExts["xls"] = extension;
+                  }
+                  else if (extension.Name.ToLower() == "word")
+                  {
+                      renderingExts["doc"] = extension;
                   }
               }
           }

@@ -36,6 +36,8 @@ namespace CommonLibrary
 
        public static ScopeManagement CurrentScope;
 
+       public static string CurrentLogonName { get { return CurrentScope != null ? CurrentScope.Username : Environment.UserName; } }
+
        public static string LocalDomainName = string.Empty;
 
        private static Dictionary<ObjectType, string> objectTypesDisplayNames;

@@ -40,104 +40,104 @@ namespace CommonLibrary
         /// <summary>
         /// Отностительный путь для директории с конфигурационными файлами настройки свойств атрибутов.
         /// </summary>
-        public static readonly string PropertyFilesDirName = @"config\cfg";
+        public static readonly string PropertyFilesDirName = @"config\cfg".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Отностительный путь для директории с конфигурационными файлами настройки свойств атрибутов по умолчанию.
         /// </summary>
-		public static readonly string DefaultPropertyFilesDirName = @"default-config\cfg";
+		public static readonly string DefaultPropertyFilesDirName = @"default-config\cfg".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Отностительный путь для директории с конфигурационными файлами настройки колонок.
         /// </summary>
-        public static readonly string ColumnsDirName = @"config\Columns";
+        public static readonly string ColumnsDirName = @"config\Columns".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Отностительный путь для директории с конфигурационными файлами настройки колонок по умолчанию.
         /// </summary>
-        public static readonly string DefaultColumnsDirName = @"default-config\Columns";
+        public static readonly string DefaultColumnsDirName = @"default-config\Columns".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Отностительный путь для директории с конфигурационными файлами создания объектов в AD.
         /// </summary>
-        public static readonly string ADObjectsCreateTemplateDirName = @"config\CreateTemplates";
+        public static readonly string ADObjectsCreateTemplateDirName = @"config\CreateTemplates".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Отностительный путь для директории с конфигурационными файлами создания объектов в AD по умолчанию.
         /// </summary>
-        public static readonly string DefaultADObjectsCreateTemplateDirName = @"default-config\CreateTemplates";
+        public static readonly string DefaultADObjectsCreateTemplateDirName = @"default-config\CreateTemplates".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Отностительный путь для файла с конфигурацией доменов.
         /// </summary>
-        public static readonly string DomainSettingsFileName = @"config\DomainSettings.xml";
+        public static readonly string DomainSettingsFileName = @"config\DomainSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с кодами стран.
         /// </summary>
-        public static readonly string CountryCodesFileName = @"config\CountryCodes.xml";
+        public static readonly string CountryCodesFileName = @"config\CountryCodes.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Отностительный путь для файла настроек копирования.
         /// </summary>
-        public static string GetCopyAttrsXmlFileName = @"config\CopyAttrsMap.xml";
+        public static string GetCopyAttrsXmlFileName = @"config\CopyAttrsMap.xml".Replace('\\', Path.DirectorySeparatorChar);
 
-        public static readonly string DashboardFileName = @"config\Dashboard.xml";
+        public static readonly string DashboardFileName = @"config\Dashboard.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с общими настройками.
         /// </summary>
-        public static readonly string ADMgmtSettingsFileName = @"config\ADMgmtSettings.xml";
+        public static readonly string ADMgmtSettingsFileName = @"config\ADMgmtSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с конфигурацией почтового сервера.
         /// </summary>
-        public static readonly string MailServerConfigurationFileName = @"config\MailServerConfiguration.xml";
+        public static readonly string MailServerConfigurationFileName = @"config\MailServerConfiguration.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с настройками поиска.
         /// </summary>
-        public static readonly string SearchSettingsFileName = @"config\SearchSettings.xml";
+        public static readonly string SearchSettingsFileName = @"config\SearchSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с настройками поиска по умолчанию.
         /// </summary>
-        public static readonly string DefaultSearchSettingsFileName = @"default-config\SearchSettings.xml";
+        public static readonly string DefaultSearchSettingsFileName = @"default-config\SearchSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с шаблонами сообщений.
         /// </summary>
-        public static readonly string MailContentSettingsFileName = @"config\MailContentSettings.xml";
+        public static readonly string MailContentSettingsFileName = @"config\MailContentSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с шаблонами сообщений по умолчанию.
         /// </summary>
-        public static readonly string DefaultMailContentSettingsFileName = @"default-config\MailContentSettings.xml";
+        public static readonly string DefaultMailContentSettingsFileName = @"default-config\MailContentSettings.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с настройками макросов.
         /// </summary>
-        public static readonly string MacroMgmtFileName = @"config\MacroManagement.xml";
+        public static readonly string MacroMgmtFileName = @"config\MacroManagement.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с настройками макросов по умолчанию.
         /// </summary>
-        public static readonly string DefaultMacroManagementFileName = @"default-config\MacroManagement.xml";
+        public static readonly string DefaultMacroManagementFileName = @"default-config\MacroManagement.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с действиями макросов.
         /// </summary>
-        public static readonly string MacroActionsFileName = @"default-config\MacroActions.xml";
+        public static readonly string MacroActionsFileName = @"default-config\MacroActions.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с действиями макросов по умолчанию.
         /// </summary>
-        public static readonly string DefaultMacroActionsFileName = @"default-config\MacroActions.xml";
+        public static readonly string DefaultMacroActionsFileName = @"default-config\MacroActions.xml".Replace('\\', Path.DirectorySeparatorChar);
 
 		/// <summary>
 		/// Имя файла с лицензиями.
 		/// </summary>
-		public static readonly string LicensesXmlFileName = @"default-config\licenses.xml";
+		public static readonly string LicensesXmlFileName = @"default-config\licenses.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         private static Dictionary<string, string> countryCodesMapping;
 
@@ -160,6 +160,10 @@ namespace CommonLibrary
         /// Имя сервиса (для отображения в интерфейсе)
         /// </summary>
         public static readonly string WindowsServiceDisplayName = @"ADMgmt Report Sender windows service";
+
+        public static readonly string ScheduleStartMsg = "The scheduler service \"ADMgmt Report Sender\" is not running. Please start the service and save the schedule again.";
+        public static readonly string scheduler_Inip = "127.0.0.1";
+        public static int Schedulerport { get { return File.Exists(ServiceSettingsXmlFilePath) ? ((int?)System.Xml.Linq.XElement.Load(ServiceSettingsXmlFilePath).Attribute("ADManagerPort") ?? 8884) : 8884; } }
 
         /// <summary>
         /// Путь к директории исполняемой сборки.
@@ -244,7 +248,7 @@ namespace CommonLibrary
         /// <summary>
         /// Путь к файлу с mapping'ом.
         /// </summary>
-        public static string GetLdapMapFilePath { get { return Path.Combine(GetConfigDirectory, String.Format(@"config\ColumnsMap.xml", GeneralLanguages.eCultures.GetCultureInfo().TwoLetterISOLanguageName)); } }
+        public static string GetLdapMapFilePath { get { return Path.Combine(GetConfigDirectory, String.Format(@"config\ColumnsMap.xml", GeneralLanguages.eCultures.GetCultureInfo().TwoLetterISOLanguageName).Replace('\\', Path.DirectorySeparatorChar)); } }
 
         /// <summary>
         /// Путь к файлу с общими настройками.

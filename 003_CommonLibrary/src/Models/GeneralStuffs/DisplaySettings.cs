@@ -4,7 +4,7 @@ namespace CommonLibrary
     {
         public FiltersDisplayView FilterView;
         public bool ShowLogoToolbar;
-        public BELLARIAThemes Theme;
+        public ASNThemes Theme;
         
         public DisplaySettings()
         {

@@ -50,7 +50,7 @@ namespace HelperUtil
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static LicStatus IsValidLicense(LicenseInfo licenseDetails, out string message)
     {
-      var status = LicStatus.UndefinedState;
+      var status = LicStatus.Invalid;
 
       message = string.Empty;
       string regLic = string.Empty;
@@ -76,7 +76,7 @@ namespace HelperUtil
           if ((trialEndDate.Equals(DateTime.Now) || trialEndDate > DateTime.Now) && installDate <= DateTime.Now)
           {
             message = Resource.GetMessageString("RTAPP_EVAL_DAYS_LEFT", (trialEndDate.Date - DateTime.Now.Date).Days);
-            return LicStatus.Ok;
+            return LicStatus.Trial;
           }
 
           message = Resource.GetMessageString("RTAPP_EVAL_EXPIRED", trialEndDate.ToLongDateString());
@@ -90,11 +90,11 @@ namespace HelperUtil
           if (licenseDetails.NoOfLics != 0)
           {
             message = Resource.GetMessageString("RESTRICTED_LIC_EXPIRED");
-            return LicStatus.RestrictedLicenseInvalid;
+            return LicStatus.Expired;
           }
 
           message = Resource.GetMessageString("RTAPP_EXPIRED_LIC");
-          return LicStatus.LicenseExpired;
+          return LicStatus.Expired;
         }
 
         if (DateTime.Now.Date < validFromDate.Date)
@@ -102,17 +102,17 @@ namespace HelperUtil
           if (licenseDetails.NoOfLics != 0)
           {
             message = Resource.GetMessageString("RESTRICTED_LIC_NOT_YET_VALID", validFromDate.ToString());
-            return LicStatus.RestrictedLicenseInvalid;
+            return LicStatus.Expired;
           }
 
           message = Resource.GetMessageString("LIC_NOT_YET_VALID", validFromDate.ToString());
-          return LicStatus.LicenseExpired;
+          return LicStatus.Expired;
         }
 
         if (licenseDetails.NoOfLics == 0)
         {
           // Non-restricted license
-          status = LicStatus.Licensed;
+          status = LicStatus.Valid;
           if (!string.Equals(CommonLibrary.CurrentSettings.CurrentDomainName, licenseDetails.DomainName, StringComparison.InvariantCultureIgnoreCase))
           {
             ScopeManagement currentDomain =
@@ -122,11 +122,11 @@ namespace HelperUtil
               if (string.IsNullOrWhiteSpace(licenseDetails.DomainName))
               {
                 message = Resource.GetMessageString("LICENSE_NO_LICENSE_INFORMATION");
-                return LicStatus.UndefinedState;
+                return LicStatus.Invalid;
               }
 
               message = string.IsNullOrEmpty(message) ? Resource.GetMessageString("SCOPE_NOT_FOUND_TERM", licenseDetails.DomainName) : message;
-              return LicStatus.UndefinedState;
+              return LicStatus.Invalid;
             }
 
             if ((CommonLibrary.CurrentSettings.CurrentScope == null) || !string.Equals(CommonLibrary.CurrentSettings.CurrentScope.DomainName, currentDomain.DomainName, StringComparison.InvariantCultureIgnoreCase))
@@ -135,7 +135,7 @@ namespace HelperUtil
               if (!ServiceHelpUtil.CheckScopeStatus(currentDomain, out message, out connectedDC))
               {
                 message = string.IsNullOrEmpty(message) ? Resource.GetMessageString("SCOPE_COULD_NOT_CONNECT_TERM", licenseDetails.DomainName) : message;
-                return LicStatus.UndefinedState;
+                return LicStatus.Invalid;
               }
 
               currentDomain.ConnectedDC = connectedDC;
@@ -192,16 +192,16 @@ namespace HelperUtil
         if (!connected)
         {
           message = string.IsNullOrEmpty(message) ? Resource.GetMessageString("SCOPE_NOT_FOUND_TERM", licenseDetails.DomainName) : message;
-          return LicStatus.UndefinedState;
+          return LicStatus.Invalid;
         }
 
         if (domainCount > licenseDetails.NoOfLics)
         {
           message = Resource.GetMessageString("FREE_DOMAIN_LICENSE_EXCEEDED", (domainCount - licenseDetails.NoOfLics));
-          return LicStatus.LicenseExceeded;
+          return LicStatus.CountExceeded;
         }
 
-        status = LicStatus.RestrictedLicensed;
+        status = LicStatus.Valid;
         if (DateTime.Now > validToDate.AddDays(-5))
         {
           message = Resource.GetMessageString("LICENSE_EXPIRES_ONLY_FEW_DAYS", (validToDate - DateTime.Now).Days);
@@ -243,7 +243,7 @@ namespace HelperUtil
           key = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
         }
 
-        var regKey = key.OpenSubKey(@"Software\DataMods");
+        var regKey = key.OpenSubKey(@"Software\ADSecurity\Setting\ClassPaths");
         if (regKey != null)
         {
           lPath = regKey.GetValue("").ToString();
@@ -323,7 +323,7 @@ namespace HelperUtil
           key = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
         }
 
-        var regKey = key.OpenSubKey(@"Software\DataMods", true);
+        var regKey = key.OpenSubKey(@"Software\ADSecurity\Setting\ClassPaths", true);
         if (regKey != null)
         {
           regKey.SetValue("DataMod2", PasswordUtil.GetEncryptPasswordString((string)value));

@@ -14,30 +14,30 @@ namespace HelperUtil
             string query = string.Empty;
             switch (objType)
             {
-                case ObjectType.TARGETED_OBJECT_MAILBOXES:
+                case ObjectType.Exch_MailBox:
                     query = @"(&(msExchRecipientDisplayType=1073741824)(!(Name=SystemMailbox*))(!(msExchRecipientTypeDetails=17179869184))(!(msExchRecipientDisplayType=536870912))(!(sAMAccountName=SM_*)){0})";
                     break;
-                case ObjectType.MAIL_CONTACTS:
+                case ObjectType.Exch_Contact:
                     query = @"(&(objectCategory=Person)(objectClass=contact){0})";
                     break;
-                case ObjectType.DISTRIBUTION_LISTS:
+                case ObjectType.Exch_DistList:
                     query = @"(&(objectCategory=Group)(objectClass=group){0})";
                     break;
-                case ObjectType.SECURITY_GROUPS:
+                case ObjectType.Exch_DistGroup:
                     query = @"(&(objectCategory=Group)(objectClass=group)(msExchRecipientDisplayType=-2147483647){0})";
                     break;
                 case ObjectType.PUBLIC_FOLDER_MBX:
                     query = @"(&(msExchRecipientDisplayType=-2147481850){0})";
                     break;
-                case ObjectType.USER_ACCOUNTS:
-                case ObjectType.GROUPS:
-                case ObjectType.COMPUTER_ACCOUNTS:
-                case ObjectType.CONTACTS:
-                case ObjectType.ORGANIZATIONAL_UNITS:
-                case ObjectType.PRINTERS:
+                case ObjectType.User:
+                case ObjectType.Group:
+                case ObjectType.Computer:
+                case ObjectType.Contact:
+                case ObjectType.OrganizationalUnit:
+                case ObjectType.printQueue:
                     query = string.Format("(&(objectClass={0}){{0}})", objType.ToString());
                     break;
-                case ObjectType.GROUP_POLICY_CONTAINER:
+                case ObjectType.GroupPolicyContainer:
                 case ObjectType.FOREIGN_SECURITY_PRINCIPAL:
                     query = string.Format("(&(objectCategory={0}){{0}})", objType.ToString().Replace('_', '-'));
                     break;
@@ -280,20 +280,20 @@ namespace HelperUtil
 
             switch (type)
             {
-                case ObjectType.TARGETED_OBJECT_MAILBOXES:
-                    type = ObjectType.USER_ACCOUNTS;
+                case ObjectType.Exch_MailBox:
+                    type = ObjectType.User;
                     break;
 
-                case ObjectType.MAIL_CONTACTS:
-                    type = ObjectType.CONTACTS;
+                case ObjectType.Exch_Contact:
+                    type = ObjectType.Contact;
                     break;
 
-                case ObjectType.DISTRIBUTION_LISTS:
-                    type = ObjectType.GROUPS;
+                case ObjectType.Exch_DistList:
+                    type = ObjectType.Group;
                     break;
 
                 case ObjectType.PUBLIC_FOLDER_MBX:
-                    type = ObjectType.USER_ACCOUNTS;
+                    type = ObjectType.User;
                     break;
             }
 

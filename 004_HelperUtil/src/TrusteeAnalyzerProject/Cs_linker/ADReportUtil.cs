@@ -11,6 +11,7 @@ namespace HelperUtil
     public partial class ADReportUtil
     {
         #region AD Object Report methods
+#if PROTECTED_OBJECTS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void GetProtectedObjects(ObjectType objType, AvailableFilters filterType, string scope, ProgressDelegate progress, AddRecordDelegate update, ref bool state)
         {
@@ -77,6 +78,7 @@ namespace HelperUtil
                 PSErrorCheck(e);
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Dictionary<string, string> GetColumnLoadedDataTableForFilter(ObjectType objType, AvailableFilters filter)
@@ -195,7 +197,7 @@ namespace HelperUtil
 
                         if (!state)
                         {
-                            _ = progress?.Invoke(String.Format("count", index, count));
+                            progress?.Invoke(String.Format("count", index, count));
 
                             List<string> vals = new();
                             foreach (string attr in attrs)
@@ -206,7 +208,7 @@ namespace HelperUtil
                         }
                         else
                         {
-                            _ = progress?.Invoke(count > 0 ? String.Format("RequestCancelled", index, count) : String.Format("RequestCancelled2", index));
+                            progress?.Invoke(count > 0 ? String.Format("RequestCancelled", index, count) : String.Format("RequestCancelled2", index));
                             break;
                         }
                     }

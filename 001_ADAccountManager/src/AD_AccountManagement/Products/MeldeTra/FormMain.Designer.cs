@@ -1,27 +1,17 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GeneralLib.Utilities;
 using Microsoft.Win32;
-using GardaLinCommon;
 using CommonLibrary;
-using ADAccountManager.Reports;
 
-using System.Management.Automation;
 using System.Collections.Generic;
-using PowerShell = System.Management.Automation.PowerShell;
 
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.DirectoryServices;
-using ASN.Exporting.API;
-using ASN.Exporting.API.Exporters;
 using System.Security.Cryptography.X509Certificates;
 using System.Security;
-using ASN;
 
-using ADAccountManager.SchedulerService;
-using GeneralLib.Common;
 
 namespace ADAccountManager
 {
@@ -149,6 +139,7 @@ namespace ADAccountManager
             this.pnlHeader.Name = "pnlHeader";
             this.pnlHeader.Size = new System.Drawing.Size(1184, 30);
             this.pnlHeader.TabIndex = 0;
+            this.pnlHeader.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlHeader_Paint);
             // 
             // rbHelp
             // 
@@ -455,6 +446,10 @@ namespace ADAccountManager
             this.Text = "AD Account Manager";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.FormMain_Load);
+            this.Shown += new System.EventHandler(this.FormMain_Shown);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.FormMain_MouseClick);
+            this.Move += new System.EventHandler(this.FormMain_Move);
+            this.Resize += new System.EventHandler(this.FormMain_Resize);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.pnlHeader.ResumeLayout(false);

@@ -2,12 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CommonLibrary;
-using ASNExport;
-using ADScheduler;
-using ADAccountManager.BackEnd.ASExport;
-using ADAccountManager.BackEnd.Load_ADHierarchy;
-using ADAccountManager.Helpers;
-using ADAccountManager.Reports;
 
 namespace ADAccountManager
 {

@@ -12,7 +12,7 @@ namespace ADAccountManager
 
         private void FormMain_Shown(object sender, EventArgs e)
         {
-            UpdatePanel(pnlContent);
+            SetControlStyles(pnlContent);
             formProgress.Font = this.Font;
             formProgress.BackColor = Color.White;
             formProgress.ShowInTaskbar = false;
@@ -34,29 +34,6 @@ namespace ADAccountManager
         private void FormMain_Resize(object sender, EventArgs e)
         {
             formProgress.BringToFront();
-        }
-
-        private void FormMain_Load(object sender, EventArgs e)
-        {
-            foreach (string domain in domains)
-                tsddbDomains.DropDownItems.Add(domain);
-            tsddbDomains.Text = CommonLibrary.CurrentSettings.CurrentDomainName;
-
-            GlobalChangesApplicable = tsddbDomains.DropDownItems.Count > 1;
-
-            if (!loadErrMessage.IsNullEmptyOrWhitespace())
-            {
-                MessageBox.Show(loadErrMessage, CommonLibrary.CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                workLoaded = true;
-                configIndex = 0;
-                rbConfig.Checked = true;
-            }
-            else
-            {
-                workLoaded = true;
-                rbHome.Checked = true;
-                CheckLicense();
-            }
         }
 
         #endregion

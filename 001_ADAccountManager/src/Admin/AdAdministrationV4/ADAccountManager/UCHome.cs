@@ -230,7 +230,7 @@ namespace ADAccountManager
 
                 foreach (DashBoardData i in dashMgr.dashData)
                 {
-                    Message1 = Message1+string.Format("{0} updated, {1} created today.\r\n", (i.ObjType).ToString(), i.Values["Today"]);
+                    Message1 = Message1+string.Format("{0} updated, {1} created today.\r\n", (i.ObjType).ToString(), (i.Values.ContainsKey("Today") ? i.Values["Today"] : 0));
                     LoadChart(i);
                 }
 

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using CommonLibrary;
 using WelleTor;
 using System.Linq;
-using System.DirectoryServices;
-using System.Management.Automation;
 namespace ADAccountManager
 {
     public partial class FormReport : FormBase
@@ -18,9 +16,9 @@ namespace ADAccountManager
         #region M E T H O D S
         private void dgvData_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (objType != ObjectType.Resultants && objType != ObjectType.Computers)
+            if (objType != ObjectType.Computer)
             {
-                if (filterType != AvailableFilters.DisabledAccounts && filterType != AvailableFilters.EnabledAccounts)
+                if (filterType != AvailableFilters.Disabled && filterType != AvailableFilters.Enabled)
                 {
                     DoAction(ADAction.Properties);
                 }
@@ -70,7 +68,7 @@ namespace ADAccountManager
                     dt.Columns.Add(dgvc.HeaderText);
                 }
             }
-            MailContentSettings credential = CurrentSettings.GetInfoForCredential(false, CurrentSettings.CurrentDomainName);
+            MailContentSettings credential = MailContentSettings.Load(false, CurrentSettings.CurrentDomainName);
             //Create Rows
             foreach (DataGridViewRow dgvr in dgvData.Rows)
             {
@@ -83,10 +81,10 @@ namespace ADAccountManager
                 bool isValid = false;
                 switch (credential.ExportOption)
                 {
-                    case ExportOptions.Selected:
+                    case ExportOptions.OnlySelected:
                         isValid = dgvr.Selected;
                         break;
-                    case ExportOptions.Visible:
+                    case ExportOptions.OnlyVisible:
                         isValid = dgvr.Visible;
                         break;
                     default:
@@ -110,7 +108,7 @@ namespace ADAccountManager
         private void tsddbSaveAs_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             tsddbSaveAs.HideDropDown();
-            MailContentSettings credential = CurrentSettings.GetInfoForCredential(false, CurrentSettings.CurrentDomainName);
+            MailContentSettings credential = MailContentSettings.Load(false, CurrentSettings.CurrentDomainName);
             WelleTor.ExportParameter ep = credential.ExportParameter;
             FileType fileType = (FileType)Enum.Parse(typeof(FileType), e.ClickedItem.ToString(), true);
             ep.FileType = fileType;
@@ -137,7 +135,7 @@ namespace ADAccountManager
                 string message = string.Empty;
                 ep.FileName = sfd.FileName;
                 ep.ReportTitle = lblSelectedReport.Text;
-                ep.Description = LocalUtilities.GetDescription(this.filterType, this.objType, this.reportArg);
+                ep.Description = CurrentSettings.GetReportDescription(this.filterType, this.objType, this.reportArg);
                 ep.ReportScope = CurrentSettings.CurrentDomainName;
                 WelleTor.ExportLib ew = new WelleTor.ExportLib(ep);
                 if (ew.Export(out message))
@@ -167,7 +165,7 @@ namespace ADAccountManager
         private void tsddbPrint_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             tsddbPrint.HideDropDown();
-            MailContentSettings credential = CurrentSettings.GetInfoForCredential(false, CurrentSettings.CurrentDomainName);
+            MailContentSettings credential = MailContentSettings.Load(false, CurrentSettings.CurrentDomainName);
             WelleTor.ExportParameter ep = credential.ExportParameter;
             ep.ReportTitle = lblSelectedReport.Text;
             ep.ReportScope = CurrentSettings.CurrentDomainName;
@@ -186,7 +184,7 @@ namespace ADAccountManager
 
         private void lblHelpTitle_Paint(object sender, PaintEventArgs e)
         {
-            Utils.PaintHelpTitle(sender, e);
+            PaintHeaderLabel(sender, e);
         }
 
 
@@ -195,7 +193,7 @@ namespace ADAccountManager
             FormScopePicker scopedev = new FormScopePicker();
 
             if (System.Windows.Forms.DialogResult.OK == scopedev.ShowDialog(this.TopLevelControl))
-                tsddbScope.Text = scopedev.SelectedComputer;
+                tsddbScope.Text = (string)(tsddbScope.Tag = scopedev.SelectedScope);
         }
 
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Reflection;
 using HelperUtil;
-using COMMON_CONSTANTS = CommonLibrary.CommonConstants;
 using COMMON_VARIABLES = CommonLibrary.CommonVariables;
 
 namespace ADAccountManager {
@@ -50,15 +49,15 @@ namespace ADAccountManager {
 				.IsValidTrialorLicensedVersion(CommonLibrary.CurrentSettings
 				.CurrentDomainName, out this.licMessage);
 			FormBase.IsTrialVersion = this.licStatus
-					== CommonLibrary.LicStatus.TrialActive;
-			if (this.licStatus == CommonLibrary.LicStatus.TrialActive
-				|| this.licStatus == CommonLibrary.LicStatus.Active
-				|| this.licStatus == CommonLibrary.LicStatus.Fallback
-				|| this.licStatus == CommonLibrary.LicStatus.GracePeriod) {
+					== CommonLibrary.LicStatus.Trial;
+			if (this.licStatus == CommonLibrary.LicStatus.Trial
+				|| this.licStatus == CommonLibrary.LicStatus.Valid
+				|| this.licStatus == CommonLibrary.LicStatus.TrialLic) {
 				FormBase.IsLicensed = true;
 			} else {
 				FormBase.IsLicensed = false;
 			}
+			this.InvokeIfRequired(x => tslLicStatus.Text = this.licMessage);
 			this.Activated += new
 							EventHandler(rbRegister_CheckedChanged);
 		}

@@ -11,27 +11,6 @@ namespace ADAccountManager
 {
     public partial class FormReport : FormBase
     {
-        public string Message1;
-
-        private TableLayoutPanel tableLayoutPanel1;
-        private DataGridView dgvData;
-        private BindingNavigator bnFilterOptions;
-        private ToolStripLabel tslReportResult;
-        private ToolStripDropDownButton tsddbScope;
-
-        private CheckBox cbReportProgess;
-
-        private ObjectType objType;
-
-        //progress
-        private FormProgress formProgress;
-        private bool stopped = false;
-        private ProgressDelegate progress;
-
-        private object reportArg = null;
-        private bool refreshClicked = false;
-        private AvailableFilters filterType;
-
         void bgvFilter_DoWork(object sender, DoWorkEventArgs e)
         {
             string filter = (string)tsddbScope.Tag;

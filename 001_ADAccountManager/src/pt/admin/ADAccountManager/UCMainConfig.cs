@@ -466,7 +466,7 @@ namespace ADAccountManager
             this.rbCloneAttrSettings.Size = new System.Drawing.Size(146, 25);
             this.rbCloneAttrSettings.TabIndex = 12;
             this.rbCloneAttrSettings.TabStop = true;
-            this.rbCloneAttrSettings.Text = "";
+            this.rbCloneAttrSettings.Text = "Clone Attributes";
             this.rbCloneAttrSettings.UseVisualStyleBackColor = true;
             this.rbCloneAttrSettings.CheckedChanged += new System.EventHandler(this.rbCloneAttrSettings_CheckedChanged);
             // 
@@ -482,7 +482,7 @@ namespace ADAccountManager
             this.rbDomains.Size = new System.Drawing.Size(116, 25);
             this.rbDomains.TabIndex = 11;
             this.rbDomains.TabStop = true;
-            this.rbDomains.Text = "";
+            this.rbDomains.Text = "Domains";
             this.rbDomains.UseVisualStyleBackColor = true;
             this.rbDomains.CheckedChanged += new System.EventHandler(this.rbDomains_CheckedChanged);
             // 
@@ -498,7 +498,7 @@ namespace ADAccountManager
             this.rbColumns.Size = new System.Drawing.Size(156, 25);
             this.rbColumns.TabIndex = 10;
             this.rbColumns.TabStop = true;
-            this.rbColumns.Text = "";
+            this.rbColumns.Text = "Report Columns";
             this.rbColumns.UseVisualStyleBackColor = true;
             this.rbColumns.CheckedChanged += new System.EventHandler(this.rbColumns_CheckedChanged);
             // 
@@ -514,7 +514,7 @@ namespace ADAccountManager
             this.rbMacrosConfig.Size = new System.Drawing.Size(118, 25);
             this.rbMacrosConfig.TabIndex = 9;
             this.rbMacrosConfig.TabStop = true;
-            this.rbMacrosConfig.Text = "";
+            this.rbMacrosConfig.Text = "Macros";
             this.rbMacrosConfig.UseVisualStyleBackColor = true;
             this.rbMacrosConfig.CheckedChanged += new System.EventHandler(this.rbMacrosConfig_CheckedChanged);
             // 
@@ -530,7 +530,7 @@ namespace ADAccountManager
             this.rbProbConfig.Size = new System.Drawing.Size(134, 25);
             this.rbProbConfig.TabIndex = 8;
             this.rbProbConfig.TabStop = true;
-            this.rbProbConfig.Text = "";
+            this.rbProbConfig.Text = "Properties";
             this.rbProbConfig.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rbProbConfig.UseVisualStyleBackColor = true;
             this.rbProbConfig.CheckedChanged += new System.EventHandler(this.rbProbConfig_CheckedChanged);
@@ -547,7 +547,7 @@ namespace ADAccountManager
             this.rbMgmtSettings.Size = new System.Drawing.Size(120, 25);
             this.rbMgmtSettings.TabIndex = 7;
             this.rbMgmtSettings.TabStop = true;
-            this.rbMgmtSettings.Text = "";
+            this.rbMgmtSettings.Text = "Mail Content";
             this.rbMgmtSettings.UseVisualStyleBackColor = true;
             this.rbMgmtSettings.CheckedChanged += new System.EventHandler(this.rbMgmtSettings_CheckedChanged);
             // 
@@ -563,7 +563,7 @@ namespace ADAccountManager
             this.rbCreateModifySettings.Size = new System.Drawing.Size(250, 25);
             this.rbCreateModifySettings.TabIndex = 6;
             this.rbCreateModifySettings.TabStop = true;
-            this.rbCreateModifySettings.Text = "";
+            this.rbCreateModifySettings.Text = "Create / Modify Settings";
             this.rbCreateModifySettings.UseVisualStyleBackColor = true;
             this.rbCreateModifySettings.CheckedChanged += new System.EventHandler(this.rbCreateModifySettings_CheckedChanged);
             // 
@@ -579,7 +579,7 @@ namespace ADAccountManager
             this.rbSMTP.Size = new System.Drawing.Size(101, 25);
             this.rbSMTP.TabIndex = 5;
             this.rbSMTP.TabStop = true;
-            this.rbSMTP.Text = "";
+            this.rbSMTP.Text = "SMTP Server";
             this.rbSMTP.UseVisualStyleBackColor = true;
             this.rbSMTP.CheckedChanged += new System.EventHandler(this.rbSMTP_CheckedChanged);
             // 
@@ -595,7 +595,7 @@ namespace ADAccountManager
             this.rbSearch.Size = new System.Drawing.Size(107, 25);
             this.rbSearch.TabIndex = 4;
             this.rbSearch.TabStop = true;
-            this.rbSearch.Text = "";
+            this.rbSearch.Text = "Search";
             this.rbSearch.UseVisualStyleBackColor = true;
             this.rbSearch.CheckedChanged += new System.EventHandler(this.rbSearch_CheckedChanged);
             // 

@@ -31,7 +31,7 @@ namespace CommonLibrary
             aDMScheduleInfo.Scope = (xElement.Attribute("Scope") ?? new XAttribute("Scope", string.Empty)).Value;
             aDMScheduleInfo.FileFormat = (FileType)Enum.Parse(typeof(FileType), (xElement.Attribute("FileFormat") ?? new XAttribute("FileFormat", FileType.Xml200)).Value, true);
             aDMScheduleInfo.FilterType = (AvailableFilters)Enum.Parse(typeof(AvailableFilters), (xElement.Attribute("FilterType") ?? new XAttribute("FilterType", AvailableFilters.All)).Value, true);
-            aDMScheduleInfo.ObjType = (ObjectType)Enum.Parse(typeof(ObjectType), (xElement.Attribute("ObjType") ?? new XAttribute("ObjType", ObjectType.Motor)).Value, true);
+            aDMScheduleInfo.ObjType = (ObjectType)Enum.Parse(typeof(ObjectType), (xElement.Attribute("ObjType") ?? new XAttribute("ObjType", ObjectType.User)).Value, true);
             aDMScheduleInfo.Inputs = (xElement.Attribute("Inputs") ?? new XAttribute("Inputs", string.Empty)).Value;
             aDMScheduleInfo.InputsDisplayStr = (xElement.Attribute("InputsDisplayStr") ?? new XAttribute("InputsDisplayStr", string.Empty)).Value;
             return aDMScheduleInfo;

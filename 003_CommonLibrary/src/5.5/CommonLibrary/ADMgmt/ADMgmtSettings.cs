@@ -34,42 +34,42 @@ namespace CommonLibrary
 
                 if (creationEle != null)
                 {
-                    settings.CreationSettings.NoOfObjs = int.TryParse((creationEle.Element("NoOfObjs") ?? new XElement("", -1)).Value, out settings.CreationSettings.NoOfObjs) ? settings.CreationSettings.NoOfObjs : -1;
-                    settings.CreationSettings.IsPwdMandatory = bool.TryParse((creationEle.Element("IsPwdMandatory") ?? new XElement("", false)).Value, out settings.CreationSettings.IsPwdMandatory) ? settings.CreationSettings.IsPwdMandatory : false;
-                    settings.CreationSettings.AllowToCreateCompsWithoutAuthPerson = bool.TryParse((creationEle.Element("AllowCreationOfCompWithoutAuthorizedPerson") ?? new XElement("", false)).Value, out settings.CreationSettings.AllowToCreateCompsWithoutAuthPerson) ? settings.CreationSettings.AllowToCreateCompsWithoutAuthPerson : false;
-                    settings.CreationSettings.AttrCreationMode = (AttributeUpdationMode)Enum.Parse(typeof(AttributeUpdationMode), (creationEle.Element("AttrCreationMode") ?? new XElement("", AttributeUpdationMode.ContinueOnFailure)).Value, true);
-                    settings.CreationSettings.CompAuthAccount = (ObjectType)Enum.Parse(typeof(ObjectType), (creationEle.Element("CompAuthAccount") ?? new XElement("", ObjectType.Group)).Value, true);
+                    settings.CreationSettings.NoOfObjs = int.TryParse((creationEle.Element("NoOfObjs") ?? new XElement("NoOfObjs", -1)).Value, out settings.CreationSettings.NoOfObjs) ? settings.CreationSettings.NoOfObjs : -1;
+                    settings.CreationSettings.IsPwdMandatory = bool.TryParse((creationEle.Element("IsPwdMandatory") ?? new XElement("IsPwdMandatory", false)).Value, out settings.CreationSettings.IsPwdMandatory) ? settings.CreationSettings.IsPwdMandatory : false;
+                    settings.CreationSettings.AllowToCreateCompsWithoutAuthPerson = bool.TryParse((creationEle.Element("AllowCreationOfCompWithoutAuthorizedPerson") ?? new XElement("AllowCreationOfCompWithoutAuthorizedPerson", false)).Value, out settings.CreationSettings.AllowToCreateCompsWithoutAuthPerson) ? settings.CreationSettings.AllowToCreateCompsWithoutAuthPerson : false;
+                    settings.CreationSettings.AttrCreationMode = (AttributeUpdationMode)Enum.Parse(typeof(AttributeUpdationMode), (creationEle.Element("AttrCreationMode") ?? new XElement("AttrCreationMode", AttributeUpdationMode.ContinueOnFailure)).Value, true);
+                    settings.CreationSettings.CompAuthAccount = (ObjectType)Enum.Parse(typeof(ObjectType), (creationEle.Element("CompAuthAccount") ?? new XElement("CompAuthAccount", ObjectType.Group)).Value, true);
 
                     XElement creationMacroEle = creationEle.Element("MacroResolutionAttributes");
                     if (creationMacroEle != null)
                     {
-                        settings.CreationSettings.ResolveMacroFinally = bool.TryParse((creationMacroEle.Attribute("ResolveMacroFinally") ?? new XAttribute("", true)).Value, out settings.CreationSettings.ResolveMacroFinally) ? settings.CreationSettings.ResolveMacroFinally : true;
-                        settings.CreationSettings.UseDefOnEmptyMacro = bool.TryParse((creationMacroEle.Attribute("UseDefOnEmptyMacro") ?? new XAttribute("", false)).Value, out settings.CreationSettings.UseDefOnEmptyMacro) ? settings.CreationSettings.UseDefOnEmptyMacro : false;
-                        settings.CreationSettings.DefMacroVal = (creationMacroEle.Attribute("DefMacroVal") ?? new XAttribute("", "")).Value;
+                        settings.CreationSettings.ResolveMacroFinally = bool.TryParse((creationMacroEle.Attribute("ResolveMacroFinally") ?? new XAttribute("ResolveMacroFinally", true)).Value, out settings.CreationSettings.ResolveMacroFinally) ? settings.CreationSettings.ResolveMacroFinally : true;
+                        settings.CreationSettings.UseDefOnEmptyMacro = bool.TryParse((creationMacroEle.Attribute("UseDefOnEmptyMacro") ?? new XAttribute("UseDefOnEmptyMacro", false)).Value, out settings.CreationSettings.UseDefOnEmptyMacro) ? settings.CreationSettings.UseDefOnEmptyMacro : false;
+                        settings.CreationSettings.DefMacroVal = (creationMacroEle.Attribute("DefMacroVal") ?? new XAttribute("DefMacroVal", "")).Value;
                     }
                 }
 
                 if (updationEle != null)
                 {
-                    settings.UpdationSettings.NoOfObjs = int.TryParse((updationEle.Element("NoOfObjs") ?? new XElement("", -1)).Value, out settings.UpdationSettings.NoOfObjs) ? settings.UpdationSettings.NoOfObjs : -1;
-                    settings.UpdationSettings.LoadNestedContainerMembers = bool.TryParse((updationEle.Element("LoadNestedContainerMmebers") ?? new XElement("", false)).Value, out settings.UpdationSettings.LoadNestedContainerMembers) ? settings.UpdationSettings.LoadNestedContainerMembers : false;
-                    settings.UpdationSettings.LoadNestedGroupMembers = bool.TryParse((updationEle.Element("LoadNestedGroupMembers") ?? new XElement("", false)).Value, out settings.UpdationSettings.LoadNestedGroupMembers) ? settings.UpdationSettings.LoadNestedGroupMembers : false;
-                    settings.UpdationSettings.AttrUpdationMode = (AttributeUpdationMode)Enum.Parse(typeof(AttributeUpdationMode), (updationEle.Element("AttrUpdationMode") ?? new XElement("", AttributeUpdationMode.ContinueOnFailure)).Value, true);
+                    settings.UpdationSettings.NoOfObjs = int.TryParse((updationEle.Element("NoOfObjs") ?? new XElement("NoOfObjs", -1)).Value, out settings.UpdationSettings.NoOfObjs) ? settings.UpdationSettings.NoOfObjs : -1;
+                    settings.UpdationSettings.LoadNestedContainerMembers = bool.TryParse((updationEle.Element("LoadNestedContainerMmebers") ?? new XElement("LoadNestedContainerMmebers", false)).Value, out settings.UpdationSettings.LoadNestedContainerMembers) ? settings.UpdationSettings.LoadNestedContainerMembers : false;
+                    settings.UpdationSettings.LoadNestedGroupMembers = bool.TryParse((updationEle.Element("LoadNestedGroupMembers") ?? new XElement("LoadNestedGroupMembers", false)).Value, out settings.UpdationSettings.LoadNestedGroupMembers) ? settings.UpdationSettings.LoadNestedGroupMembers : false;
+                    settings.UpdationSettings.AttrUpdationMode = (AttributeUpdationMode)Enum.Parse(typeof(AttributeUpdationMode), (updationEle.Element("AttrUpdationMode") ?? new XElement("AttrUpdationMode", AttributeUpdationMode.ContinueOnFailure)).Value, true);
 
                     XElement updationMacroEle = updationEle.Element("MacroResolutionAttributes");
                     if (updationMacroEle != null)
                     {
-                        settings.UpdationSettings.MacroMode = (MacroResolveMode)((Enum.TryParse<MacroResolveMode>((updationMacroEle.Attribute("Mode") ?? new XAttribute("", "")).Value, out settings.UpdationSettings.MacroMode)) ? (int)settings.UpdationSettings.MacroMode : 0);
-                        settings.UpdationSettings.ResolveMacroFinally = bool.TryParse((updationMacroEle.Attribute("ResolveMacroFinally") ?? new XAttribute("", true)).Value, out settings.UpdationSettings.ResolveMacroFinally) ? settings.UpdationSettings.ResolveMacroFinally : true;
-                        settings.UpdationSettings.UseDefOnEmptyMacro = bool.TryParse((updationMacroEle.Attribute("UseDefOnEmptyMacro") ?? new XAttribute("", false)).Value, out settings.UpdationSettings.UseDefOnEmptyMacro) ? settings.UpdationSettings.UseDefOnEmptyMacro : false;
-                        settings.UpdationSettings.DefMacroVal = (updationMacroEle.Attribute("DefMacroVal") ?? new XAttribute("", "")).Value;
+                        settings.UpdationSettings.MacroMode = (MacroResolveMode)((Enum.TryParse<MacroResolveMode>((updationMacroEle.Attribute("Mode") ?? new XAttribute("Mode", "")).Value, out settings.UpdationSettings.MacroMode)) ? (int)settings.UpdationSettings.MacroMode : 0);
+                        settings.UpdationSettings.ResolveMacroFinally = bool.TryParse((updationMacroEle.Attribute("ResolveMacroFinally") ?? new XAttribute("ResolveMacroFinally", true)).Value, out settings.UpdationSettings.ResolveMacroFinally) ? settings.UpdationSettings.ResolveMacroFinally : true;
+                        settings.UpdationSettings.UseDefOnEmptyMacro = bool.TryParse((updationMacroEle.Attribute("UseDefOnEmptyMacro") ?? new XAttribute("UseDefOnEmptyMacro", false)).Value, out settings.UpdationSettings.UseDefOnEmptyMacro) ? settings.UpdationSettings.UseDefOnEmptyMacro : false;
+                        settings.UpdationSettings.DefMacroVal = (updationMacroEle.Attribute("DefMacroVal") ?? new XAttribute("DefMacroVal", "")).Value;
                     }
                 }
 
                 if (attrEditSettingsEle != null)
                 {
-                    settings.AttrEditSettings.AttrsNotAllowedToEdit = ((attrEditSettingsEle.Element("AttrsNotAllowedToEdit") ?? new XElement("", "")).Value).Split(',').ToList();
-                    settings.AttrEditSettings.AttrsAllowedToSetMacro = ((attrEditSettingsEle.Element("AttrsAllowedToSetMacro") ?? new XElement("", "")).Value).Split(',').ToList();
+                    settings.AttrEditSettings.AttrsNotAllowedToEdit = ((attrEditSettingsEle.Element("AttrsNotAllowedToEdit") ?? new XElement("AttrsNotAllowedToEdit", "")).Value).Split(',').ToList();
+                    settings.AttrEditSettings.AttrsAllowedToSetMacro = ((attrEditSettingsEle.Element("AttrsAllowedToSetMacro") ?? new XElement("AttrsAllowedToSetMacro", "")).Value).Split(',').ToList();
                 }
             }
 

@@ -86,7 +86,7 @@ namespace CommonLibrary
 
             s.MailContent = rt.Element("MailContent") != null ? rt.Element("MailContent").Value : string.Empty;
 
-            foreach (XElement el in rt.Elements("Info"))
+            foreach (XElement el in rt.Elements("JobScheduleInfo"))
             {
                 s.Info.Add(ADMScheduleInfo.GetInstanceFromXmlStr(el.ToString()));
             }

@@ -15,6 +15,8 @@ namespace HelperUtil
 {
     public partial class ADReportUtil
     {
+        private static Hashtable hastable, hastableObjects;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> GetAdvancedPermissionListFromRights(ActiveDirectoryRights rights, object objType)
         {

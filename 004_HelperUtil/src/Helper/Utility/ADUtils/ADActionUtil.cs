@@ -813,7 +813,7 @@ namespace HelperUtil
 
                     if (!baseOuIsValid)
                     {
-                        if (onError == RestoreOptions.SkipEntry)
+                        if (onError == RestoreOptions.SkipRestore)
                         {
                             message = string.Format("Parent destinatation \"{0}\" not found.", baseDn);
                             done = true;
@@ -831,7 +831,7 @@ namespace HelperUtil
 
                 if (!done)
                 {
-                    string newPath = string.Format("{0}={1},{2}", objType == ObjectType.organizationalUnit ? "OU" : "CN", objDn, baseDn);
+                    string newPath = string.Format("{0}={1},{2}", objType == ObjectType.OrganizationalUnit ? "OU" : "CN", objDn, baseDn);
 
                     LdapConnection lc = scopeMgmt == null ? new LdapConnection(new LdapDirectoryIdentifier(ServerName)) : new LdapConnection(new LdapDirectoryIdentifier(scopeMgmt.ConnectedDC), new NetworkCredential(scopeMgmt.Username, scopeMgmt.Password, scopeMgmt.DomainName));
 
@@ -861,7 +861,7 @@ namespace HelperUtil
                                 DirectoryEntry entry = scopeMgmt == null ? new DirectoryEntry(string.Format("LDAP://{0}", newPath)) : new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, newPath), scopeMgmt.Username, scopeMgmt.Password);
                                 if (DirectoryEntry.Exists(entry.Path))
                                 {
-                                    if (objType == ObjectType.user)
+                                    if (objType == ObjectType.User)
                                     {
                                         string sAMAccountName = entry.Properties["sAMAccountName"][0].ToString();
                                         string displayName = entry.Properties.Contains("displayName") ? entry.Properties["displayName"][0].ToString() : string.Empty;

@@ -8,7 +8,6 @@ using System.DirectoryServices.ActiveDirectory;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Management.Automation;
 using System.Net;
 using System.Security.Principal;
 using System.Runtime.CompilerServices;
@@ -236,13 +235,13 @@ namespace HelperUtil
                 case ObjectType.DomainController:
                     ret = "computer";
                     break;
-                case ObjectType.MailUser:
+                case ObjectType.Exch_MailUser:
                     ret = "user";
                     break;
                 case ObjectType.CloudGroup:
                     ret = "group";
                     break;
-                case ObjectType.OrgUnit:
+                case ObjectType.OrganizationalUnit:
                     ret = "organizationalUnit";
                     break;
                 default:

@@ -7,7 +7,6 @@ using System.DirectoryServices.Protocols;
 using System.Security.AccessControl;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
-using System.Management.Automation;
 using CommonLibrary;
 using GeneralLib;
 using System.Windows.Forms;
@@ -206,7 +205,7 @@ namespace HelperUtil
 
             if ((rule.ObjectFlags & ObjectAceFlags.ObjectAceTypePresent) == ObjectAceFlags.ObjectAceTypePresent) // if an object type is set
             {
-                perms.ObjectTypeName = GetSchemaNameFromGuid(rule.ObjectType, true, scopeMgmt);
+                perms.ObjectTypeName = GetInheritedObjectTypeFromGuid(rule.ObjectType, true, scopeMgmt);
             }
 
             perms.ActiveDirectoryRights = String.Join(", ", GetAdvancedPermissionListFromRights(rule.ActiveDirectoryRights, perms.ObjectTypeName).ToArray());
@@ -227,7 +226,7 @@ namespace HelperUtil
             }
             else if (ActiveDirectorySecurityInheritance.Descendents == rule.InheritanceType)
             {
-                string inheritedObjectTypeName = GetSchemaNameFromGuid(rule.InheritedObjectType, false, scopeMgmt);
+                string inheritedObjectTypeName = GetInheritedObjectTypeFromGuid(rule.InheritedObjectType, false, scopeMgmt);
                 perms.ApplyTo = string.IsNullOrEmpty(inheritedObjectTypeName) ? "Descendant Objects Only" : string.Format("Descendant {0} objects", inheritedObjectTypeName);
             }
             perms.Name = identityName;

@@ -29,7 +29,7 @@ namespace CommonLibrary
         public ADMgmtCreationSettings()
         {
             this.NoOfObjs               = 100;
-            this.AttrCreationMode       = AttributeUpdationMode.AdmTemplate;
+            this.AttrCreationMode       = AttributeUpdationMode.ContinueOnFailure;
             this.UseDefOnEmptyMacro     = false;
             this.DefMacroVal            = String.Empty;
             this.ResolveMacroFinally    = true;

@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+using CommonLibrary;
+
+namespace ADAccountManager
+{
+    public partial class FormReport
+    {
+        public FormReport()
+        {
+            InitializeComponent();
+            InitializeUC();
+        }
+
+        public FormReport(ObjectType objType, AvailableFilters filter)
+            : this()
+        {
+            foreach (ToolStripItem item in bnReportCategories.Items)
+            {
+                ToolStripDropDownButton tsddb = item as ToolStripDropDownButton;
+                if (tsddb == null || (ObjectType)tsddb.Tag != objType)
+                    continue;
+
+                LoadReportItems(tsddb);
+                foreach (Control control in (tsddb.DropDownItems[0] as ToolStripControlHost).Control.Controls)
+                {
+                    if (filter.Equals(control.Tag))
+                        lnk_Click(control, EventArgs.Empty);
+                }
+            }
+        }
+    }
+}

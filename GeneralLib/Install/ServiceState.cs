@@ -1,0 +1,12 @@
+namespace GeneralLib.Install
+{
+    public enum ServiceState
+    {
+        NotInstalled,
+        Stopped,
+        StartPending,
+        Starting,
+        Started,
+        Running = Started
+    }
+}
