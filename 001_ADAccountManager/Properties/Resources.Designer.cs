@@ -501,5 +501,42 @@ namespace ADAccountManager.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static string RecordsCount {
+            get {
+                return ResourceManager.GetString("RecordsCount", resourceCulture);
+            }
+        }
+
+        internal static string Random {
+            get {
+                return ResourceManager.GetString("Random", resourceCulture);
+            }
+        }
+
+        internal static string BlankPassword {
+            get {
+                return ResourceManager.GetString("BlankPassword", resourceCulture);
+            }
+        }
+
+        internal static string AccountPassword {
+            get {
+                return ResourceManager.GetString("AccountPassword", resourceCulture);
+            }
+        }
+
+        internal static string CreateActiveDirectoryUserNoPasswordError {
+            get {
+                return ResourceManager.GetString("CreateActiveDirectoryUserNoPasswordError", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap BulletCross {
+            get {
+                object obj = ResourceManager.GetObject("BulletCross", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

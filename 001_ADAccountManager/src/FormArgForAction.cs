@@ -14,6 +14,16 @@ namespace ADAccountManager
             InitializeComponent();
         }
 
+        public FormArgForAction(AvailableFilters filter, ObjectType objType)
+            : this()
+        {
+            this.filter = filter;
+            this.objectType = objType;
+            pnlNumber.Visible = ReportArg is int;
+            pnlObj.Visible = ReportArg is string;
+            SetReportArgDescription();
+        }
+
         public object ReportArg
         {
             get
@@ -33,6 +43,18 @@ namespace ADAccountManager
                     case AvailableFilters.ModifiedDays :
                     case AvailableFilters.ExpiredDays :
                     case AvailableFilters.LockedOutDays :
+                    case AvailableFilters.PasswordGonnaExpire :
+                    case AvailableFilters.AccountGonnaExpire :
+                    case AvailableFilters.PasswordSetInLastXDays :
+                    case AvailableFilters.PasswordNotSetInLastXDays :
+                    case AvailableFilters.UsersByBadPasswordInXDays :
+                    case AvailableFilters.CreatedInLastXDays :
+                    case AvailableFilters.NotCreatedInLastXDays :
+                    case AvailableFilters.ModifiedInLastXDays :
+                    case AvailableFilters.NotModifiedInLastXDays :
+                    case AvailableFilters.NotLoggedOnInXDays :
+                    case AvailableFilters.LoggedOnInLastXDays :
+                    case AvailableFilters.UsersByLogonCount :
                         retVal = decimal.ToInt32(nudNumber.Value);
                         break;
                     case AvailableFilters.GroupCopy :
@@ -46,6 +68,10 @@ namespace ADAccountManager
                     case AvailableFilters.UholdString :
                     case AvailableFilters.GaccessRightsString :
                     case AvailableFilters.CaccessRightsString :
+                    case AvailableFilters.ByManager :
+                    case AvailableFilters.ByMember :
+                    case AvailableFilters.HaveMember :
+                    case AvailableFilters.PSOParticularApplied :
                         retVal = tbObj.Text;
                         break;
                     default:
@@ -78,36 +104,51 @@ namespace ADAccountManager
             switch (actionFilterConditional)
             {
                 case AvailableFilters.LogonHours :
+                case AvailableFilters.LoggedOnInLastXDays :
                     lblNumDesc.Text = string.Format(Strings.LogonHoursActionDescription, objectType);
                     break;
                 case AvailableFilters.ExpirationDate :
+                case AvailableFilters.AccountGonnaExpire :
                     lblNumDesc.Text = string.Format(Strings.ExpirationDateActionDescription, objectType);
                     break;
                 case AvailableFilters.GroupCopy :
+                case AvailableFilters.HaveMember :
                     lblObjDesc.Text = string.Format(Strings.GroupCopyActionDescription, objectType);
                     break;
                 case AvailableFilters.MemberOfGroup :
+                case AvailableFilters.ByMember :
+                case AvailableFilters.PSOParticularApplied :
                     lblObjDesc.Text = string.Format(Strings.SelectObjectType, objectType);
                     break;
                 case AvailableFilters.UserCopy :
                     lblObjDesc.Text = string.Format(Strings.SelectRequiredAttribute, objectType);
                     break;
                 case AvailableFilters.LastPasswordSet :
+                case AvailableFilters.PasswordSetInLastXDays :
+                case AvailableFilters.PasswordNotSetInLastXDays :
                     lblNumDesc.Text = string.Format(Strings.LastPasswordSetActionDescription, objectType);
                     break;
                 case AvailableFilters.PasswordExpiration :
+                case AvailableFilters.PasswordGonnaExpire :
                     lblNumDesc.Text = string.Format(Strings.PasswordExpirationActionDescription, objectType);
                     break;
                 case AvailableFilters.JoinDate :
+                case AvailableFilters.CreatedInLastXDays :
+                case AvailableFilters.NotCreatedInLastXDays :
+                case AvailableFilters.UsersByBadPasswordInXDays :
+                case AvailableFilters.UsersByLogonCount :
                     lblNumDesc.Text = string.Format(Strings.ActionNewValueInDaysForObjectType, objectType);
                     break;
                 case AvailableFilters.NotLoggedOnDays :
+                case AvailableFilters.NotLoggedOnInXDays :
                     lblNumDesc.Text = string.Format(Strings.NotLoggedOnDaysActionDescription, objectType);
                     break;
                 case AvailableFilters.DisabledDays :
                     lblNumDesc.Text = string.Format(Strings.DisabledDaysActionDescription, objectType);
                     break;
                 case AvailableFilters.ModifiedDays :
+                case AvailableFilters.ModifiedInLastXDays :
+                case AvailableFilters.NotModifiedInLastXDays :
                     lblNumDesc.Text = string.Format(Strings.ModifiedDaysActionDescription, objectType);
                     break;
                 case AvailableFilters.ExpiredDays :
@@ -119,6 +160,7 @@ namespace ADAccountManager
                         this.filter == AvailableFilters.OuMove ? string.Empty : Strings.OuCopyActionSuffix);
                     break;
                 case AvailableFilters.ManagerChange :
+                case AvailableFilters.ByManager :
                 case AvailableFilters.ComputerOsVersion :
                 case AvailableFilters.ComputerOsType :
                 case AvailableFilters.UholdString :
@@ -152,10 +194,11 @@ namespace ADAccountManager
             FormObjectPicker picker = null;
             AvailableFilters actionFilterConditional = this.filter;
             bool isBasicType = objectType == ObjectType.Group || objectType == ObjectType.User ||
-                               objectType == ObjectType.OU || objectType == ObjectType.Computer;
+                               objectType == ObjectType.OrganizationalUnit || objectType == ObjectType.Computer;
             switch (actionFilterConditional)
             {
                 case AvailableFilters.MemberOfGroup :
+                case AvailableFilters.ByMember :
                 {
                     ObjectType[] type = new ObjectType[1];
                     type[0] = ObjectType.Group;
@@ -163,6 +206,7 @@ namespace ADAccountManager
                     break;
                 }
                 case AvailableFilters.GroupCopy :
+                case AvailableFilters.HaveMember :
                 {
                     ObjectType[] argsType = new ObjectType[2];
                     if (isBasicType)
@@ -179,13 +223,14 @@ namespace ADAccountManager
                     break;
                 }
                 case AvailableFilters.UserCopy :
+                case AvailableFilters.PSOParticularApplied :
                 {
                     if (isBasicType)
                     {
                         ObjectType[] argsType = new ObjectType[4];
                         argsType[0] = ObjectType.User;
                         argsType[1] = ObjectType.Computer;
-                        argsType[2] = ObjectType.OU;
+                        argsType[2] = ObjectType.OrganizationalUnit;
                         argsType[3] = ObjectType.Group;
                         picker = new FormObjectPicker(argsType, false);
                     }
@@ -193,8 +238,8 @@ namespace ADAccountManager
                     {
                         ObjectType[] argsType = new ObjectType[5];
                         argsType[0] = ObjectType.Container;
-                        argsType[1] = ObjectType.Printer;
-                        argsType[2] = ObjectType.SharedFolder;
+                        argsType[1] = ObjectType.printQueue;
+                        argsType[2] = ObjectType.sharedfolder;
                         argsType[3] = ObjectType.Contact;
                         argsType[4] = ObjectType.Domain;
                         picker = new FormObjectPicker(argsType, false);
@@ -202,6 +247,7 @@ namespace ADAccountManager
                     break;
                 }
                 case AvailableFilters.ManagerChange :
+                case AvailableFilters.ByManager :
                 {
                     ObjectType[] argsType = new ObjectType[2];
                     argsType[0] = ObjectType.Group;
@@ -213,7 +259,7 @@ namespace ADAccountManager
                 case AvailableFilters.OuCopy :
                 {
                     ObjectType[] type = new ObjectType[1];
-                    type[0] = ObjectType.OU;
+                    type[0] = ObjectType.OrganizationalUnit;
                     picker = new FormObjectPicker(type, false);
                     break;
                 }
@@ -225,8 +271,8 @@ namespace ADAccountManager
                 {
                     ObjectType[] objectsType = new ObjectType[5];
                     objectsType[0] = ObjectType.Container;
-                    objectsType[1] = ObjectType.Printer;
-                    objectsType[2] = ObjectType.SharedFolder;
+                    objectsType[1] = ObjectType.printQueue;
+                    objectsType[2] = ObjectType.sharedfolder;
                     objectsType[3] = ObjectType.Contact;
                     objectsType[4] = ObjectType.Domain;
                     picker = new FormObjectPicker(objectsType, false);

@@ -7,6 +7,11 @@ namespace ADAccountManager
 {
     public partial class UCDropDown : ADAccountManager.AttributeBase
     {
+        public UCDropDown()
+        {
+            InitializeComponent();
+        }
+
         private void cbEdit_CheckedChanged(object sender, EventArgs e)
         {
             cmbValue.Enabled = cbEdit.Checked;

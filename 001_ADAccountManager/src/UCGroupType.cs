@@ -6,6 +6,11 @@ namespace ADAccountManager
 {
     public partial class UCGroupType : AttributeBase
     {
+        public UCGroupType()
+        {
+            InitializeComponent();
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void cbEdit_CheckedChanged(object sender, System.EventArgs e)
         {

@@ -19,7 +19,7 @@ namespace System.Management.Automation
 {
     class Cmdlet
     {
-        public string[] Positional = new string[0], Named = new string[0], Switches = new string[0];
+        public string[] Positional = new string[0], Named = new string[0];
         public bool Exchange;
         public Func<Call, IEnumerable<PSObject>> Run;
     }
@@ -160,14 +160,19 @@ namespace System.Management.Automation
 
         public static LdapModification Replace(string name, string value) { return new LdapModification(LdapModification.REPLACE, new LdapAttribute(name, value)); }
 
-        public void EditSecurityDescriptor(string dn, Action<RawAcl> edit)
+        // An entry without a security descriptor (or with a null DACL) grants everyone full control; that is its DACL here.
+        public void EditSecurityDescriptor(string dn, Func<RawAcl, bool> edit)
         {
             var attr = conn.Read(dn, new[] { "nTSecurityDescriptor" }).getAttribute("nTSecurityDescriptor");
             var sd = attr != null ? new RawSecurityDescriptor((byte[])(Array)attr.ByteValue, 0) :
                 new RawSecurityDescriptor(ControlFlags.DiscretionaryAclPresent | ControlFlags.SelfRelative, null, null, null, null);
             if (sd.DiscretionaryAcl == null)
+            {
                 sd.DiscretionaryAcl = new RawAcl(GenericAcl.AclRevisionDS, 1);
-            edit(sd.DiscretionaryAcl);
+                sd.DiscretionaryAcl.InsertAce(0, new CommonAce(AceFlags.None, AceQualifier.AccessAllowed, 0xF01FF, new SecurityIdentifier(Cmdlets.Everyone), false, null));
+            }
+            if (!edit(sd.DiscretionaryAcl))
+                return;
             var bytes = new byte[sd.BinaryLength];
             sd.GetBinaryForm(bytes, 0);
             var sbytes = new sbyte[bytes.Length];
@@ -185,7 +190,7 @@ namespace System.Management.Automation
         static readonly string[] Exch = { "DomainController" };
         static readonly string[] AD = { "Server", "Credential" };
         static readonly string[] Modules = { "ActiveDirectory", "GroupPolicy" };
-        const string Everyone = "S-1-1-0";
+        public const string Everyone = "S-1-1-0";
         const int DeleteAndDeleteTree = 0x10040, DeleteChild = 0x2;
 
         static readonly Dictionary<string, string> PolicyAttributes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
@@ -378,20 +383,22 @@ namespace System.Management.Automation
             return new PSObject[0];
         }
 
-        static void DenyEveryone(RawAcl acl, int mask, bool on)
+        static bool DenyEveryone(RawAcl acl, int mask, bool on)
         {
             var everyone = new SecurityIdentifier(Everyone);
+            bool found = false;
             for (int i = acl.Count - 1; i >= 0; i--)
             {
                 var ace = acl[i] as CommonAce;
                 if (ace != null && ace.AceQualifier == AceQualifier.AccessDenied && ace.SecurityIdentifier == everyone && ace.AccessMask == mask)
                 {
-                    if (on) return;
-                    acl.RemoveAce(i);
+                    found = true;
+                    if (!on) acl.RemoveAce(i);
                 }
             }
-            if (on)
+            if (on && !found)
                 acl.InsertAce(0, new CommonAce(AceFlags.None, AceQualifier.AccessDenied, mask, everyone, false, null));
+            return on != found;
         }
 
         static IEnumerable<PSObject> GetGPOReport(Call c)

@@ -7,6 +7,8 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using GeneralLib.FormUtil;
+using CommonLibrary;
+using HelperUtil;
 
 namespace ADAccountManager
 {
@@ -35,6 +37,19 @@ namespace ADAccountManager
 		private Button btnOK;
 
 		private ErrorProvider ep;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public FormCloneColumns(Dictionary<string, string> columns, ObjectType objType, bool isClone)
+		{
+			this.InitializeComponent();
+			this.cmbNew.Tag = ServiceHelpUtil.LoadSchemaAttributes(objType).ToArray();
+			if (!isClone)
+			{
+				this.lblCloningCol.Text = "ColumnName of Changing Column";
+				this.lblInfo.Text = "The column is changed to the new attribute; its values are kept.";
+			}
+			this.RefreshColumns(columns);
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RefreshColumns(Dictionary<string, string> columns)

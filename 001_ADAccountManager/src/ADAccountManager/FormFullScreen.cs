@@ -40,8 +40,9 @@ namespace ADAccountManager
                         data[cell.OwningColumn.HeaderText] = Convert.ToString(cell.Value);
                     }
 
-                    Panel details = LoadDetails(data);
+                    UCReportDetails details = new UCReportDetails();
                     panel.Controls.Add(details, 0, count);
+                    details.LoadDetails(data);
                     details.Dock = DockStyle.Fill;
                     count = count + 1;
                 }

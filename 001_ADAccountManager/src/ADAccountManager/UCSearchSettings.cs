@@ -5,10 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CommonLibrary;
-using GeneralLib.AD.ADServices;
 using GeneralLib.FormUtil;
-using System.DirectoryServices;
-using Util;
 
 namespace ADAccountManager
 {

@@ -1,6 +1,5 @@
 namespace ADAccountManager
 {
-    using GeneralLib;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -27,7 +26,6 @@ namespace ADAccountManager
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(UCMainMacros));
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.bnOptions = new BindingNavigator(this.components);
             this.tsbCreateUpdate = new ToolStripButton();
@@ -70,14 +68,12 @@ namespace ADAccountManager
             this.bnOptions.Text = "BindingNavigator1";
             this.bnOptions.ItemClicked += new ToolStripItemClickedEventHandler(this.bnOptions_ItemClicked);
             this.tsbCreateUpdate.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            this.tsbCreateUpdate.Image = (Image) resources.GetObject("tsbCreateUpdate.Image");
             this.tsbCreateUpdate.ImageTransparentColor = Color.Magenta;
             this.tsbCreateUpdate.Margin = new Padding(0);
             this.tsbCreateUpdate.Name = "tsbCreateUpdate";
             this.tsbCreateUpdate.Size = new Size(0xd0, 0x20);
             this.tsbCreateUpdate.Text = "Create/Update Macro";
             this.tsbNotification.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            this.tsbNotification.Image = (Image) resources.GetObject("tsbNotification.Image");
             this.tsbNotification.ImageTransparentColor = Color.Magenta;
             this.tsbNotification.Margin = new Padding(0);
             this.tsbNotification.Name = "tsbNotification";

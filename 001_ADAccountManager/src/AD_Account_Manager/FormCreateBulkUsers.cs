@@ -4,7 +4,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CommonLibrary;
-using GeneralLibrary;
+using ADAccountManager.Properties;
 
 namespace ADAccountManager
 {
@@ -19,7 +19,7 @@ namespace ADAccountManager
 
             if (DialogResult.OK == openFileDialog.ShowDialog())
             {
-                var dataTable = GetDataTableFromCSVFile(openFileDialog.FileNames[0], true);
+                var dataTable = WelleTor.CSVUtil.GetDatatableFromCSV(openFileDialog.FileNames[0]);
 
                 foreach ( var item in dataTable.Columns)
                 {
@@ -53,7 +53,7 @@ namespace ADAccountManager
                     }
                 }
 
-                lblStatus.Text = StringEx.Format(Resources.RecordsCount, dgvData.Rows.Count);
+                lblStatus.Text = string.Format(Resources.RecordsCount, dgvData.Rows.Count);
             }
         }
 
@@ -83,7 +83,7 @@ namespace ADAccountManager
                 }
                 if (result)
                     break;
-                else if (objType == ObjectType.AADUser1 && string.IsNullOrEmpty(row.Cells[Resources.AccountPassword].Value.ToString()))
+                else if (objType == ObjectType.User && string.IsNullOrEmpty(row.Cells[Resources.AccountPassword].Value.ToString()))
                 {
                     row.Cells[Resources.AccountPassword].Selected = true;
                     dgvData.CurrentCell = row.Cells[Resources.AccountPassword];

@@ -58,7 +58,7 @@ namespace ADAccountManager
                         replaceWith = String.Empty;
                         colName = ic.TrimStart('<').TrimEnd('>');
 
-                        if (row.DataGridView.Columns.Contains(colName))
+                        if (row.DataGridView.Columns.Contains(colName.ToLower()))
                         {
                             object cellVal = row.Cells[colName].Value;
                             replaceWith = (cellVal ?? String.Empty).ToString();
@@ -99,12 +99,12 @@ namespace ADAccountManager
             ADObjectUpdateAttributePars pars;
             int indexVal;
 
-            if (dlg.IsMultipleEdit)
+            if (dlg.IsAddSelected)
             {
-                pars = (ADObjectUpdateAttributePars)dlg.Tag;
+                pars = dlg.NewColumnsPars;
 
                 // add the column if it is not there yet
-                if (!dgvData.Columns.Contains(pars.LdapName))
+                if (!dgvData.Columns.Contains(pars.LdapName.ToLower()))
                 {
                     AddColumnToGrid(pars.LdapName, pars.DisplayName);
                     RefreshColumnsInRespectiveDialogs();
@@ -213,7 +213,7 @@ namespace ADAccountManager
             FormScopePicker dlg = new FormScopePicker();
             if (DialogResult.OK == dlg.ShowDialog(this))
             {
-                tstbScope.Text = dlg.ValueText;
+                tstbScope.Text = dlg.SelectedScope;
             }
         }
         

@@ -55,7 +55,7 @@ namespace ADAccountManager
         }
         private void Initialize()
         {
-            ADMgmtSettings objADAcc = this.GetSettings();
+            ADMgmtSettings objADAcc = ADMgmtSettings.Load(CurrentSettings.CurrentDomainName);
             this.rbCreateCount.Checked = !(objADAcc.CreationSettings.NoOfObjs == -1);
             this.rbCreateUnlimited.Checked = (objADAcc.CreationSettings.NoOfObjs == -1);
             this.tbCreateCount.Enabled = this.rbCreateCount.Checked;
@@ -64,13 +64,13 @@ namespace ADAccountManager
             AttributeUpdationMode objAttrCreationMode = objADAcc.CreationSettings.AttrCreationMode;
             switch (objAttrCreationMode)
             {
-                case AttributeUpdationMode.Continue:
+                case AttributeUpdationMode.ContinueOnFailure:
                     this.rbCreateContinueAttr.Checked = true;
                     break;
-                case AttributeUpdationMode.Exit:
+                case AttributeUpdationMode.ExitOnFailure:
                     this.rbCreateExitAttr.Checked = true;
                     break;
-                case AttributeUpdationMode.DeleteAndExit:
+                case AttributeUpdationMode.DeleteOnFailure:
                     this.rbCreateDelete.Checked = true;
                     break;
             }
@@ -105,7 +105,7 @@ namespace ADAccountManager
             this.rbUpdateUnlimited.Checked = (objADAcc.UpdationSettings.NoOfObjs == -1);
             this.tbUpdateCount.Enabled = this.rbUpdateCount.Checked;
             this.tbUpdateCount.Text = (objADAcc.UpdationSettings.NoOfObjs != -1 ? objADAcc.UpdationSettings.NoOfObjs.ToString() : string.Empty);
-            this.rbUpdateContinue.Checked = objADAcc.UpdationSettings.AttrUpdationMode == AttributeUpdationMode.Continue;
+            this.rbUpdateContinue.Checked = objADAcc.UpdationSettings.AttrUpdationMode == AttributeUpdationMode.ContinueOnFailure;
             this.rbUpdateExit.Checked = !this.rbUpdateContinue.Checked;
             this.cbUpdateContainer.Checked = objADAcc.UpdationSettings.LoadNestedContainerMembers;
             this.cbUpdateGroupMembers.Checked = objADAcc.UpdationSettings.LoadNestedGroupMembers;
@@ -121,8 +121,8 @@ namespace ADAccountManager
             this.rbUpdateResOnce.Checked = !objADAcc.UpdationSettings.ResolveMacroFinally;
 
             //Editing Attribute Manager
-            this.lbAttrsMacro.Items.AddRange(objADAcc.AttrEditSettings.AttrsAllowedToSetMacro);
-            this.lbTableAttrEdit.Items.AddRange(objADAcc.AttrEditSettings.AttrsNotAllowedToEdit);
+            this.lbAttrsMacro.Items.AddRange(objADAcc.AttrEditSettings.AttrsAllowedToSetMacro.ToArray());
+            this.lbTableAttrEdit.Items.AddRange(objADAcc.AttrEditSettings.AttrsNotAllowedToEdit.ToArray());
 
             this.btnSave.Enabled = FormBase.IsLicensed;
             loaded = true;
@@ -160,7 +160,7 @@ namespace ADAccountManager
 
             //Creation Manager
             objADAccSet.CreationSettings.AllowToCreateCompsWithoutAuthPerson = this.rbCreateCompWithout.Checked;
-            objADAccSet.CreationSettings.AttrCreationMode = (this.rbCreateDelete.Checked ? AttributeUpdationMode.DeleteAndExit : (this.rbCreateExitAttr.Checked ? AttributeUpdationMode.Exit : AttributeUpdationMode.Continue));
+            objADAccSet.CreationSettings.AttrCreationMode = (this.rbCreateDelete.Checked ? AttributeUpdationMode.DeleteOnFailure : (this.rbCreateExitAttr.Checked ? AttributeUpdationMode.ExitOnFailure : AttributeUpdationMode.ContinueOnFailure));
             objADAccSet.CreationSettings.CompAuthAccount = (this.rbCreateCompGroup.Checked ? ObjectType.ComputerAccount : (this.rbCreateCompUserOnly.Checked ? ObjectType.UserAccount : ObjectType.Both));
             objADAccSet.CreationSettings.IsPwdMandatory = this.cbPwdUser.Checked;
             if (this.rbCreateCount.Checked)
@@ -208,7 +208,7 @@ namespace ADAccountManager
                 objADAccSet.UpdationSettings.NoOfObjs = -1;
             }
 
-            objADAccSet.UpdationSettings.AttrUpdationMode = (this.rbUpdateExit.Checked ? AttributeUpdationMode.Exit : AttributeUpdationMode.Continue);
+            objADAccSet.UpdationSettings.AttrUpdationMode = (this.rbUpdateExit.Checked ? AttributeUpdationMode.ExitOnFailure : AttributeUpdationMode.ContinueOnFailure);
             objADAccSet.UpdationSettings.LoadNestedContainerMembers = this.cbUpdateContainer.Checked;
             objADAccSet.UpdationSettings.LoadNestedGroupMembers = this.cbUpdateGroupMembers.Checked;
 

@@ -6,6 +6,8 @@ namespace ADAccountManager
 {
     public partial class FormReport
     {
+        private FormBase MainForm;
+
         public FormReport()
         {
             InitializeComponent();

@@ -28,7 +28,7 @@ namespace ADAccountManager
             reportArg = arg;
             var args = arg as object[];
 
-            tsddbReportArgDesc.Text = string.Format("{0}: {1}, {2}", args[0], (CommonLibrary.ObjectType)args[1] == CommonLibrary.ObjectType.OU ? "OU" : args[1], ((bool)args[2] ? "yes" : "no"));
+            tsddbReportArgDesc.Text = string.Format("{0}: {1}, {2}", args[0], (CommonLibrary.ObjectType)args[1] == CommonLibrary.ObjectType.OrganizationalUnit ? "OU" : args[1], ((bool)args[2] ? "yes" : "no"));
         }
 
         private void SetLogonReportArgs(object arg)
@@ -41,7 +41,7 @@ namespace ADAccountManager
             else
             {
                 var args = arg as object[];
-                tsddbReportArgDesc.Text = string.Format("{0}: {1}", args[0], string.Concat("Domains: ", (args[1] as List<string>).Join()));
+                tsddbReportArgDesc.Text = string.Format("{0}: {1}", args[0], string.Concat("Domains: ", string.Join(", ", args[1] as List<string>)));
             }
         }
 
@@ -54,19 +54,19 @@ namespace ADAccountManager
             var OUs = args[0] as List<string>;
             DateTime from = DateTime.MinValue, to = DateTime.MinValue;
 
-            tsddbReportArgDesc.Text = string.Format("{0}", OUs.Count > 0 ? string.Concat("OU: ", OUs.Join()) : "OU: All");
+            tsddbReportArgDesc.Text = string.Format("{0}", OUs.Count > 0 ? string.Concat("OU: ", string.Join(", ", OUs)) : "OU: All");
 
             if (args.Length == 2)
             {
                 var retDays = (int)(reportArg as object[])[1];
-                tsddbReportArgDesc.Text = string.Format("{0}, {1}", OUs.Count > 0 ? string.Concat("OU: ", OUs.Join()) : "OU: All", string.Format("Retention period: {0}", retDays));
+                tsddbReportArgDesc.Text = string.Format("{0}, {1}", OUs.Count > 0 ? string.Concat("OU: ", string.Join(", ", OUs)) : "OU: All", string.Format("Retention period: {0}", retDays));
             }
             else if (args.Length == 3)
             {
                 from = (DateTime)(reportArg as object[])[1];
                 to = (DateTime)(reportArg as object[])[2];
 
-                tsddbReportArgDesc.Text = string.Format("{0}, {1}", OUs.Count > 0 ? string.Concat("OU: ", OUs.Join()) : "OU: All", ((from == DateTime.MinValue) || (to == DateTime.MinValue)) ? "Range of date: All" : string.Format("Range of date: {0} - {1}", from, to));
+                tsddbReportArgDesc.Text = string.Format("{0}, {1}", OUs.Count > 0 ? string.Concat("OU: ", string.Join(", ", OUs)) : "OU: All", ((from == DateTime.MinValue) || (to == DateTime.MinValue)) ? "Range of date: All" : string.Format("Range of date: {0} - {1}", from, to));
             }
             #endregion
 
@@ -93,14 +93,14 @@ namespace ADAccountManager
 
             foreach (var item in CommonLibrary.CurrentSettings.GetActionsByCategory(objType))
             {
-                buttonImage = (Image)Resources.ResourceManager.GetObject(string.Format("{0}_{1}", item.Key, objType));
+                buttonImage = (Image)Properties.Resources.ResourceManager.GetObject(string.Format("{0}_{1}", item.Key, objType));
 
                 subMenu = new System.Windows.Forms.ToolStripMenuItem(item.Value);
                 subMenu.Tag = item.Key;
                 subMenu.Name = item.Key.ToString();
                 subMenu.Click += new EventHandler(tsmActionItem_Click);
                 subMenu.Enabled = item.Key == ADAction.Permissions ? false : true;
-                subMenu.Font = new Font(subMenu.Font, (item.Key == ADAction.Information ? FontStyle.Bold : FontStyle.Regular));
+                subMenu.Font = new Font(subMenu.Font, (item.Key == ADAction.Properties ? FontStyle.Bold : FontStyle.Regular));
                 subMenu.Image = buttonImage;
                 cmsActions.Items.Add(subMenu);
 
@@ -108,7 +108,7 @@ namespace ADAccountManager
                 menuItem.Tag = item.Key;
                 menuItem.Click += new EventHandler(tsmActionItem_Click);
                 menuItem.Name = item.Key.ToString();
-                menuItem.Font = new Font(subMenu.Font, (item.Key == ADAction.Information ? FontStyle.Bold : FontStyle.Regular));
+                menuItem.Font = new Font(subMenu.Font, (item.Key == ADAction.Properties ? FontStyle.Bold : FontStyle.Regular));
                 menuItem.Image = buttonImage;
                 menuItem.Enabled = item.Key == ADAction.Permissions ? false : true;
                 tsddbManage.DropDownItems.Add(menuItem);
@@ -120,21 +120,21 @@ namespace ADAccountManager
         private void lnk_MouseLeave(object sender, EventArgs e)
         {
             var lnk = sender as LinkLabel;
-            lnk.BackColor = ApplicationTheme.BackgroundColor;
+            lnk.BackColor = DisplaySettings.PanelBackColor;
         }
 
         private void lnk_MouseEnter(object sender, EventArgs e)
         {
             var lnk = sender as LinkLabel;
 
-            lnk.BackColor = FormBase.themeManager.HighlightColor;
-            lnk.BackColor = ApplicationTheme.HighlightBackgroundColor;
+            lnk.BackColor = FormBase.themeManager.HeaderItemHoverBackColor;
+            lnk.BackColor = FormBase.themeManager.HeaderItemHoverBackColor;
         }
 
         private void tsddb_DropDownOpening(object sender, EventArgs e)
         {
             var tsddb = sender as ToolStripDropDownButton;
-            tsddb.DropDown.BackColor = FormBase.themeManager.MenuBackColor;
+            tsddb.DropDown.BackColor = FormBase.themeManager.LabelHeaderBackColor;
             LoadReportItems(sender as ToolStripDropDownButton);
         }
 

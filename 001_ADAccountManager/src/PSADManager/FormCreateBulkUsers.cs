@@ -63,23 +63,23 @@ namespace ADAccountManager
 
             FormCloneColumns temp = arg as FormCloneColumns;
 
-            Int32 iIndex = dgvData.Columns.Add(temp.NewColumn, String.Format("{0} ({1})", temp.NewColumnTitle, temp.NewColumn));
+            Int32 iIndex = dgvData.Columns.Add(temp.NewAttribute, String.Format("{0} ({1})", temp.AttrDisplayName, temp.NewAttribute));
 
-            dgvData.Columns[iIndex].DataPropertyName = temp.NewColumnTitle;
-            dgvData.Columns[iIndex].ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(temp.NewColumn, new GeneralLib.ExtendedStringComparer(false));
+            dgvData.Columns[iIndex].DataPropertyName = temp.AttrDisplayName;
+            dgvData.Columns[iIndex].ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(temp.NewAttribute, new GeneralLib.ExtendedStringComparer(false));
             dgvData.Columns[iIndex].DefaultCellStyle.BackColor = dgvData.Columns[iIndex].ReadOnly
                                                                      ? Color.FromName("LightGray")
                                                                      : dgvData.Columns[iIndex].DefaultCellStyle.BackColor;
             dgvData.Columns[iIndex].ToolTipText += dgvData.Columns[iIndex].ReadOnly
                                                        ? "This attribute is read-only."
                                                        : "This attribute can be edited.";
-            dgvData.Columns[iIndex].ToolTipText += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(temp.NewColumn, new GeneralLib.ExtendedStringComparer(false))
+            dgvData.Columns[iIndex].ToolTipText += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(temp.NewAttribute, new GeneralLib.ExtendedStringComparer(false))
                                                        ? " Macros are supported."
                                                        : String.Empty;
 
             foreach (DataGridViewRow dgvr in dgvData.Rows)
             {
-                dgvr.Cells[iIndex].Value = dgvr.Cells[temp.Column].Value;
+                dgvr.Cells[iIndex].Value = dgvr.Cells[temp.CloningAttribute].Value;
             }
 
             RefreshColumnsInRespectiveDialogs();
@@ -92,21 +92,21 @@ namespace ADAccountManager
 
             FormCloneColumns temp = arg as FormCloneColumns;
 
-            dgvData.Columns[temp.Column].HeaderText = String.Format("{0} ({1})", temp.NewColumnTitle, temp.NewColumn);
-            dgvData.Columns[temp.Column].DataPropertyName = temp.NewColumnTitle;
-            dgvData.Columns[temp.Column].ReadOnly
-                                                  = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(temp.NewColumn, new GeneralLib.ExtendedStringComparer(false));
-            dgvData.Columns[temp.Column].DefaultCellStyle.BackColor = dgvData.Columns[temp.Column].ReadOnly
+            dgvData.Columns[temp.CloningAttribute].HeaderText = String.Format("{0} ({1})", temp.AttrDisplayName, temp.NewAttribute);
+            dgvData.Columns[temp.CloningAttribute].DataPropertyName = temp.AttrDisplayName;
+            dgvData.Columns[temp.CloningAttribute].ReadOnly
+                                                  = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(temp.NewAttribute, new GeneralLib.ExtendedStringComparer(false));
+            dgvData.Columns[temp.CloningAttribute].DefaultCellStyle.BackColor = dgvData.Columns[temp.CloningAttribute].ReadOnly
                                                                           ? Color.FromName("LightGray")
-                                                                          : dgvData.Columns[temp.Column].DefaultCellStyle.BackColor;
-            dgvData.Columns[temp.Column].ToolTipText += dgvData.Columns[temp.Column].ReadOnly
+                                                                          : dgvData.Columns[temp.CloningAttribute].DefaultCellStyle.BackColor;
+            dgvData.Columns[temp.CloningAttribute].ToolTipText += dgvData.Columns[temp.CloningAttribute].ReadOnly
                                                             ? "This attribute is read-only."
                                                             : "This attribute can be edited.";
-            dgvData.Columns[temp.Column].ToolTipText
-                                                  += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(temp.NewColumn, new GeneralLib.ExtendedStringComparer(false))
+            dgvData.Columns[temp.CloningAttribute].ToolTipText
+                                                  += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(temp.NewAttribute, new GeneralLib.ExtendedStringComparer(false))
                                                         ? " Macros are supported."
                                                         : String.Empty;
-            dgvData.Columns[temp.Column].Name = temp.NewColumn;
+            dgvData.Columns[temp.CloningAttribute].Name = temp.NewAttribute;
 
             RefreshColumnsInRespectiveDialogs();
         }
@@ -179,7 +179,7 @@ namespace ADAccountManager
                     dt.Rows.Add(oRowVals.ToArray());
                 }
 
-                ExportHelper.ExportToExcel(dlgExportToExcel.FileName, dt);
+                WelleTor.CSVUtil.CreateCsvFile(dlgExportToExcel.FileName, dt);
             }
         }
     }

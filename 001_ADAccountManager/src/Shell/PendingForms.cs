@@ -6,45 +6,12 @@ using CommonLibrary;
 
 namespace ADAccountManager
 {
-    public class FormReport : FormBase
-    {
-        public string Message1 = string.Empty;
-        public string Message2 = string.Empty;
-
-        public FormReport()
-        {
-        }
-
-        public FormReport(ObjectType objType, AvailableFilters filter)
-        {
-        }
-    }
-
     public class FormRegisteredLicenses : FormBase
     {
     }
 
     public class FormHelp : FormBase
     {
-    }
-
-    public class UCMainMgmtPanel : UserControl
-    {
-        public UCMainMgmtPanel()
-        {
-        }
-
-        public UCMainMgmtPanel(int mgmtIndex, ObjectType objType)
-        {
-        }
-
-        public UCMainMgmtPanel(int mgmtIndex, ObjectType objType, ADAction adAction)
-        {
-        }
-
-        public void ShowMgmtPage(int mgmtIndex)
-        {
-        }
     }
 
     public class FormTrialInfo : FormBase
@@ -81,18 +48,6 @@ namespace ADAccountManager
         }
     }
 
-    public class FormSearchSettings : FormBase
-    {
-    }
-
-    public class FormMail : FormBase
-    {
-    }
-
-    public class FormADMgmtSettings : FormBase
-    {
-    }
-
     public class FormMailContent : FormBase
     {
         public FormMailContent(ObjectType objType)
@@ -101,10 +56,6 @@ namespace ADAccountManager
     }
 
     public class UCPropertiesConfig : UserControl
-    {
-    }
-
-    public class UCMainMacros : UserControl
     {
     }
 

@@ -52,7 +52,7 @@ namespace CommonLibrary
         {
             var rootElt = (XElement)xElt;
             var d = new DashBoardManager();
-            d.LastUpdated = DateTime.Parse((rootElt.Attribute("Last Updated") ?? new XAttribute("Last Updated", DateTime.MinValue.ToString(CultureInfo.InvariantCulture))).Value, CultureInfo.InvariantCulture);
+            d.LastUpdated = DateTime.Parse((rootElt.Attribute("LastUpdated") ?? new XAttribute("LastUpdated", DateTime.MinValue.ToString(CultureInfo.InvariantCulture))).Value, CultureInfo.InvariantCulture);
             foreach (var element in rootElt.Elements())
             {
                 {
@@ -73,7 +73,7 @@ namespace CommonLibrary
         private XElement GetXmlFromInstance()
         {
             var root = new XElement("Dashboard");
-            root.Add(new XAttribute("Last Updated", LastUpdated.ToString(CultureInfo.InvariantCulture)));
+            root.Add(new XAttribute("LastUpdated", LastUpdated.ToString(CultureInfo.InvariantCulture)));
 
             foreach (var line in dashData)
             {

@@ -35,21 +35,21 @@ namespace HelperUtil
 
             string type = objType.ToString();
             string className = type.Contains("Group") || type.Contains("Dist") ? "group" : type.Contains("Computer") ? "computer" : type.Contains("Contact") ? "contact" : type.Contains("OrganizationalUnit") || type == "OU" ? "organizationalUnit" : "user";
-            string name = new[] { "cn", "name", "ou", "dn", "sAMAccountName", "displayName" }.Where(values.ContainsKey).Select(k => Convert.ToString(values[k])).FirstOrDefault();
+            string name = new[] { "cn", "name", "ou", "sAMAccountName", "displayName" }.Where(values.ContainsKey).Select(k => Regex.Replace(Convert.ToString(values[k]), @"([,+""\\<>;=])", @"\$1")).FirstOrDefault();
+            if (name == null && values.ContainsKey("dn"))
+                name = Regex.Match(Convert.ToString(values["dn"]), @"^(?:\w+=)?((?:\\.|[^,])*)").Groups[1].Value;
             if (string.IsNullOrEmpty(name))
                 return false;
-            if (name.Contains("=") && !name.StartsWith("\\"))
-                name = name.Substring(name.IndexOf('=') + 1).Split(',')[0];
 
             DirectoryEntry entry;
             try
             {
                 entry = GetEntry(scope, scopeMgmt).Children.Add((className == "organizationalUnit" ? "OU=" : "CN=") + name, className);
-                entry.Properties["objectClass"].Value = ClassChains[className];
+                entry.Properties["objectClass"].AddRange(ClassChains[className].Except(entry.Properties["objectClass"].Cast<object>()).ToArray());
                 entry.Properties["objectCategory"].Value = className == "user" || className == "contact" ? "person" : className;
                 if (className == "user" || className == "group" || className == "computer")
                 {
-                    string sam = values.ContainsKey("sAMAccountName") ? Convert.ToString(values["sAMAccountName"]) : className == "computer" ? name.ToUpper() : name;
+                    string sam = values.ContainsKey("sAMAccountName") ? Convert.ToString(values["sAMAccountName"]) : Regex.Replace(className == "computer" ? name.ToUpper() : name, @"\\(.)", "$1");
                     entry.Properties["sAMAccountName"].Value = className == "computer" && !sam.EndsWith("$") ? sam + "$" : sam;
                     values.Remove("sAMAccountName");
                 }
@@ -110,10 +110,13 @@ namespace HelperUtil
                     {
                         if (!entry.Properties.Contains(name))
                             continue;
-                        entry.Properties[name].Clear();
+                        entry.Properties[name].Value = null;
                     }
                     else if (attr.Value is IEnumerable && !(attr.Value is string) && !(attr.Value is byte[]))
-                        entry.Properties[name].Value = ((IEnumerable)attr.Value).Cast<object>().Select(v => ToLdapValue(name, v)).ToArray();
+                    {
+                        entry.Properties[name].Clear();
+                        entry.Properties[name].AddRange(((IEnumerable)attr.Value).Cast<object>().Select(v => ToLdapValue(name, v)).ToArray());
+                    }
                     else
                         entry.Properties[name].Value = ToLdapValue(name, attr.Value);
                     entry.CommitChanges();

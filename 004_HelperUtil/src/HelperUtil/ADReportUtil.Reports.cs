@@ -84,7 +84,7 @@ namespace HelperUtil
                 case ObjectType.User: return "(objectCategory=person)(objectClass=user)";
                 case ObjectType.Group: return "(objectClass=group)";
                 case ObjectType.Computer: return "(objectClass=computer)";
-                case ObjectType.Contact: return "(objectCategory=person)(objectClass=contact)";
+                case ObjectType.Contact: return "(objectClass=contact)";
                 case ObjectType.OrganizationalUnit: return "(objectClass=organizationalUnit)";
                 case ObjectType.GroupPolicyContainer: return "(objectClass=groupPolicyContainer)";
                 case ObjectType.msDS_PasswordSettings: return "(objectClass=msDS-PasswordSettings)";
@@ -293,7 +293,7 @@ namespace HelperUtil
             switch (filterType)
             {
                 case AvailableFilters.UsersMoreThanOneGroup:
-                    return sr.Properties["memberOf"].Count > 1;
+                    return sr.Properties.Contains("memberOf") && sr.Properties["memberOf"].Count > 1;
                 case AvailableFilters.EmptyContainers:
                     return CountChildren(sr, scopeMgmt, SearchScope.OneLevel) == 0;
                 case AvailableFilters.ContainersBySize:
@@ -415,6 +415,8 @@ namespace HelperUtil
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetContainerByDn(string dn)
         {
+            if (!dn.Contains("="))
+                return dn.Substring(0, Math.Max(0, dn.LastIndexOfAny(new[] { '\\', '/' })));
             int index = dn.IndexOf(',');
             while (index > 0 && dn[index - 1] == '\\')
                 index = dn.IndexOf(',', index + 1);

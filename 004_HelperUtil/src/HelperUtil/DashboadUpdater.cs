@@ -16,7 +16,7 @@ public static void UpdateDashBoard(ProgressDelegate progress, UpdateDashBoard up
             DirectoryEntry entry;
             if (CurrentSettings.CurrentScope != null)
             {
-                entry = new DirectoryEntry(string.Format("[connection {0}/{1}]", CurrentSettings.CurrentScope.ConnectedDC, CurrentSettings.CurrentScope.Scope), CurrentSettings.CurrentScope.Username, CurrentSettings.CurrentScope.Password);
+                entry = new DirectoryEntry(string.Format("LDAP://{0}/{1}", CurrentSettings.CurrentScope.ConnectedDC, CurrentSettings.CurrentScope.Scope), CurrentSettings.CurrentScope.Username, CurrentSettings.CurrentScope.Password);
             }
             else
             {
@@ -77,31 +77,31 @@ public static void UpdateDashBoard(ProgressDelegate progress, UpdateDashBoard up
             switch (filter)
             {
                 case AvailableFilters.All:
-                    query = string.Format("[query all {0}]", objType.ToString().Replace('_', '-'));
+                    query = string.Format("(&(objectCategory={0})(objectClass={0}))", objType.ToString().Replace('_', '-'));
                     break;
                 case AvailableFilters.Inactive:
-                    query = string.Format("[query inactive {0}]", objType.ToString());
+                    query = string.Format("(&(objectCategory={0})(objectClass={0})(|(!(lastLogonTimestamp=*))(lastLogonTimestamp<={1})))", objType.ToString(), DateTime.Now.AddDays(-90).ToFileTime());
                     break;
                 case AvailableFilters.Users_Admins:
-                    query = "[query admin users]";
+                    query = "(&(objectCategory=person)(objectClass=user)(adminCount=1))";
                     break;
                 case AvailableFilters.Users_Mailboxes:
-                    query = "[query mailbox users]";
+                    query = "(&(objectCategory=person)(objectClass=user)(homeMDB=*))";
                     break;
                 case AvailableFilters.Groups_Admins:
-                    query = "[query admin groups]";
+                    query = "(&(objectCategory=group)(adminCount=1))";
                     break;
                 case AvailableFilters.Groups_NewlyAdded:
-                    query = "[query new groups]";
+                    query = string.Format("(&(objectCategory=group)(whenCreated>={0:yyyyMMddHHmmss}.0Z))", DateTime.UtcNow.AddDays(-30));
                     break;
                 case AvailableFilters.Groups_RecentlyDeleted:
-                    query = "[query deleted groups]";
+                    query = "(&(objectClass=group)(isDeleted=TRUE))";
                     break;
                 case AvailableFilters.Computers_Servers:
-                    query = "[query servers]";
+                    query = "(&(objectCategory=computer)(operatingSystem=*Server*))";
                     break;
                 case AvailableFilters.Computers_Workstations:
-                    query = "[query workstations]";
+                    query = "(&(objectCategory=computer)(!(operatingSystem=*Server*)))";
                     break;
             }
             return query;

@@ -142,9 +142,9 @@ namespace HelperUtil
             message = string.Empty;
             DirectoryEntry de = scopeMgmt == null ? new DirectoryEntry("LDAP://" + mailboxDn) :
                 new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, mailboxDn), scopeMgmt.Username, scopeMgmt.Password);
-            int accountDisableProperty = (int)de.Properties["userAccountControl"].Value;
+            int accountDisableProperty = int.Parse(de.Properties["userAccountControl"].Value.ToString());
             //disable the user account
-            de.Properties["userAccountControl"].Value = accountDisableProperty | 0x0002;
+            de.Properties["userAccountControl"].Value = (accountDisableProperty | 0x0002).ToString();
             var searchResult = ADReportUtil.GetSearchResultFromDn(mailboxDn);
             message += "User account disabled.";
             string description = "";
@@ -160,7 +160,14 @@ namespace HelperUtil
             {
                 try
                 {
-                    de.Invoke("SetPassword", new object[] { GetRandomPwd() });
+                    try
+                    {
+                        de.Invoke("SetPassword", new object[] { GetRandomPwd() });
+                    }
+                    catch (NotImplementedException)
+                    {
+                        de.Properties["unicodePwd"].Value = new string(Array.ConvertAll(Encoding.Unicode.GetBytes("\"" + GetRandomPwd() + "\""), b => (char)b));
+                    }
                     de.CommitChanges();
                     message += "\nRandom password set.";
                 }
@@ -258,6 +265,12 @@ namespace HelperUtil
                 }
             }
             return result;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool MatchPasswords(string password, string confirmPassword)
+        {
+            return string.Equals(password, confirmPassword);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -17,6 +17,10 @@ namespace ADAccountManager
         private RadioButton rbNo;
 
         #region Constructor
+        public UCDialinCallbackOptions()
+        {
+            InitializeComponent();
+        }
 
         #endregion
 

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CommonLibrary;
-using GeneralLib.LogUtil;
-using GeneralLib.ForestMgmt;
-using GeneralLib.ActiveDir;
-using System.DirectoryServices;
 
 namespace ADAccountManager
 {
@@ -104,7 +100,7 @@ namespace ADAccountManager
         }
         private void btnRemoveTableAttrEdit_Click(object sender, EventArgs e)
         {
-            RemoveItemFromListBox((((sender as Button).Name == btnAddAttrMacr.Name) ? lbAttrsMacro : lbTableAttrEdit));
+            RemoveItemFromListBox((((sender as Button).Name == btnRemoveAttrMacro.Name) ? lbAttrsMacro : lbTableAttrEdit));
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -138,7 +134,7 @@ namespace ADAccountManager
             lblResult.Text = string.Empty;
 
             string strMsg = string.Empty;
-            foreach (ScopeManagement scopeManagement in CurrentSettings.CurrentDomain.Scopes)
+            foreach (ScopeManagement scopeManagement in DomainSettings.Load().Scopes)
             {
                 adMgmtSettings.Save(scopeManagement.DomainName, out strErrMsg);
                 strMsg = string.Concat(strMsg, string.Format("Saving ADMgmt settings to Scope {0}\r\n", scopeManagement.DomainName, strErrMsg, Environment.NewLine));
@@ -153,7 +149,7 @@ namespace ADAccountManager
 
         private void label7_Paint(object sender, PaintEventArgs e)
         {
-            OnLabelPaint(sender, e);
+            PaintHeaderLabel(sender, e);
         }
     }
 }

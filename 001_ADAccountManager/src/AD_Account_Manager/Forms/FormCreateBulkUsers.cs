@@ -28,7 +28,7 @@ namespace ADAccountManager
                 case CommonLibrary.ObjectType.Group:
                 case CommonLibrary.ObjectType.Computer:
                     {
-                        bool isValid = this.dgvData.Columns.Contains("dn");
+                        bool isValid = this.dgvData.Columns.Contains("samaccountname");
                         if (!isValid)
                         {
                             MessageBox.Show(string.Format(Messages.MANDATORY_ATTRIBUTE_MSG, this.objType), CommonLibrary.CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -37,9 +37,9 @@ namespace ADAccountManager
                         break;
                     }
                 case CommonLibrary.ObjectType.Contact:
-                case CommonLibrary.ObjectType.DistributionList:
+                case CommonLibrary.ObjectType.Exch_DistList:
                     {
-                        bool isValid = this.dgvData.Columns.Contains("ExchSmtpAddress");
+                        bool isValid = this.dgvData.Columns.Contains("name");
                         if (!isValid)
                         {
                             MessageBox.Show(string.Format(Messages.REQ_SMTP_ADDRESS, this.objType), CommonLibrary.CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -47,7 +47,7 @@ namespace ADAccountManager
                         }
                         break;
                     }
-                case CommonLibrary.ObjectType.Mailbox:
+                case CommonLibrary.ObjectType.Exch_MailBox:
                     {
                         bool isValid = this.dgvData.Columns.Contains(Messages.MAILBOX_MANDATORY_COL);
                         if (!isValid)
@@ -80,16 +80,16 @@ namespace ADAccountManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void bgwCreate_DoWork(object sender, DoWorkEventArgs e)
         {
-            CommonLibrary.ADMgmtSettings adSetting = CommonLibrary.ADMgmtSettings.GetSettings(CommonLibrary.CurrentSettings.CurrentDomainName);
+            CommonLibrary.ADMgmtSettings adSetting = CommonLibrary.ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
             this.Invoke(new EventHandler(delegate
             {
-                this.formProgress.SetUpdateText(this.dgvData.RowCount);
+                this.formProgress.SetProgressMax = this.dgvData.RowCount;
             }));
             if (this.basicOptions == null)
             {
                 this.basicOptions = new HelperUtil.CreateUserBasicOptions();
             }
-            int lastFixedColumn = this.objType == CommonLibrary.ObjectType.User ? 3 : 2;
+            int lastFixedColumn = 2;
             for (int i = this.processedCount; i < this.dgvData.RowCount; i++)
             {
                 DataGridViewRow row = this.dgvData.Rows[i];
@@ -99,11 +99,11 @@ namespace ADAccountManager
                 }
                 if (FormBase.IsTrialVersion && row.Index >= 2)
                 {
-                    if (hk == null)
+                    if (sharedHandler == null)
                     {
-                        hk = new EventHandler(hm);
+                        sharedHandler = new EventHandler(hm);
                     }
-                    this.Invoke(hk);
+                    this.Invoke(sharedHandler);
                     break;
                 }
                 if (this.bgwCreate.CancellationPending)
@@ -127,7 +127,7 @@ namespace ADAccountManager
                     catch
                     {
                     }
-                    var result = HelperUtil.ADObjectCreationUtil.CreateObject(binaryAttributes, this.objType, this.tstbScope.Text, this.basicOptions, adSetting.CreationSettings.AttrCreationMode, CommonLibrary.CurrentSettings.CurrentScope, this.objType == CommonLibrary.ObjectType.Mailbox);
+                    var result = HelperUtil.ADObjectCreationUtil.CreateObject(binaryAttributes, this.objType, this.tstbScope.Text, this.basicOptions, adSetting.CreationSettings.AttrCreationMode, CommonLibrary.CurrentSettings.CurrentScope, this.objType == CommonLibrary.ObjectType.Exch_MailBox);
                     this.Invoke(new EventHandler(delegate
                     {
                         row.Cells[Messages.RESULT_COL].Value = result;
@@ -150,7 +150,7 @@ namespace ADAccountManager
             {
                 this.Invoke(new EventHandler(delegate
                 {
-                    this.formProgress.ControlBack();
+                    this.formProgress.Close();
                     this.lblStatus.Text = Messages.COMPLETED;
                     this.colDelete.Visible = false;
                     this.colEdit.Visible = false;

@@ -21,63 +21,69 @@ namespace ADAccountManager
             int count = 0;
             ObjectType type = objType;
 
-            if ((type == ObjectType.AD_USER) || (type == ObjectType.ID_USER))
+            if ((type == ObjectType.User) || (type == ObjectType.InetOrgPerson))
             {
-                if (!dgvData.Columns.Contains("SamAccountName"))
+                if (!dgvData.Columns.Contains("samaccountname"))
                 {
                     AddColumnToGrid("SamAccountName", "Logon Name");
                     needsRefresh = true;
                 }
 
-                if (!dgvData.Columns.Contains("FirstName"))
+                if (!dgvData.Columns.Contains("firstname"))
                 {
                     AddColumnToGrid("FirstName", "First Name");
                     needsRefresh = true;
                 }
 
-                if (!dgvData.Columns.Contains("LastName"))
+                if (!dgvData.Columns.Contains("lastname"))
                 {
                     AddColumnToGrid("LastName", "Last Name");
                     needsRefresh = true;
                 }
             }
-            else if (type == ObjectType.ID_USER_SPECIFIC)
+            else if (type == ObjectType.Exch_MailUser)
             {
-                if (!dgvData.Columns.Contains("SamAccountName"))
+                if (!dgvData.Columns.Contains("samaccountname"))
                 {
                     AddColumnToGrid("SamAccountName", "Logon Name");
                     needsRefresh = true;
                 }
 
-                if (!dgvData.Columns.Contains("Name"))
+                if (!dgvData.Columns.Contains("name"))
                 {
                     AddColumnToGrid("Name", "Name");
                     needsRefresh = true;
                 }
 
-                if (!dgvData.Columns.Contains("FirstName"))
+                if (!dgvData.Columns.Contains("firstname"))
                 {
                     AddColumnToGrid("FirstName", "First Name");
                     needsRefresh = true;
                 }
             }
-            else if (type == ObjectType.AD_GROUP)
+            else if (type == ObjectType.Group || type == ObjectType.Computer)
             {
-                if (!dgvData.Columns.Contains("SamAccountName"))
+                if (!dgvData.Columns.Contains("samaccountname"))
                 {
                     AddColumnToGrid("SamAccountName", "Logon Name");
                     needsRefresh = true;
                 }
 
-                if (!dgvData.Columns.Contains("Name"))
+                if (!dgvData.Columns.Contains("name"))
                 {
                     AddColumnToGrid("Name", "Name");
                     needsRefresh = true;
                 }
+
+                if (type == ObjectType.Group && !dgvData.Columns.Contains("grouptype"))
+                {
+                    AddColumnToGrid("GroupType", "Group Type");
+                    needsRefresh = true;
+                }
             }
-            else if (type == ObjectType.ID_GROUP || type == ObjectType.GMSA)
+            else if (type == ObjectType.Contact || type == ObjectType.OrganizationalUnit)
             {
-                if (!dgvData.Columns.Contains("Name"))
+                if (!dgvData.Columns.Contains("name"))
                 {
                     AddColumnToGrid("Name", string.Format("{0} Name", objType));
                     needsRefresh = true;
@@ -89,7 +95,7 @@ namespace ADAccountManager
 
             count = pars.StartIndex;
 
-            while (count <= (pars.NoOfRecords * pars.Step))
+            while (count < pars.StartIndex + (pars.NoOfRecords * pars.Step))
             {
                 int rowIndex = dgvData.Rows.Add();
 
@@ -165,7 +171,7 @@ namespace ADAccountManager
             bool isAdded = false;
             foreach (var attr in attrs)
             {
-                if (dgvData.Columns.Contains(attr.LdapName) == false)
+                if (dgvData.Columns.Contains(attr.LdapName.ToLower()) == false)
                 {
                     AddColumnToGrid(attr.LdapName.ToLower(), attr.DisplayName);
                     isAdded = true;

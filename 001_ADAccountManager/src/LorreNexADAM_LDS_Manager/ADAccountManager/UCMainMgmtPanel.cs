@@ -37,7 +37,7 @@ namespace ADAccountManager
             menuItemMgmtOption.DropDownItems.Find(string.Format("{0}_{1}", objType, adAction), false)[0].PerformClick();
         }
 
-        public void SetIndex(int index)
+        public void ShowMgmtPage(int index)
         {
             (bnManageOptions.Items[index] as ToolStripDropDownButton).DropDownItems[0].PerformClick();
         }
@@ -66,7 +66,7 @@ namespace ADAccountManager
                 {
                     if (objType == ObjectType.User || objType == ObjectType.Group || objType == ObjectType.Contact
                         || objType == ObjectType.InetOrgPerson || objType == ObjectType.OrganizationalUnit
-                        || objType == ObjectType.Computer || objType == ObjectType.PasswordPolicy)
+                        || objType == ObjectType.Computer || objType == ObjectType.msDS_PasswordSettings)
                     {
                         objTypeMenuItem = new ToolStripMenuItem(CurrentSettings.ObjectTypesDisplayNames[objType]);
                         objTypeMenuItem.Tag = objType;
@@ -127,7 +127,7 @@ namespace ADAccountManager
             (sender as ToolStripDropDownButton).Font = new System.Drawing.Font((sender as ToolStripDropDownButton).Font, System.Drawing.FontStyle.Bold);
             ObjectType objType = (ObjectType)((e as ToolStripItemClickedEventArgs).ClickedItem.Tag);
 
-            if (objType == ObjectType.PasswordPolicy)
+            if (objType == ObjectType.msDS_PasswordSettings)
             {
                 FormPasswordPolicyGenerator objFormPasswordPolicyGenerator = new FormPasswordPolicyGenerator();
                 objFormPasswordPolicyGenerator.NewTitle = "Password Policy Generator";
@@ -158,7 +158,7 @@ namespace ADAccountManager
             pnlContent.Controls.Clear();
             ObjectType objType = (ObjectType)((e as ToolStripItemClickedEventArgs).ClickedItem.Tag);
 
-            if (objType == ObjectType.PasswordPolicy)
+            if (objType == ObjectType.msDS_PasswordSettings)
             {
                 FormMainPasswordPolicy objFormPasswordPolicyGenerator = new FormMainPasswordPolicy();
                 objFormPasswordPolicyGenerator.TopLevel = false;

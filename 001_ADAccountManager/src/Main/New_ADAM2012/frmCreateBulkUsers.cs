@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CommonLibrary;
 using GeneralLib;
 using HelperUtil;
+using ADAccountManager.Properties;
 
 namespace ADAccountManager
 {
@@ -53,7 +54,8 @@ namespace ADAccountManager
                     ((FormAutoCreateBulkGroups)wzrd).okClicked = new OKClicked(AutoIndexOKClicked);
                     break;
                 case ObjectType.Contact:
-                case ObjectType.MailContact:
+                case ObjectType.Exch_Contact:
+                case ObjectType.OrganizationalUnit:
                     wzrd = new FormAutoCreateBulkContacts();
                     ((FormAutoCreateBulkContacts)wzrd).okClicked = new OKClicked(AutoIndexOKClicked);
                     break;
@@ -113,14 +115,14 @@ namespace ADAccountManager
                 return;
 
             ((sender as Button).Tag as TextBox).Text = ofiImportCsvFile.FileName;
-            DataTable tblData = ReadCsv(ofiImportCsvFile.FileName);
+            DataTable tblData = WelleTor.CSVUtil.GetDatatableFromCSV(ofiImportCsvFile.FileName);
 
             // Add new columns...
             foreach (DataColumn clmn in tblData.Columns)
             {
                 string unresolvedClmnName = clmn.ColumnName;
 
-                if (dgvData.Columns.Contains(unresolvedClmnName))
+                if (dgvData.Columns.Contains(unresolvedClmnName.ToLower()))
                     continue;
 
                 AddColumnToGrid(ResolveDataMacros(unresolvedClmnName), clmn.ColumnName);
@@ -169,7 +171,7 @@ namespace ADAccountManager
         {
             cmsMacros.Items.Clear();
 
-            foreach (KeyValuePair<string, string> handler in CommonLibrary.MacroSettings.GetCurrentDomain(false, CommonLibrary.CurrentSettings.CurrentDomainName).Macros)
+            foreach (KeyValuePair<string, string> handler in CommonLibrary.MacroSettings.Load(false, CommonLibrary.CurrentSettings.CurrentDomainName).Macros)
             {
                 ToolStripMenuItem tsmMacro = new ToolStripMenuItem(handler.Value);
                 tsmMacro.Tag = handler.Key;

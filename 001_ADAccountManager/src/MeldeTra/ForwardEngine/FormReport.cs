@@ -22,7 +22,7 @@ namespace ADAccountManager
 
             foreach (DataGridViewRow row in this.dgvData.SelectedRows)
             {
-                if (actionType == ADAction.ListGroupMembership)
+                if (actionType == ADAction.GroupsExistent)
                 {
                     string[] values = new string[4];
                     values[0] = row.Cells[(ObjectType.User == this.objType || ObjectType.Computer == this.objType || ObjectType.Group == this.objType) ? "sAMAccountName" : "name"].Value.ToString();
@@ -39,41 +39,41 @@ namespace ADAccountManager
 
             switch (actionType)
             {
-                case ADAction.UpdateUsers:
+                case ADAction.Modify:
                     {
                         FormModifyAccounts formModifyAccounts = new FormModifyAccounts(this.objType, true, valList);
-                        this.ShowDialog(formModifyAccounts);
+                        this.ShowChildDialog(formModifyAccounts);
                         break;
                     }
-                case ADAction.ModifyProperties:
+                case ADAction.Properties:
                     {
                         if (ObjectType.GroupMembership == this.objType)
                         {
                             FormWeb formWeb = new FormWeb(this.dgvData.SelectedRows[0].Cells["url"].Value.ToString());
-                            this.ShowDialog(formWeb);
+                            this.ShowChildDialog(formWeb);
                         }
                         else if (ObjectType.ADObject == this.objType)
                         {
                             FormPasswordPolicyGenerator ppForm = new FormPasswordPolicyGenerator();
-                            ppForm.LoadPolicy(CommonLibrary.CommonWidgets.GetPasswordPolicy(objectName, CommonLibrary.CurrentSettings.CurrentScope));
-                            if (DialogResult.OK != this.ShowDialog(ppForm))
+                            ppForm.SetToUI(HelperUtil.PasswordPolicyUtil.GetPasswordPolicyInfoFromDN(objectName, CommonLibrary.CurrentSettings.CurrentScope));
+                            if (DialogResult.OK != this.ShowChildDialog(ppForm))
                                 return;
-                            CommonLibrary.CommonWidgets.SavePasswordPolicy(ppForm.PasswordPolicy);
+                            HelperUtil.PasswordPolicyUtil.UpdatePolicy(ppForm.GetFromUI());
                         }
                         else
                         {
-                            CommonLibrary.ADPropertiesTemplate propInfo = (CommonLibrary.ADPropertiesTemplate)CommonLibrary.CommonWidgets.GetPropertiesTemplate(this.objType, false, false, CommonLibrary.CurrentSettings.CurrentDomainName);
-                            CommonLibrary.CommonWidgets.LoadObjectProperties(objectName, scope, propInfo, CommonLibrary.CurrentSettings.CurrentScope);
+                            CommonLibrary.ADPropertiesTemplate propInfo = (CommonLibrary.ADPropertiesTemplate)CommonLibrary.ADPropertiesTemplate.Load(this.objType, false, false, CommonLibrary.CurrentSettings.CurrentDomainName);
+                            HelperUtil.ADActionUtil.LoadTemplateWithValues(objectName, scope, propInfo, CommonLibrary.CurrentSettings.CurrentScope);
                             FormProperties propForm = new FormProperties(propInfo, PropertyWindowMode.SingleObjectView);
-                            if (DialogResult.OK != this.ShowDialog(propForm))
+                            if (DialogResult.OK != this.ShowChildDialog(propForm))
                                 return;
 
-                            CommonLibrary.ADMgmtSettings mgmtSettings = CommonLibrary.CommonWidgets.GetADMgmtSettings(CommonLibrary.CurrentSettings.CurrentDomainName);
+                            CommonLibrary.ADMgmtSettings mgmtSettings = CommonLibrary.ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
                             HelperUtil.ADObjectCreationUtil.UpdateObject(objectName, propForm.GetAttributesAsDic(), mgmtSettings.UpdationSettings.AttrUpdationMode, CommonLibrary.CurrentSettings.CurrentScope);
                         }
                         break;
                     }
-                case ADAction.EditPermissions:
+                case ADAction.Permissions:
                     {
                         FormListPermissions permForm = new FormListPermissions(this.objType, objectName, string.Empty, string.Empty);
                         permForm.ShowDialog();
@@ -82,7 +82,7 @@ namespace ADAccountManager
                 default:
                     {
                         FormActions frmAction = new FormActions(this.objType, actionType, valList);
-                        this.ShowDialog(frmAction);
+                        this.ShowChildDialog(frmAction);
                         break;
                     }
             }
@@ -93,7 +93,7 @@ namespace ADAccountManager
         {
             FormModifyAccounts formModifyAccounts = new FormModifyAccounts(objType);
             formModifyAccounts.Text = string.Format("{0} - {1}", objType, CommonLibrary.CommonVariables.ApplicationName);
-            this.ShowDialog(formModifyAccounts);
+            this.ShowChildDialog(formModifyAccounts);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -123,7 +123,7 @@ namespace ADAccountManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmUpdateOUs_Click(object sender, EventArgs e)
         {
-            this.OpenUpdateAccountsDialog(CommonLibrary.ObjectType.OrganizationUnit);
+            this.OpenUpdateAccountsDialog(CommonLibrary.ObjectType.OrganizationalUnit);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,7 +131,7 @@ namespace ADAccountManager
         {
             this.Invoke(new EventHandler(delegate
                 {
-                    this.lblTitle.Text = progressText;
+                    this.formProgress.SetProgressText = progressText;
                 }));
         }
 
@@ -141,10 +141,7 @@ namespace ADAccountManager
             this.Invoke(new EventHandler(delegate
             {
                 DataGridViewRow r = new DataGridViewRow();
-                DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
-                cell.Value = (resultCount + 1).ToString();
-
-                r.Cells.Add(cell);
+                DataGridViewTextBoxCell cell;
 
                 foreach (string val in vals)
                 {
@@ -161,14 +158,14 @@ namespace ADAccountManager
         private void tsbSearchSettings_Click(object sender, System.EventArgs e)
         {
             FormSearchSettings frmSearchSettings = new FormSearchSettings();
-            this.ShowDialog(frmSearchSettings);
+            this.ShowChildDialog(frmSearchSettings);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnFullScreen_Click(object sender, EventArgs e)
         {
             FormFullScreen frmFullScreen = new FormFullScreen(this.dgvData);
-            this.ShowDialog(frmFullScreen);
+            this.ShowChildDialog(frmFullScreen);
             this.tableLayoutPanel1.Controls.Add(this.dgvData, 0, 2);
         }
 
@@ -178,8 +175,8 @@ namespace ADAccountManager
             ToolStripItem[] items;
             ToolStripItem[] updateItems;
 
-            items = this.cmsActions.Items.Find(CommonLibrary.ADAction.ModifyProperties.ToString(), true);
-            updateItems = this.cmsActions.Items.Find(CommonLibrary.ADAction.UpdateUsers.ToString(), true);
+            items = this.cmsActions.Items.Find(CommonLibrary.ADAction.Properties.ToString(), true);
+            updateItems = this.cmsActions.Items.Find(CommonLibrary.ADAction.Modify.ToString(), true);
 
             bool flag = 1 == this.dgvData.SelectedRows.Count;
 

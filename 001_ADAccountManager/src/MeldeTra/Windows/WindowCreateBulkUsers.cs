@@ -13,16 +13,16 @@ namespace ADAccountManager
     {
         private void tsddColProp_Click(object sender, EventArgs e)
         {
-            ADPropertiesTemplate template = (ADPropertiesTemplate)GetTemplate(objType, false, false, CurrentSettings.CurrentDomainName);
+            ADPropertiesTemplate template = (ADPropertiesTemplate)ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
             FormProperties fp = new FormProperties(template, PropertyWindowMode.Create);
             fp.Text = string.Format("{0}", template.AccType);
             if (DialogResult.OK == fp.ShowDialog())
-                AddAdvancedPropColumns(fp.GetAttributesAsTemplate(), fp.OverwriteExisting, false);
+                AddAdvancedPropColumns(fp.GetAttributesAsTemplate(), fp.OverWriteExistingColumns, false);
         }
 
         private void tsmIndividual_Click(object sender, EventArgs e)
         {
-            var template1 = (ADPropertiesTemplate)GetTemplate(objType, true, false, CurrentSettings.CurrentDomainName);
+            var template1 = (ADPropertiesTemplate)ADPropertiesTemplate.Load(objType, true, false, CurrentSettings.CurrentDomainName);
             FormProperties fp1 = new FormProperties(template1, PropertyWindowMode.Create);
             fp1.Text = string.Format("{0}", template1.AccType);
             if (DialogResult.OK != fp1.ShowDialog())
@@ -31,7 +31,7 @@ namespace ADAccountManager
             bool any = false;
             foreach (ADPropertyParameters prop in propList1)
             {
-                if (dgvData.Columns.Contains(prop.LdapName))
+                if (dgvData.Columns.Contains(prop.LdapName.ToLower()))
                 {
                     continue;
                 }
@@ -103,9 +103,9 @@ namespace ADAccountManager
         private void tsbPwdOptions_Click(object sender, EventArgs e)
         {
             ObjectType objType1 = objType;
-            if (objType1 != ObjectType.User && objType1 != ObjectType.Machine)
+            if (objType1 != ObjectType.User && objType1 != ObjectType.Computer)
                 return;
-            UCBulkPasswordResetOptions options = new UCBulkPasswordResetOptions(basicOptions);
+            FormCreateUserBasic options = new FormCreateUserBasic(basicOptions);
             if (DialogResult.OK != ShowUserControlDialog(options))
                 return;
             basicOptions = options.PasswordOptions;
@@ -121,7 +121,7 @@ namespace ADAccountManager
 
         private void SetProgressMaximum(object sender, EventArgs e)
         {
-            formProgress.ProgressMaximum = dgvData.RowCount;
+            formProgress.SetProgressMax = dgvData.RowCount;
         }
 
         private static void ShowCompletedMessage(object sender, object e)

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using WelleTor;
 using CommonLibrary;
-using GeneralLib.Export;
 using HelperUtil;
-using RoleExplorerLib;
 
 namespace ADAccountManager
 {

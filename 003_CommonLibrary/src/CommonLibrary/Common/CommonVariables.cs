@@ -160,6 +160,8 @@ namespace CommonLibrary
         /// Имя сервиса (для отображения в интерфейсе)
         /// </summary>
         public static readonly string WindowsServiceDisplayName = @"ADMgmt Report Sender windows service";
+        public static readonly string ServicePackConf = "ServicePack.zip";
+        public static readonly string ServicePack = "ServicePack";
 
         public static readonly string ScheduleStartMsg = "The scheduler service \"ADMgmt Report Sender\" is not running. Please start the service and save the schedule again.";
         public static readonly string scheduler_Inip = "127.0.0.1";

@@ -5,6 +5,7 @@ namespace CommonLibrary
         public FiltersDisplayView FilterView;
         public bool ShowLogoToolbar;
         public ASNThemes Theme;
+        public static System.Drawing.Color PanelBackColor = System.Drawing.Color.White;
         
         public DisplaySettings()
         {

@@ -163,8 +163,8 @@ namespace HelperUtil
                     query = string.Format(query, string.Format("(&(msExchMailboxEnableOWAForSMimeFeature=TRUE))"));
                     break;
                 default:
-                    query = string.Empty;
-                    break;
+                    ADReportUtil.ExecuteReport(objType, filterType, scope, scopeMgmt, ref progress, update, ref state);
+                    return;
             }
 
             ADReportUtil.ExecuteQuery(scope, query, scopeMgmt, objType, filterType, ref progress, update, ref state);

@@ -165,7 +165,7 @@ namespace HelperUtil
 
             if (scopeMgmt != null)
             {
-                mydirentry = new DirectoryEntry(String.Format("ExecuteQuery2", scopeMgmt.ConnectedDC, scope), scopeMgmt.Username, scopeMgmt.Password);
+                mydirentry = new DirectoryEntry(String.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, scope), scopeMgmt.Username, scopeMgmt.Password);
             }
             else
             {
@@ -181,8 +181,6 @@ namespace HelperUtil
             {
                 using (searcher)
                 {
-                    searcher.Asynchronous = filterType == AvailableFilters.LockedOutObjects || filterType == AvailableFilters.PasswordExpiryConfigured;
-
                     searcher.PageSize = 1000;
                     using SearchResultCollection srcresults = searcher.FindAll();
 
@@ -201,7 +199,7 @@ namespace HelperUtil
 
                             List<string> vals = new();
                             foreach (string attr in attrs)
-                                vals.Add(searchresult.Properties[attr].ToString());
+                                vals.Add(GetPropertyValue(searchresult, attr).ToString());
 
                             update(vals, count);
                             index += 1;

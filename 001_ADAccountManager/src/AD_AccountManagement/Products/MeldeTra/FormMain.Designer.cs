@@ -447,9 +447,6 @@ namespace ADAccountManager
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.FormMain_Load);
             this.Shown += new System.EventHandler(this.FormMain_Shown);
-            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.FormMain_MouseClick);
-            this.Move += new System.EventHandler(this.FormMain_Move);
-            this.Resize += new System.EventHandler(this.FormMain_Resize);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.pnlHeader.ResumeLayout(false);

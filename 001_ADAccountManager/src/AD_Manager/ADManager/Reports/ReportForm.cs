@@ -33,9 +33,9 @@ namespace ADAccountManager
                 tmpType = (ObjectType)(tmpMenu.OwnerItem as ToolStripDropDownButton).Tag;
             }
 
-            tableLayoutPanel1.ColumnStyles[3].Width = 0.0F;
-            tableLayoutPanel1.ColumnStyles[4].Width = 0.0F;
-            tableLayoutPanel1.ColumnStyles[5].Width = 100F;
+            tableLayoutPanel1.RowStyles[3].Height = 0.0F;
+            tableLayoutPanel1.RowStyles[4].Height = 0.0F;
+            tableLayoutPanel1.RowStyles[5].Height = 100F;
             dgvData.Visible = false;
             bnFilterOptions.Visible = false;
             reportArg = null;
@@ -91,6 +91,22 @@ namespace ADAccountManager
                 case AvailableFilters.ConvertFilePermissionsToText:
                 case AvailableFilters.HomeFolderAccessByAccounts:
                 case AvailableFilters.OuUsersWithDescription:
+                case AvailableFilters.PasswordGonnaExpire:
+                case AvailableFilters.AccountGonnaExpire:
+                case AvailableFilters.PasswordSetInLastXDays:
+                case AvailableFilters.PasswordNotSetInLastXDays:
+                case AvailableFilters.UsersByBadPasswordInXDays:
+                case AvailableFilters.CreatedInLastXDays:
+                case AvailableFilters.NotCreatedInLastXDays:
+                case AvailableFilters.ModifiedInLastXDays:
+                case AvailableFilters.NotModifiedInLastXDays:
+                case AvailableFilters.NotLoggedOnInXDays:
+                case AvailableFilters.LoggedOnInLastXDays:
+                case AvailableFilters.UsersByLogonCount:
+                case AvailableFilters.ByManager:
+                case AvailableFilters.ByMember:
+                case AvailableFilters.HaveMember:
+                case AvailableFilters.PSOParticularApplied:
                     frmArgAction = new FormArgForAction(filterType, objType);
                     frmArgAction.FormBorderStyle = FormBorderStyle.None;
                     frmArgAction.TopLevel = false;
@@ -106,6 +122,16 @@ namespace ADAccountManager
                 case AvailableFilters.StaleUserStaleMachines:
                 case AvailableFilters.ModifiedAccessedCreatedDateTimeOnWindows:
                 case AvailableFilters.MailboxesPercentageQuotaUsed:
+                case AvailableFilters.PasswordSetInDuration:
+                case AvailableFilters.PasswordNotSetInDuration:
+                case AvailableFilters.UsersByBadPasswordDuration:
+                case AvailableFilters.LogonReportByTimestamp:
+                case AvailableFilters.NotLogonReportByTimestamp:
+                case AvailableFilters.CreatedInDuration:
+                case AvailableFilters.NotCreatedInDuration:
+                case AvailableFilters.ModifiedInDuration:
+                case AvailableFilters.NotModifiedInDuration:
+                case AvailableFilters.DeletedInDuration:
                     frmArgDuration = new FormArgDuration(filter);
                     frmArgDuration.FormBorderStyle = FormBorderStyle.None;
                     frmArgDuration.TopLevel = false;
@@ -115,6 +141,7 @@ namespace ADAccountManager
                     frmArgDuration.Show();
                     break;
                 case AvailableFilters.CustomLDAPQuery:
+                case AvailableFilters.ListBySpecificAttrWithSpecificValue:
                     frmArgSpecific = new FormArgSpecific(CurrentSettings.GetFilterByCategory(objType)[filterType], objType);
                     frmArgSpecific.FormBorderStyle = FormBorderStyle.None;
                     frmArgSpecific.TopLevel = false;
@@ -123,6 +150,7 @@ namespace ADAccountManager
                     frmArgSpecific.Show();
                     break;
                 case AvailableFilters.ListADPermForUserOrGroup:
+                case AvailableFilters.ObjectsUsableByAccounts:
                     tsddbReportArgDesc.Text = "";
                     ucADPermUserOrGroup = new UcArgADAccessiblePermission();
                     ucADPermUserOrGroup.Font = DefaultFont;
@@ -136,6 +164,7 @@ namespace ADAccountManager
                     tsddbReportArgDesc.DropDown.Location = Point.Empty;
                     break;
                 case AvailableFilters.ListSharePermForUserGroup:
+                case AvailableFilters.FolderUsableByAccounts:
                     tsddbReportArgDesc.Text = "";
                     ucSharePermForUserOrGroup = new UCObjServerSharePermissions();
                     ToolStripControlHost sharePermHost = new ToolStripControlHost(ucSharePermForUserOrGroup);
@@ -144,12 +173,13 @@ namespace ADAccountManager
                     tsddbReportArgDesc.DropDownItems.Clear();
                     tsddbReportArgDesc.DropDownItems.Add(sharePermHost);
                     tsddbReportArgDesc.Visible = true;
-                    tsddbReportArgDesc.DropDown.BackColor = FormBase.themeManager.BackColor;
+                    tsddbReportArgDesc.DropDown.BackColor = FormBase.themeManager.LabelHeaderBackColor;
                     tsddbReportArgDesc.DropDown.Location = Point.Empty;
                     ucSharePermForUserOrGroup.okClicked = new OKClicked(SetSharePermissionUserGoroupReportArgs);
                     break;
                 case AvailableFilters.LoginFailureExpiredPwdLockedOut:
                 case AvailableFilters.MailboxesLastLogonLastLogoffTimeDate:
+                case AvailableFilters.UsersByBadPasswordCount:
                     frmAdvLogon = new FormAdvancedLogon(filterType, objType);
                     frmAdvLogon.Font = DefaultFont;
                     frmAdvLogon.okClicked = new OKClicked(SetLogonReportArgs);
@@ -167,6 +197,7 @@ namespace ADAccountManager
                 case AvailableFilters.ExchangeLogsCrossingThreshold:
                 case AvailableFilters.FoldersBySizeOnWindows:
                 case AvailableFilters.FoldersBySizeOnNTFS:
+                case AvailableFilters.ContainersBySize:
                     frmSize = new FormOUBySize(filterType, objType);
                     frmSize.FormBorderStyle = FormBorderStyle.None;
                     frmSize.TopLevel = false;
@@ -175,6 +206,7 @@ namespace ADAccountManager
                     frmSize.Show();
                     break;
                 case AvailableFilters.DeletedObjForSpecificDate:
+                case AvailableFilters.DeletedFromContainerByDuration:
                     frmArgDeletedObjs = new FormArgDeletedObjs();
                     ToolStripControlHost deletedObjsHost = new ToolStripControlHost(frmArgDeletedObjs);
                     frmArgDeletedObjs.Font = DefaultFont;
@@ -182,7 +214,7 @@ namespace ADAccountManager
                     tsddbReportArgDesc.DropDownItems.Clear();
                     tsddbReportArgDesc.DropDownItems.Add(deletedObjsHost);
                     tsddbReportArgDesc.Visible = true;
-                    tsddbReportArgDesc.DropDown.BackColor = FormBase.themeManager.BackColor;
+                    tsddbReportArgDesc.DropDown.BackColor = FormBase.themeManager.LabelHeaderBackColor;
                     tsddbReportArgDesc.DropDown.Location = Point.Empty;
                     frmArgDeletedObjs.okClicked = new OKClicked(SetDeletedObjsReportArg);
                     SetDeletedObjsReportArg(frmArgDeletedObjs);
@@ -194,8 +226,8 @@ namespace ADAccountManager
 
             ucCols = null;
             Refresh();
-            FormMain.DisplayMessage1.Text = "";
-            FormMain.DisplayMessage2.Text = "";
+            FormMain.DisplayMessage1("");
+            FormMain.DisplayMessage2("");
         }
     }
 }

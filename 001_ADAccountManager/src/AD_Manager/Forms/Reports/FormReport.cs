@@ -29,7 +29,7 @@ namespace ADAccountManager
 
                 foreach (var col in cols)
                 {
-                    if (objType != ObjectType.MSExchangeMailBox)
+                    if (objType != ObjectType.Exch_MailBox)
                         dgvData.Columns[dgvData.Columns.Add(col.Key, string.Format("{0} ({1})", col.Value, col.Key))].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
                     else
                         dgvData.Columns[dgvData.Columns.Add(col.Key, col.Value)].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -37,18 +37,18 @@ namespace ADAccountManager
                     tsbddSearchCols.DropDownItems.Add(col.Value);
                 }
 
-                if (objType != ObjectType.GPO && objType != ObjectType.MSExchangeMailBox)
+                if (objType != ObjectType.GroupPolicyContainer && objType != ObjectType.Exch_MailBox)
                 {
                     if (dgvData.Columns.Contains("DomainNameFlat"))
                     {
-                        if (((ReportColumnSettings)ReportColumnSettings.GetReportColumnSettings(objType, false, CurrentSettings.CurrentDomainName)).AllFeatureColumns.ContainsKey(filterType))
-                            dgvData.Columns["DomainNameFlat"].Visible = ((ReportColumnSettings)ReportColumnSettings.GetReportColumnSettings(objType, false, CurrentSettings.CurrentDomainName)).AllFeatureColumns[filterType].ContainsKey("DomainNameFlat");
+                        if (((ReportColumnSettings)ReportColumnSettings.LoadFilterColumns(objType, false, CurrentSettings.CurrentDomainName)).AllFeatureColumns.ContainsKey(filterType))
+                            dgvData.Columns["DomainNameFlat"].Visible = ((ReportColumnSettings)ReportColumnSettings.LoadFilterColumns(objType, false, CurrentSettings.CurrentDomainName)).AllFeatureColumns[filterType].ContainsKey("DomainNameFlat");
                     }
                 }
                 else
                 {
                     DataGridViewButtonColumn dgvbcAction;
-                    if (objType == ObjectType.MSExchangeMailBox)
+                    if (objType == ObjectType.Exch_MailBox)
                     {
                         dgvbcAction = new DataGridViewButtonColumn();
                         dgvbcAction.Resizable = DataGridViewTriState.False;
@@ -86,7 +86,7 @@ namespace ADAccountManager
             }
             else
             {
-                FormTrialInfo f = new FormTrialInfo(((FormMain)this.OwnerForm).licStatus, ((FormMain)this.OwnerForm).licMessage);
+                FormTrialInfo f = new FormTrialInfo(((FormMain)this.MainForm).licStatus, ((FormMain)this.MainForm).licMessage);
                 DialogResult result = f.ShowDialog();
                 if (result == DialogResult.Cancel)
                 {
@@ -100,7 +100,7 @@ namespace ADAccountManager
                         } break;
                     case DialogResult.No:
                         {
-                            UcWebService u = new UcWebService(EmailType.Contact);
+                            UcWebService u = new UcWebService(2);
                             u.ShowDialog();
                         } break;
                     default:
@@ -124,7 +124,7 @@ namespace ADAccountManager
 
         private void tsbSearch_Click(object sender, EventArgs e)
         {
-            MailContentSettings setting = (MailContentSettings)MailContentSettings.GetMailContentSettings(false, CurrentSettings.CurrentDomainName);
+            MailContentSettings setting = (MailContentSettings)MailContentSettings.Load(false, CurrentSettings.CurrentDomainName);
 
             if (string.IsNullOrEmpty(tstbKeyword.Text))
                 return;
@@ -139,7 +139,7 @@ namespace ADAccountManager
 
                     StringComparison comparison = setting.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase;
 
-                    switch (tsbddSearchFilters.Text.ToLower())
+                    switch (tsbddSearchFilters.Text)
                     {
                         case "FormReport.tstbSearchDisplayName.Text":
                             check = setting.CaseSensitiveSearch ? cell.Value.ToString().Contains(tstbKeyword.Text) : cell.Value.ToString().ToLower().Contains(tstbKeyword.Text.ToLower());

@@ -12,6 +12,7 @@ namespace ADAccountManager
 
         private void FormMain_Shown(object sender, EventArgs e)
         {
+            System.Console.Error.WriteLine("Shown");
             SetControlStyles(pnlContent);
             formProgress.Font = this.Font;
             formProgress.BackColor = Color.White;

@@ -18,14 +18,14 @@ namespace ADAccountManager
                     FormADMgmtSettings settingsForm = new FormADMgmtSettings();
                     if (DialogResult.OK == settingsForm.ShowDialog())
                     {
-                        mgmtSettings = (ADMgmtSettings)LazyLoader.GetSettings(CommonLibrary.CurrentSettings.CurrentDomainName);
+                        mgmtSettings = (ADMgmtSettings)ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
                     }
                     break;
 
                 case 1:
                 case 2:
                     FormAttrConfig tabConfigForm = new FormAttrConfig(objType, itemIndex == 1);
-                    this.ShowDialog(tabConfigForm);
+                    ShowChildDialog(tabConfigForm);
                     break;
 
                 case 3:
@@ -68,7 +68,7 @@ namespace ADAccountManager
                 return;
             }
 
-            if (objType == ObjectType.USER && !string.IsNullOrEmpty(result))
+            if (objType == ObjectType.User && !string.IsNullOrEmpty(result))
             {
                 if (DialogResult.OK == MessageBox.Show(Strings.LoadMsg(UtilityGenerics.MsgStrId.SetPasswordOptionsMsg), CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
                 {
@@ -90,7 +90,7 @@ namespace ADAccountManager
             if (DialogResult.OK != formProgress.ShowDialog()) return;
 
             bgwCreate.CancelAsync();
-            formProgress.Start();
+            formProgress.Close();
             // allow continuing from where it stopped
             tsbContinue.Enabled = true;
         }
@@ -112,12 +112,12 @@ namespace ADAccountManager
             tsbContinue.Enabled = false;
             bgwCreate.RunWorkerAsync();
 
-            valCancelled = (DialogResult.OK != this.ShowDialog(formProgress));
+            valCancelled = (DialogResult.OK != ShowChildDialog(formProgress));
             if (valCancelled)
                 return;
 
             bgwCreate.CancelAsync();
-            formProgress.Start();
+            formProgress.Close();
             ShowHideControls(true);
             tsbCreate.Visible = false;
             tsbContinue.Enabled = true;
@@ -125,7 +125,7 @@ namespace ADAccountManager
         private void tsmImportCSV_DropDownOpening(object sender, EventArgs e)
         {
             ToolStripDropDownItem senderMenuItem = sender as ToolStripDropDownItem;
-            senderMenuItem.DropDown.ForeColor = themeManager.ColorScheme;
+            senderMenuItem.DropDown.ForeColor = themeManager.MenuButtonSelectedBackColor;
         }
         private void tsddbColumns_DropDownOpening(object sender, EventArgs e)
         {
@@ -166,15 +166,15 @@ namespace ADAccountManager
             }
             else if (e.ColumnIndex == 1)//edit
             {
-                temp = LazyLoader.GetTemplate(objType, false, false, CommonLibrary.CurrentSettings.CurrentDomainName); // to load default values
+                temp = ADPropertiesTemplate.Load(objType, false, false, CommonLibrary.CurrentSettings.CurrentDomainName); // to load default values
                 LoadTemplateWithRowValues(temp, e.RowIndex);
 
                 propForm = new FormProperties(temp, PropertyWindowMode.SingleObjectView);
                 
-                if (DialogResult.OK != this.ShowDialog(propForm))
+                if (DialogResult.OK != ShowChildDialog(propForm))
                     return;
 
-                AddAdvancedPropColumns(propForm.GetAttributesAsTemplate(), propForm.GetCustomAttributesDetailsAsDictionary(), true); // to add advanced properties values if any
+                AddAdvancedPropColumns(propForm.GetAttributesAsTemplate(), propForm.OverWriteExistingColumns, true); // to add advanced properties values if any
             }
         }
         private void tsbReset_Click(object sender, EventArgs e)

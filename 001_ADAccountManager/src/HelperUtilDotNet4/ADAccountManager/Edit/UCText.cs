@@ -9,6 +9,11 @@ namespace ADAccountManager
 {
     public class UCText : AttributeBase
     {
+        public UCText()
+        {
+            InitializeComponent();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

@@ -28,8 +28,8 @@ namespace ADAccountManager
             AddRecordDelegate setRecord = new AddRecordDelegate(SetRecord);
             progress = cbReportProgess.Checked ? new ProgressDelegate(SetProgressText) : null;
 
-            if (objType == ObjectType.Mailbox || objType == ObjectType.MailUser || objType == ObjectType.MailContact
-                || objType == ObjectType.DistributionGroup || objType == ObjectType.PublicFolder)
+            if (objType == ObjectType.Exch_MailBox || objType == ObjectType.Exch_MailUser || objType == ObjectType.Exch_Contact
+                || objType == ObjectType.Exch_DistGroup || objType == ObjectType.publicFolder)
             {
                 ExchangeReportGeneration(objType, filterType);
                 return;
@@ -66,23 +66,58 @@ namespace ADAccountManager
                 case AvailableFilters.ComputersNotLoggedOnInDays:
                 case AvailableFilters.PasswordExpiresInDays:
                 case AvailableFilters.ObjectsWithPermission:
+                case AvailableFilters.PasswordGonnaExpire:
+                case AvailableFilters.AccountGonnaExpire:
+                case AvailableFilters.PasswordSetInLastXDays:
+                case AvailableFilters.PasswordNotSetInLastXDays:
+                case AvailableFilters.PasswordSetInDuration:
+                case AvailableFilters.PasswordNotSetInDuration:
+                case AvailableFilters.UsersByBadPasswordCount:
+                case AvailableFilters.UsersByBadPasswordInXDays:
+                case AvailableFilters.UsersByBadPasswordDuration:
+                case AvailableFilters.LoggedOnInLastXDays:
+                case AvailableFilters.NotLoggedOnInXDays:
+                case AvailableFilters.LogonReportByTimestamp:
+                case AvailableFilters.NotLogonReportByTimestamp:
+                case AvailableFilters.UsersByLogonCount:
+                case AvailableFilters.CreatedInLastXDays:
+                case AvailableFilters.NotCreatedInLastXDays:
+                case AvailableFilters.ModifiedInLastXDays:
+                case AvailableFilters.NotModifiedInLastXDays:
+                case AvailableFilters.CreatedInDuration:
+                case AvailableFilters.NotCreatedInDuration:
+                case AvailableFilters.ModifiedInDuration:
+                case AvailableFilters.NotModifiedInDuration:
+                case AvailableFilters.DeletedInDuration:
+                case AvailableFilters.DeletedFromContainerByDuration:
+                case AvailableFilters.ByManager:
+                case AvailableFilters.ByMember:
+                case AvailableFilters.HaveMember:
+                case AvailableFilters.PSOParticularApplied:
+                case AvailableFilters.ListBySpecificAttrWithSpecificValue:
+                case AvailableFilters.ContainersBySize:
                     if (reportArg != null)
                         ADReportUtil.ExecuteReport(objType, filterType, filter, CurrentSettings.CurrentScope, reportArg, ref progress, setRecord, ref stopped);
                     break;
                 case AvailableFilters.ADObjectsWithPermissions:
-                    ADReportUtil.GetObjectsPermission(reportArg, ObjectType.FileSystem, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped);
+                case AvailableFilters.ObjectsUsableByAccounts:
+                    ADReportUtil.GetObjectsPermission(reportArg, ObjectType.Ntfs, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped);
                     break;
                 case AvailableFilters.SharedPermissions:
+                case AvailableFilters.FolderUsableByAccounts:
                     if (reportArg != null)
                         ADReportUtil.GetComputerSharesPermissions(reportArg, objType, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped);
                     break;
                 case AvailableFilters.NonInheritablePermissions:
+                case AvailableFilters.NonInheritalbeObjects:
                     ADReportUtil.GetNonInheritableObjects(filter, objType, AvailableFilters.NonInheritablePermissions, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped); 
                     break;
                 case AvailableFilters.NonInheritedPermissions:
+                case AvailableFilters.NonInheritableFolders:
                     ADReportUtil.GetNonInheritedComputerShares(reportArg, objType, CurrentSettings.CurrentScope, ref progress, setRecord, ref stopped); 
                     break;
                 case AvailableFilters.FileShares:
+                case AvailableFilters.Share:
                     ADReportUtil.GetComputerShares(reportArg, CurrentSettings.CurrentScope, objType, ref progress, setRecord, ref stopped);
                     break;
                 default:
@@ -107,7 +142,7 @@ namespace ADAccountManager
         void bgvFilter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             UpdateReportStatus(objType, filterType, stopped); 
-            formProgress.HideProgressBar();
+            formProgress.Close();
             dgvData.ClearSelection();
             refreshClicked = false;
         }

@@ -187,7 +187,7 @@ namespace ADAccountManager
                 HideControls();
                 if (formCreateModifySettings == null)
                 {
-                    formCreateModifySettings = new FormMailContent(ObjectType.ucUser);
+                    formCreateModifySettings = new FormMailContent(ObjectType.User);
                     firstTime = true;
                 }
 
@@ -341,7 +341,7 @@ namespace ADAccountManager
                 HideControls();
                 if (formCopyAttrs == null)
                 {
-                    formCopyAttrs = new FormConfigCopyAttrs(ObjectType.ucUser);
+                    formCopyAttrs = new FormConfigCopyAttrs(ObjectType.User);
                     firstTime = true;
                 }
 

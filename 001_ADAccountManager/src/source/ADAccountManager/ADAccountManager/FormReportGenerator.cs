@@ -18,6 +18,7 @@ namespace ADAccountManager
             {
                 case AvailableFilters.UsersForceChangePasswordNextLogon:
                 case AvailableFilters.UsersCannotChangePassword:
+                case AvailableFilters.UsersByBadPasswordCount:
                     FormAdvancedLogon logon = (tsddbReportArgDesc.DropDownItems[0] as ToolStripControlHost).Control as FormAdvancedLogon;
                     res = logon.ValidateInputs(out err);
                     if (res)
@@ -48,18 +49,36 @@ namespace ADAccountManager
                 case AvailableFilters.SubnetsInSite:
                 case AvailableFilters.ServersWithServiceRunning:
                 case AvailableFilters.DomainControllersInSite:
+                case AvailableFilters.PasswordGonnaExpire:
+                case AvailableFilters.AccountGonnaExpire:
+                case AvailableFilters.PasswordSetInLastXDays:
+                case AvailableFilters.PasswordNotSetInLastXDays:
+                case AvailableFilters.UsersByBadPasswordInXDays:
+                case AvailableFilters.CreatedInLastXDays:
+                case AvailableFilters.NotCreatedInLastXDays:
+                case AvailableFilters.ModifiedInLastXDays:
+                case AvailableFilters.NotModifiedInLastXDays:
+                case AvailableFilters.NotLoggedOnInXDays:
+                case AvailableFilters.LoggedOnInLastXDays:
+                case AvailableFilters.UsersByLogonCount:
+                case AvailableFilters.ByManager:
+                case AvailableFilters.ByMember:
+                case AvailableFilters.HaveMember:
+                case AvailableFilters.PSOParticularApplied:
                     FormArgForAction formArgForAction = (bnReportArgs.Items[4] as ToolStripControlHost).Control as FormArgForAction;
                     res = formArgForAction.ValidateInputs(out err);
                     if (res)
-                        reportArg = formArgForAction.Argument;
+                        reportArg = formArgForAction.ReportArg;
                     break;
                 case AvailableFilters.OusDeleted:
+                case AvailableFilters.DeletedFromContainerByDuration:
                     FormArgDeletedObjs deletedObjs = (tsddbReportArgDesc.DropDownItems[0] as ToolStripControlHost).Control as FormArgDeletedObjs;
                     res = deletedObjs.ValidateInputs(out err);
                     if (res)
                         reportArg = deletedObjs.GetArgument();
                     break;
                 case AvailableFilters.ServersWithShares:
+                case AvailableFilters.FolderUsableByAccounts:
                     UCObjServerSharePermissions uCObjServerSharePermissions = (tsddbReportArgDesc.DropDownItems[0] as ToolStripControlHost).Control as UCObjServerSharePermissions;
                     res = uCObjServerSharePermissions.ValidateInputs(out err);
                     if (res)
@@ -71,12 +90,14 @@ namespace ADAccountManager
                 case AvailableFilters.GroupsNestingLevel:
                 case AvailableFilters.SitesWithServersCount:
                 case AvailableFilters.DomainsSize:
+                case AvailableFilters.ContainersBySize:
                     FormOUBySize arg = (bnReportArgs.Items[4] as ToolStripControlHost).Control as FormOUBySize;
                     res = arg.ValidateInputs(out err);
                     if (res)
                         reportArg = arg.GetScheduleOutputArgument();
                     break;
                 case AvailableFilters.OuAccessiblePermission:
+                case AvailableFilters.ObjectsUsableByAccounts:
                     UcArgADAccessiblePermission ucArgADAccessiblePermission = (tsddbReportArgDesc.DropDownItems[0] as ToolStripControlHost).Control as UcArgADAccessiblePermission;
                     res = ucArgADAccessiblePermission.ValidateInputs(out err);
                     if (res)
@@ -87,6 +108,7 @@ namespace ADAccountManager
                     }
                     break;
                 case AvailableFilters.SitesAboveXondersubnets:
+                case AvailableFilters.ListBySpecificAttrWithSpecificValue:
                     FormArgSpecific specificArgument = (bnReportArgs.Items[4] as ToolStripControlHost).Control as FormArgSpecific;
                     res = specificArgument.ValidateInputs(out err);
                     if (res)
@@ -99,6 +121,16 @@ namespace ADAccountManager
                 case AvailableFilters.UsersByLockoutTime:
                 case AvailableFilters.ComputersDisabledSince:
                 case AvailableFilters.ComputersLogonDaysAgo:
+                case AvailableFilters.PasswordSetInDuration:
+                case AvailableFilters.PasswordNotSetInDuration:
+                case AvailableFilters.UsersByBadPasswordDuration:
+                case AvailableFilters.LogonReportByTimestamp:
+                case AvailableFilters.NotLogonReportByTimestamp:
+                case AvailableFilters.CreatedInDuration:
+                case AvailableFilters.NotCreatedInDuration:
+                case AvailableFilters.ModifiedInDuration:
+                case AvailableFilters.NotModifiedInDuration:
+                case AvailableFilters.DeletedInDuration:
                     FormArgDuration duration = (bnReportArgs.Items[4] as ToolStripControlHost).Control as FormArgDuration;
                     res = duration.ValidateInputs(out err);
                     if (res)
@@ -118,7 +150,7 @@ namespace ADAccountManager
 
         private void tsddbScope_DropDownOpening(object sender, EventArgs e)
         {
-            tsddbScope.DropDown.BackColor = FormBase.themeManager.BackColor;
+            tsddbScope.DropDown.BackColor = FormBase.themeManager.LabelHeaderBackColor;
             if (tsddbScope.DropDownItems.Count == 0)
             {
                 FormScopePicker fsp = new FormScopePicker();
@@ -130,12 +162,12 @@ namespace ADAccountManager
             }
         }
 
-        void ScopeSelected(object arg) { tsddbScope.Text = arg.ToString(); }
+        void ScopeSelected(object arg) { tsddbScope.Tag = tsddbScope.Text = arg.ToString(); }
 
         private void tsddbReportArgDesc_DropDownOpening(object sender, EventArgs e)
         {
             ToolStripDropDownButton b = sender as ToolStripDropDownButton;
-            b.DropDown.BackColor = FormBase.themeManager.BackColor;
+            b.DropDown.BackColor = FormBase.themeManager.LabelHeaderBackColor;
         }
 
         void ColumnsChanged(object arg)
@@ -155,7 +187,7 @@ namespace ADAccountManager
             }
             SetControlStyles(ucCols);
 
-            tsddbColumns.DropDown.BackColor = FormBase.themeManager.BackColor;
+            tsddbColumns.DropDown.BackColor = FormBase.themeManager.LabelHeaderBackColor;
         }
 
         private void dgvData_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -164,14 +196,14 @@ namespace ADAccountManager
             {
                 if (dgvData.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
                 {
-                    FormListPermissions form = new FormListPermissions(objType, dgvData.Rows[e.RowIndex].Cells[ADConstants.DISTINGUISHEDNAME].Value.ToString(), string.Empty, string.Empty);
+                    FormListPermissions form = new FormListPermissions(objType, dgvData.Rows[e.RowIndex].Cells["distinguishedName"].Value.ToString(), string.Empty, string.Empty);
                     form.Show();
                 }
             }
             else if (objType == ObjectType.DNSZone && dgvData.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
             {
                 FormListPermissions form = null;
-                if (dgvData.Columns[e.ColumnIndex].HeaderText.Contains(CommonLibrary.ADConstants.PERMISSIONS))
+                if (dgvData.Columns[e.ColumnIndex].HeaderText.Contains("Permissions"))
                 {
                     form = new FormListPermissions(objType, dgvData.Rows[e.RowIndex].Cells[1].Value.ToString(), string.Empty, dgvData.Rows[e.RowIndex].Cells[2].Value.ToString());
                 }

@@ -20,10 +20,10 @@ namespace ADAccountManager
         private void InitializeUC()
         {
             tsddbReportArgDesc.DropDownItems.Clear();
-            tsddbScope.Text = CurrentDomainScope;
+            tsddbScope.Tag = tsddbScope.Text = CurrentDomainScope;
             displaySettings = new DisplaySettings();
 
-            foreach (ObjectType category in Enum.GetValues(typeof (ObjectType)))
+            foreach (ObjectType category in CurrentSettings.ObjectTypesDisplayNames.Keys)
             {
                 var tsddb = new ToolStripDropDownButton(LocalizedStringTable.AccountReportsCaption +
                     CurrentSettings.ObjectTypesDisplayNames[category]);
@@ -38,7 +38,7 @@ namespace ADAccountManager
             }
 
             var lnk = new LinkLabel();
-            lnk.Text = CurrentSettings.GetRowDisplayFilterByCategory(ObjectType.All)
+            lnk.Text = CurrentSettings.GetRowDisplayFilterByCategory(ObjectType.User)
                 .Find(delegate(KeyValuePair<AvailableFilters, string> kvp) { return kvp.Key == AvailableFilters.All; }).Value;
 
             lnk.Tag = AvailableFilters.All;
@@ -71,10 +71,10 @@ namespace ADAccountManager
                     foreach (Control control in controls)
                     {
                         if (control.BackColor != DisplaySettings.PanelBackColor)
-                            control.BackColor = FormBase.themeManager.HeaderBackColor;
+                            control.BackColor = FormBase.themeManager.DataGridViewHeaderMainBackColor;
 
                         if (control is LinkLabel)
-                            (control as LinkLabel).LinkColor = FormBase.themeManager.BaseColor;
+                            (control as LinkLabel).LinkColor = FormBase.themeManager.LabelHeaderForeColor;
                     }
                 }
                 else
@@ -97,7 +97,7 @@ namespace ADAccountManager
                         lnk.FlatStyle = FlatStyle.Flat;
                         lnk.AutoSize = false;
                         lnk.BackColor = DisplaySettings.PanelBackColor;
-                        lnk.LinkColor = FormBase.themeManager.BaseColor;
+                        lnk.LinkColor = FormBase.themeManager.LabelHeaderForeColor;
                         lnk.Tag = i.Key;
                         lnk.LinkBehavior = LinkBehavior.HoverUnderline;
                         lnk.Text = i.Value;
@@ -111,7 +111,7 @@ namespace ADAccountManager
                             lnk.Font = new Font("Tahoma", 8.5f, FontStyle.Bold);
                             lnk.Enabled = false;
                             lnk.TextAlign = ContentAlignment.MiddleCenter;
-                            lnk.BackColor = FormBase.themeManager.HeaderBackColor;
+                            lnk.BackColor = FormBase.themeManager.DataGridViewHeaderMainBackColor;
                         }
                         lnk.Cursor = Cursors.Hand;
 

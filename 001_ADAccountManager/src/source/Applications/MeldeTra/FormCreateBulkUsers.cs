@@ -5,10 +5,6 @@ using GeneralLib;
 using CommonLibrary;
 using HelperUtil;
 using System.DirectoryServices;
-using DirectoryServicesAuxLib;
-using CSVViewer;
-using DataVisualization;
-using System.Management.Automation;
 using System.Security.Principal;
 using System.Security.AccessControl;
 

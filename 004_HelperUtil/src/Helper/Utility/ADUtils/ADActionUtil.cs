@@ -194,6 +194,7 @@ namespace HelperUtil
             {
                 objEntry.MoveTo(destEntry);
                 message = "Move successful.";
+                retVal = true;
             }
             catch (Exception ex)
             {
@@ -400,7 +401,14 @@ namespace HelperUtil
 
             try
             {
-                entry.Invoke("SetPassword", new object[] { password });
+                try
+                {
+                    entry.Invoke("SetPassword", new object[] { password });
+                }
+                catch (NotImplementedException)
+                {
+                    entry.Properties["unicodePwd"].Value = new string(System.Text.Encoding.Unicode.GetBytes("\"" + password + "\"").Select(b => (char)b).ToArray());
+                }
                 entry.CommitChanges();
                 message = "Password Reset Completed";
                 retVal = true;
@@ -408,7 +416,7 @@ namespace HelperUtil
                 switch (changeOptions)
                 {
                     case PasswordChangeOptions.ChangeAtNextLogon:
-                        entry.Properties["pwdlastset"].Value = 0;
+                        entry.Properties["pwdlastset"].Value = "0";
                         message += " User must change password at next logon.";
                         entry.CommitChanges();
                         break;
@@ -474,7 +482,7 @@ namespace HelperUtil
 
             try
             {
-                entry.Properties["lockOutTime"].Value = 0;
+                entry.Properties["lockOutTime"].Value = "0";
                 entry.CommitChanges();
                 message = "Unlock Completed";
                 retVal = true;
@@ -710,12 +718,12 @@ namespace HelperUtil
                 int val = int.Parse(entry.Properties["userAccountControl"].Value.ToString());
                 if (enable)
                 {
-                    entry.Properties["userAccountControl"].Value = val & ~2;
+                    entry.Properties["userAccountControl"].Value = (val & ~2).ToString();
                     message = "Account enabled";
                 }
                 else
                 {
-                    entry.Properties["userAccountControl"].Value = val | 2;
+                    entry.Properties["userAccountControl"].Value = (val | 2).ToString();
                     message = "Account disabled";
                 }
 
@@ -934,7 +942,7 @@ namespace HelperUtil
                     return serverName;
                 }
 
-                string server = string.Empty;
+                string server = CurrentSettings.CurrentScope.ConnectedDC;
 
                 foreach (KeyValuePair<string, bool> item in ADUtil.GetDomainControllers(CurrentSettings.CurrentScope))
                 {

@@ -8,6 +8,7 @@ using System.DirectoryServices.ActiveDirectory;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Net;
 using System.Security.Principal;
 using System.Runtime.CompilerServices;
@@ -259,20 +260,37 @@ namespace HelperUtil
 
             try
             {
-                var schema = (CurrentSettings.CurrentScope == null) ?
-                    ActiveDirectorySchema.GetCurrentSchema() :
-                    ActiveDirectorySchema.GetSchema(new DirectoryContext(DirectoryContextType.DirectoryServer,
-                        CurrentSettings.CurrentScope.ConnectedDC, CurrentSettings.CurrentScope.Username, CurrentSettings.CurrentScope.Password));
+                var scope = CurrentSettings.CurrentScope;
+                var prefix = (scope == null) ? "LDAP://" : string.Format(CultureInfo.InvariantCulture, "LDAP://{0}/", scope.ConnectedDC);
+                var root = (scope == null) ? new DirectoryEntry("LDAP://rootDSE") : new DirectoryEntry(prefix, scope.Username, scope.Password);
+                root.RefreshCache(new[] { "subschemaSubentry" });
+                var schema = (scope == null) ? new DirectoryEntry(prefix + root.Properties["subschemaSubentry"].Value) :
+                    new DirectoryEntry(prefix + root.Properties["subschemaSubentry"].Value, scope.Username, scope.Password);
+                schema.RefreshCache(new[] { "objectClasses" });
 
-                var objClass = schema.FindClass(GetLdapDisplayname(type));
+                var classes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                foreach (var def in schema.Properties["objectClasses"])
+                    classes[Regex.Match(def.ToString(), @"NAME \(? ?'([^']+)'").Groups[1].Value] = def.ToString();
 
-                foreach (var tmp in objClass.MandatoryProperties)
-                    attrs.Add(tmp.ToString().ToLower());
-
-                foreach (var tmp in objClass.OptionalProperties)
+                var objClasses = new Queue<string>(new[] { GetLdapDisplayname(type) });
+                string objClass;
+                while (objClasses.Count > 0)
                 {
-                    if (!attrs.Contains(tmp.ToString().ToLower()))
-                        attrs.Add(tmp.ToString().ToLower());
+                    if (!classes.TryGetValue(objClasses.Dequeue(), out objClass))
+                        continue;
+                    foreach (var part in new[] { "MUST", "MAY", "SUP" })
+                    {
+                        var names = Regex.Match(objClass, part + @" (?:\(([^)]*)\)|(\S+))");
+                        foreach (var tmp in (names.Groups[1].Value + names.Groups[2].Value).Split('$'))
+                        {
+                            if (tmp.Trim().Length == 0 || attrs.Contains(tmp.Trim().ToLower()))
+                                continue;
+                            if (part == "SUP")
+                                objClasses.Enqueue(tmp.Trim());
+                            else
+                                attrs.Add(tmp.Trim().ToLower());
+                        }
+                    }
                 }
             }
             catch
@@ -307,7 +325,7 @@ namespace HelperUtil
 
                         using (DirectoryEntry entry = new DirectoryEntry(path, scope.Username, scope.Password))
                         {
-                            object nativeObject = entry.NativeObject;
+                            entry.RefreshCache();
                             connectedDC = dc;
 
                             ObjectPickerUtil.ScopesWithConnectedDC[scope.Scope.ToLower()] = dc;
@@ -471,9 +489,10 @@ namespace HelperUtil
 
             using (DirectoryEntry rootDSE = (CurrentSettings.CurrentScope == null) ? new DirectoryEntry("LDAP://rootDSE") :
                 new DirectoryEntry(string.Format(CultureInfo.InvariantCulture,
-                "LDAP://{0}/rootDSE", CurrentSettings.CurrentScope.ConnectedDC), 
+                "LDAP://{0}/", CurrentSettings.CurrentScope.ConnectedDC), 
                 CurrentSettings.CurrentScope.Username, CurrentSettings.CurrentScope.Password))
             {
+                rootDSE.RefreshCache(new[] { "rootDomainNamingContext", "configurationNamingContext" });
                 DirectoryEntry ent = (CurrentSettings.CurrentScope == null) ?
                     new DirectoryEntry(string.Format(CultureInfo.InvariantCulture,
                     "LDAP://{0}/{1}", ADUtil.GetConnectedDNS(CurrentSettings.CurrentScope), 
@@ -485,12 +504,12 @@ namespace HelperUtil
 
                 DirectorySearcher search = new DirectorySearcher(ent);
                 search.Filter = "(objectClass=msExchMDB)";
-                search.PropertiesToLoad.Add("mDBOverHardQuotaLimit");
+                search.PropertiesToLoad.Add("name");
                 search.PageSize = 10000;
                 search.SearchScope = SearchScope.Subtree;
 
                 foreach (SearchResult result in search.FindAll())
-                    exc_server.Add(result.Properties["mDBOverHardQuotaLimit"][0].ToString());
+                    exc_server.Add(result.Properties["name"][0].ToString());
             }
 
             return exc_server;

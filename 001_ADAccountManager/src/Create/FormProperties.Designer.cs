@@ -1,0 +1,19 @@
+namespace ADAccountManager
+{
+    partial class FormProperties
+    {
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // FormProperties
+            // 
+            this.ClientSize = new System.Drawing.Size(560, 480);
+            this.Name = "FormProperties";
+            this.Text = "Properties";
+            this.ResumeLayout(false);
+        }
+
+        private FormADProperties ucProperties;
+    }
+}

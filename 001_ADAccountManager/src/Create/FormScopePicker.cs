@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+using CommonLibrary;
+using HelperUtil;
+
+namespace ADAccountManager
+{
+    public partial class FormScopePicker : FormBase
+    {
+        public OKClicked okClicked;
+
+        public FormScopePicker()
+        {
+            InitializeComponent();
+        }
+
+        public string SelectedScope
+        {
+            get { return tvScopes.SelectedNode == null ? string.Empty : (string)tvScopes.SelectedNode.Tag; }
+        }
+
+        private void FormScopePicker_Load(object sender, EventArgs e)
+        {
+            string root = CurrentSettings.CurrentScope == null ? FormBase.CurrentDomainScope : CurrentSettings.CurrentScope.Scope;
+            TreeNode node = tvScopes.Nodes.Add(root);
+            node.Tag = root;
+            LoadChildNodes(node);
+            node.Expand();
+            tvScopes.SelectedNode = node;
+        }
+
+        private void LoadChildNodes(TreeNode node)
+        {
+            node.Nodes.Clear();
+            foreach (string dn in ObjectPickerUtil.GetOUAndContainerObjPropertiesFromDN((string)node.Tag, CurrentSettings.CurrentScope))
+            {
+                TreeNode child = node.Nodes.Add(dn.Substring(dn.IndexOf('=') + 1).Split(',')[0]);
+                child.Tag = dn;
+                child.Nodes.Add(string.Empty);
+            }
+        }
+
+        private void tvScopes_BeforeExpand(object sender, TreeViewCancelEventArgs e)
+        {
+            if (e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Tag == null)
+                LoadChildNodes(e.Node);
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (tvScopes.SelectedNode == null)
+                return;
+            if (this.Parent is ToolStripDropDown)
+                ((ToolStripDropDown)this.Parent).Hide();
+            if (okClicked != null)
+                okClicked(SelectedScope);
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
