@@ -108,6 +108,12 @@ namespace ADAccountManager.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Applying settings....
         /// </summary>
+        internal static string TrialVersionLimitation {
+            get {
+                return ResourceManager.GetString("TrialVersionLimitation", resourceCulture);
+            }
+        }
+
         internal static string ApplyingSettings {
             get {
                 return ResourceManager.GetString("ApplyingSettings", resourceCulture);
@@ -536,6 +542,91 @@ namespace ADAccountManager.Properties {
             get {
                 object obj = ResourceManager.GetObject("BulletCross", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static string ASK_ApplyPropertiesTemplateOnAllDomains {
+            get {
+                return ResourceManager.GetString("ASK_ApplyPropertiesTemplateOnAllDomains", resourceCulture);
+            }
+        }
+        internal static string ASK_CancelPropertiesConfig {
+            get {
+                return ResourceManager.GetString("ASK_CancelPropertiesConfig", resourceCulture);
+            }
+        }
+        internal static string ASK_ConfigureCustomproperties {
+            get {
+                return ResourceManager.GetString("ASK_ConfigureCustomproperties", resourceCulture);
+            }
+        }
+        internal static string ASK_RestoreDefaultConfig {
+            get {
+                return ResourceManager.GetString("ASK_RestoreDefaultConfig", resourceCulture);
+            }
+        }
+        internal static string BTN_AddAttr {
+            get {
+                return ResourceManager.GetString("BTN_AddAttr", resourceCulture);
+            }
+        }
+        internal static string BTN_AddCat {
+            get {
+                return ResourceManager.GetString("BTN_AddCat", resourceCulture);
+            }
+        }
+        internal static string BTN_Cancel {
+            get {
+                return ResourceManager.GetString("BTN_Cancel", resourceCulture);
+            }
+        }
+        internal static string BTN_Preview {
+            get {
+                return ResourceManager.GetString("BTN_Preview", resourceCulture);
+            }
+        }
+        internal static string BTN_Restore {
+            get {
+                return ResourceManager.GetString("BTN_Restore", resourceCulture);
+            }
+        }
+        internal static string BTN_SaveOK {
+            get {
+                return ResourceManager.GetString("BTN_SaveOK", resourceCulture);
+            }
+        }
+        internal static string STM_ConfigureAttributes {
+            get {
+                return ResourceManager.GetString("STM_ConfigureAttributes", resourceCulture);
+            }
+        }
+        internal static string STM_DoneAttrDelete {
+            get {
+                return ResourceManager.GetString("STM_DoneAttrDelete", resourceCulture);
+            }
+        }
+        internal static string STM_NewCustomAttrTabCreated {
+            get {
+                return ResourceManager.GetString("STM_NewCustomAttrTabCreated", resourceCulture);
+            }
+        }
+        internal static string STM_NotLoaded_DefaulttabName {
+            get {
+                return ResourceManager.GetString("STM_NotLoaded_DefaulttabName", resourceCulture);
+            }
+        }
+        internal static string STM_PreviewFormat {
+            get {
+                return ResourceManager.GetString("STM_PreviewFormat", resourceCulture);
+            }
+        }
+        internal static string STM_RestoredConfig {
+            get {
+                return ResourceManager.GetString("STM_RestoredConfig", resourceCulture);
+            }
+        }
+        internal static string STM_StatusReady {
+            get {
+                return ResourceManager.GetString("STM_StatusReady", resourceCulture);
             }
         }
     }

@@ -56,6 +56,7 @@ namespace ADAccountManager
             this.Controls.Add(this.btnOK);
             this.Name = "FormAdvancedLogon";
             this.Size = new System.Drawing.Size(300, 30);
+            this.MinimumSize = new System.Drawing.Size(300, 30);
             ((System.ComponentModel.ISupportInitialize)(this.nudCount)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

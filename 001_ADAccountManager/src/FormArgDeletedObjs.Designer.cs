@@ -81,6 +81,7 @@ namespace ADAccountManager
             this.Controls.Add(this.btnOK);
             this.Name = "FormArgDeletedObjs";
             this.Size = new System.Drawing.Size(392, 112);
+            this.MinimumSize = new System.Drawing.Size(392, 112);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

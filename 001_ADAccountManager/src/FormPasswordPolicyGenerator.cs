@@ -19,7 +19,7 @@ namespace ADAccountManager
                 if (ShouldStayOpen)
                     StorePolicyInfo(PolicyInfo);
                 else
-                    PasswordPolicyUtil.AddPolicy(PolicyInfo);
+                    PasswordPolicyUtil.CreatePolicy(PolicyInfo);
 
                 DialogResult = DialogResult.OK;
             }

@@ -69,23 +69,23 @@ namespace ADAccountManager
             if (rbDomainLocal.Checked)
             {
                 if (rbSecurity.Checked)
-                    result = unchecked((int)GroupType.ADS_GROUP_TYPE_DOMAIN_LOCAL_GROUP | (int)GroupType.ADS_GROUP_TYPE_SECURITY_ENABLED).ToString();
+                    result = unchecked((int)GroupType.DomainLocalGroup | (int)GroupType.SecurityGroup).ToString();
                 else
-                    result = unchecked((int)GroupType.ADS_GROUP_TYPE_DOMAIN_LOCAL_GROUP).ToString();
+                    result = unchecked((int)GroupType.DomainLocalGroup).ToString();
             }
             else if (rbGlobal.Checked)
             {
                 if (rbSecurity.Checked)
-                    result = unchecked((int)GroupType.ADS_GROUP_TYPE_GLOBAL_GROUP | (int)GroupType.ADS_GROUP_TYPE_SECURITY_ENABLED).ToString();
+                    result = unchecked((int)GroupType.GlobalGroup | (int)GroupType.SecurityGroup).ToString();
                 else
-                    result = unchecked((int)GroupType.ADS_GROUP_TYPE_GLOBAL_GROUP).ToString();
+                    result = unchecked((int)GroupType.GlobalGroup).ToString();
             }
             else
             {
                 if (rbSecurity.Checked)
-                    result = unchecked((int)GroupType.ADS_GROUP_TYPE_UNIVERSAL_GROUP | (int)GroupType.ADS_GROUP_TYPE_SECURITY_ENABLED).ToString();
+                    result = unchecked((int)GroupType.UniversalGroup | (int)GroupType.SecurityGroup).ToString();
                 else
-                    result = unchecked((int)GroupType.ADS_GROUP_TYPE_UNIVERSAL_GROUP).ToString();
+                    result = unchecked((int)GroupType.UniversalGroup).ToString();
             }
             return result;
         }

@@ -80,6 +80,7 @@ namespace ADAccountManager
             this.Controls.Add(this.btnOK);
             this.Name = "UCObjServerSharePermissions";
             this.Size = new System.Drawing.Size(386, 114);
+            this.MinimumSize = new System.Drawing.Size(386, 114);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

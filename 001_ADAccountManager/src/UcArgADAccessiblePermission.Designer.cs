@@ -81,6 +81,7 @@ namespace ADAccountManager
             this.Controls.Add(this.btnOK);
             this.Name = "UcArgADAccessiblePermission";
             this.Size = new System.Drawing.Size(386, 114);
+            this.MinimumSize = new System.Drawing.Size(386, 114);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

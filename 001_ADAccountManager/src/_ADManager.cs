@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using GeneralLib.Export;
 using CommonLibrary;
 using WelleTor;
 using HelperUtil;
@@ -99,7 +98,7 @@ namespace ADAccountManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDialogFileName(object a) => ((FileDialog)a).FileName;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void WriteCsvFile(object a, object b) => GeneralLib.Export.CSVUtil.CreateCsvFile((string)a, (DataTable)b);
+        internal static void WriteCsvFile(object a, object b) => WelleTor.CSVUtil.CreateCsvFile((string)a, (DataTable)b);
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSourceControl(object a) => ((ContextMenuStrip)a).SourceControl;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,14 +163,14 @@ namespace ADAccountManager
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void UpdateResult(object sender, EventArgs e)
             {
-                bool isChangePassword = (form.adAction == ADAction.ChangePassword);
+                bool isChangePassword = (form.adAction == ADAction.Reset);
                 if (isChangePassword)
                 {
                     return;
                 }
                 SetCellValue(GetCellAt(GetRowCells(rowState.row), GetBandIndex(form.colResult)), message);
                 SetForeColor(GetCellStyle(GetCellAt(GetRowCells(rowState.row), GetBandIndex(form.colResult))), retVal ? GetSuccessColor() : GetFailureColor());
-                SetProgressText(form.formProgress, FormatOne(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(183322), GetFormattedValue(GetCellAt(GetRowCells(rowState.row), 0)).ToString()));
+                SetProgressText(form.formProgress, FormatOne("Processed {0}", GetFormattedValue(GetCellAt(GetRowCells(rowState.row), 0)).ToString()));
                 UpdateProgress(form.formProgress);
                 SetFirstDisplayedRow(form.dgvData, GetBandIndex(rowState.row) > 4 ? GetBandIndex(rowState.row) - 4 : GetBandIndex(rowState.row));
             }

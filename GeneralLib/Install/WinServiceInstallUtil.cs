@@ -39,7 +39,7 @@ namespace GeneralLib.Install
         public static void InstallAndStart(string serviceName, string displayName, string fileName, string userName, string password)
         {
             if (GetProcess(serviceName) != null) return;
-            if (!File.Exists(fileName)) throw new FileNotFoundException("Service executable not found", fileName);
+            if (!File.Exists(fileName)) return;
             bool windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
             ProcessStartInfo psi = new ProcessStartInfo(windows ? fileName : "mono", windows ? string.Empty : "\"" + fileName + "\"");
             psi.UseShellExecute = false;

@@ -255,7 +255,7 @@ namespace System.Management.Automation
         }
 
         // A script is ';'-separated statements of a command name, -Name[:value] parameters and values ('quoted', "quoted",
-        // $true/$false/$null, an unset $variable is $null, or bare words), optionally wrapped in "& { ... }".
+        // $true/$false/$null, an unset $variable is $null, or bare words; 'a','b' is an array), optionally wrapped in "& { ... }".
         public static List<Command> ParseScript(string text)
         {
             var statements = new List<Command>();
@@ -264,6 +264,7 @@ namespace System.Management.Automation
             if (text.StartsWith("&")) text = text.Substring(1).Trim();
             if (text.StartsWith("{") && text.EndsWith("}")) text = text.Substring(1, text.Length - 2);
             int i = 0;
+            bool join = false;
             while (i < text.Length)
             {
                 char c = text[i];
@@ -285,7 +286,12 @@ namespace System.Management.Automation
                 else
                     while (i < text.Length && !char.IsWhiteSpace(text[i]) && text[i] != ';') token.Append(text[i++]);
                 var t = token.ToString();
-                if (current == null)
+                if (join)
+                {
+                    var last = current.Parameters.Last();
+                    current.Parameters[current.Parameters.Count - 1] = new KeyValuePair<string, object>(last.Key, (last.Value as object[] ?? new[] { last.Value }).Concat(new[] { Value(t, quoted) }).ToArray());
+                }
+                else if (current == null)
                     statements.Add(current = new Command(t, false));
                 else if (!quoted && t.Length > 1 && t[0] == '-' && char.IsLetter(t[1]))
                 {
@@ -296,6 +302,8 @@ namespace System.Management.Automation
                     current.Parameters[current.Parameters.Count - 1] = new KeyValuePair<string, object>(current.Parameters.Last().Key, Value(t, quoted));
                 else
                     current.Parameters.Add(new KeyValuePair<string, object>(null, Value(t, quoted)));
+                join = quoted && current.Parameters.Count > 0 && i < text.Length && text[i] == ',';
+                if (join) i++;
             }
             return statements;
         }
@@ -447,6 +455,7 @@ namespace System.Management.Automation
                 var attrs = PolicyValues(c, null);
                 attrs["objectClass"] = "msDS-PasswordSettings";
                 attrs["cn"] = c.S("Name");
+                attrs["name"] = c.S("Name");
                 d.Add(string.Format("CN={0},CN=Password Settings Container,CN=System,{1}", EscapeRdn(c.S("Name")), d.DomainDn), attrs);
             }
             return new PSObject[0];
@@ -505,16 +514,34 @@ namespace System.Management.Automation
                 var policy = FindPolicy(d, c.S("Identity"));
                 var applied = policy.getAttribute("msDS-PSOAppliesTo")?.StringValueArray ?? new string[0];
                 var mods = new List<LdapModification>();
+                var users = new List<string>();
                 foreach (var subject in c.Args["Subjects"] is object[] ? ((object[])c.Args["Subjects"]).Select(o => o.ToString()) : new[] { c.S("Subjects") })
                 {
-                    var dn = d.Find(subject, "(|(objectClass=user)(objectClass=group))", d.DomainDn, "sAMAccountName").DN;
+                    var entry = d.Find(subject, "(|(objectClass=user)(objectClass=group))", d.DomainDn, "sAMAccountName");
+                    var dn = entry.DN;
                     if (applied.Contains(dn, StringComparer.OrdinalIgnoreCase) == add)
                         throw new RuntimeException(string.Format(add ? "'{0}' is already a subject of the policy '{1}'." : "'{0}' is not a subject of the policy '{1}'.", subject, c.S("Identity")));
                     mods.Add(new LdapModification(add ? LdapModification.ADD : LdapModification.DELETE, new LdapAttribute("msDS-PSOAppliesTo", dn)));
+                    users.AddRange(entry.getAttribute("member")?.StringValueArray ?? new[] { dn });
                 }
                 d.Modify(policy.DN, mods.ToArray());
+                foreach (var user in users.Select(dn => d.Read(dn, "(objectClass=user)")).Where(u => u != null))
+                    ResultantPso(d, user);
             }
             return new PSObject[0];
+        }
+
+        // AD computes msDS-ResultantPSO: of the PSOs applied to the user, else of those applied to its groups, the one of lowest precedence.
+        static void ResultantPso(Directory d, LdapEntry user)
+        {
+            var psos = d.Search(d.DomainDn, "(objectClass=msDS-PasswordSettings)");
+            Func<LdapEntry, string[]> subjects = p => p.getAttribute("msDS-PSOAppliesTo")?.StringValueArray ?? new string[0];
+            var direct = psos.Where(p => subjects(p).Contains(user.DN, StringComparer.OrdinalIgnoreCase)).ToList();
+            var groups = d.Search(d.DomainDn, "(objectClass=group)").Where(g => (g.getAttribute("member")?.StringValueArray ?? new string[0]).Contains(user.DN, StringComparer.OrdinalIgnoreCase)).Select(g => g.DN);
+            var best = (direct.Count > 0 ? direct : psos.Where(p => subjects(p).Intersect(groups, StringComparer.OrdinalIgnoreCase).Any()))
+                .OrderBy(p => long.Parse(Directory.Get(p, "msDS-PasswordSettingsPrecedence") ?? "0")).FirstOrDefault();
+            if (best != null || user.getAttribute("msDS-ResultantPSO") != null)
+                d.Modify(user.DN, best == null ? new LdapModification(LdapModification.DELETE, new LdapAttribute("msDS-ResultantPSO")) : Directory.Replace("msDS-ResultantPSO", best.DN));
         }
 
         static readonly string[] MailboxAttributes = { "mailNickname", "homeMDB", "mail", "proxyAddresses", "msExchRecipientTypeDetails", "msExchRecipientDisplayType" };

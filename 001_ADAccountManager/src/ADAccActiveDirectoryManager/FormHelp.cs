@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ADAccountManager.UserControls;
 using CommonLibrary;
 
 namespace ADAccountManager
@@ -14,6 +13,13 @@ namespace ADAccountManager
         private FormViewHelp formViewHelp;
         private UcWebService ucIssue, ucEvaluation, ucFeatureReq;
         #endregion
+
+        public FormHelp()
+        {
+            InitializeComponent();
+            rbHelpContent.Checked = true;
+        }
+
         #region Methods declaration
 
         private void HideControls()

@@ -40,26 +40,21 @@ namespace ADAccountManager
             config.LoginPassword = tbPassword.Text;
             config.EnableSSL = cbSSL.Checked;
             if (config.HostName.Length == 0)
-            {
-                ep.SetError(tbHost, "Please enter the name of the mail server.");
-                return null;
-            }
+                return Invalid(tbHost, "Please enter the name of the mail server.");
             if (!int.TryParse(tbPort.Text, out config.Port) || config.Port <= 0 || config.Port > 65535)
-            {
-                ep.SetError(tbPort, "Please enter a port between 1 and 65535.");
-                return null;
-            }
+                return Invalid(tbPort, "Please enter a port between 1 and 65535.");
             if (!int.TryParse(tbTimeout.Text, out config.TimeOut) || config.TimeOut <= 0)
-            {
-                ep.SetError(tbTimeout, "Please enter a valid number.");
-                return null;
-            }
+                return Invalid(tbTimeout, "Please enter a valid number.");
             if (config.SenderId.Length == 0)
-            {
-                ep.SetError(tbSender, "Please enter the sender's mail address.");
-                return null;
-            }
+                return Invalid(tbSender, "Please enter the sender's mail address.");
             return config;
+        }
+
+        private MailServerConfiguration Invalid(Control control, string message)
+        {
+            ep.SetError(control, message);
+            lblResult.Text = message;
+            return null;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -79,7 +74,7 @@ namespace ADAccountManager
                 return;
             if (tbTestTo.Text.Trim().Length == 0)
             {
-                ep.SetError(tbTestTo, "Please enter the mail address the test mail goes to.");
+                Invalid(tbTestTo, "Please enter the mail address the test mail goes to.");
                 return;
             }
             string result;

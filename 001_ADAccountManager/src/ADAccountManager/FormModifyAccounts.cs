@@ -2,7 +2,6 @@ using CommonLibrary;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using System.Management.Automation;
 using System.DirectoryServices;
 
 using GeneralLib;
@@ -65,14 +64,14 @@ namespace ADAccountManager
         /// </summary>
         private void tsddColProp_Click(object sender, EventArgs e)
         {
-            ADPropertiesTemplate newtem = new ADPropertiesTemplate(objType, false, false, CurrentSettings.CurrentDomainName);
+            ADPropertiesTemplate newtem = ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
             FormProperties newp = new FormProperties(newtem, PropertyWindowMode.Create);
             newp.Text = "ModifyAccountFormAddColumnsTitle" + newtem.AccType;
             if (DialogResult.OK != newp.ShowDialog())
             {
                 return;
             }
-            AddAdvancedPropColumns(newp.GetAttributesAsTemplate(), newp.GetCheckBoxModes(), false);
+            AddAdvancedPropColumns(newp.GetAttributesAsTemplate(), newp.OverWriteExistingColumns, false);
         }
 
         private void dgvData_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -81,7 +80,7 @@ namespace ADAccountManager
 
         private void tsddColAddRemove_DropDownOpening(object sender, System.EventArgs e)
         {
-            (sender as ToolStripDropDownItem).DropDown.Renderer = FormBase.themeManager.Renderer;
+            (sender as ToolStripDropDownItem).DropDown.Renderer = new ASNRenderer();
         }
 
         private void tsddbCopyAttrs_Click(object sender, EventArgs e)
@@ -91,7 +90,7 @@ namespace ADAccountManager
 
         private void formProgress_CancelProcess(object sender, System.EventArgs e)
         {
-            formProgress.SetProgressLimits(dgvData.RowCount);
+            formProgress.SetProgressMax = dgvData.RowCount;
         }
 
         private static void shownActionCallback(object a, object b)

@@ -334,10 +334,10 @@ namespace ADAccountManager
             // 
             // rbOneTime
             // 
-            this.rbOneTime.AutoSize = true;
             this.rbOneTime.Checked = true;
             this.rbOneTime.Location = new System.Drawing.Point(10, 456);
             this.rbOneTime.Name = "rbOneTime";
+            this.rbOneTime.Size = new System.Drawing.Size(100, 20);
             this.rbOneTime.TabIndex = 13;
             this.rbOneTime.TabStop = true;
             this.rbOneTime.Tag = "Once";
@@ -346,9 +346,9 @@ namespace ADAccountManager
             // 
             // rbDaily
             // 
-            this.rbDaily.AutoSize = true;
-            this.rbDaily.Location = new System.Drawing.Point(120, 456);
+            this.rbDaily.Location = new System.Drawing.Point(140, 456);
             this.rbDaily.Name = "rbDaily";
+            this.rbDaily.Size = new System.Drawing.Size(100, 20);
             this.rbDaily.TabIndex = 14;
             this.rbDaily.Tag = "Daily";
             this.rbDaily.Text = "Daily";
@@ -356,9 +356,9 @@ namespace ADAccountManager
             // 
             // rbWeekly
             // 
-            this.rbWeekly.AutoSize = true;
-            this.rbWeekly.Location = new System.Drawing.Point(220, 456);
+            this.rbWeekly.Location = new System.Drawing.Point(270, 456);
             this.rbWeekly.Name = "rbWeekly";
+            this.rbWeekly.Size = new System.Drawing.Size(100, 20);
             this.rbWeekly.TabIndex = 15;
             this.rbWeekly.Tag = "Weekly";
             this.rbWeekly.Text = "Weekly";
@@ -366,9 +366,9 @@ namespace ADAccountManager
             // 
             // rbMonthly
             // 
-            this.rbMonthly.AutoSize = true;
-            this.rbMonthly.Location = new System.Drawing.Point(320, 456);
+            this.rbMonthly.Location = new System.Drawing.Point(400, 456);
             this.rbMonthly.Name = "rbMonthly";
+            this.rbMonthly.Size = new System.Drawing.Size(100, 20);
             this.rbMonthly.TabIndex = 16;
             this.rbMonthly.Tag = "Monthly";
             this.rbMonthly.Text = "Monthly";
@@ -579,10 +579,10 @@ namespace ADAccountManager
             // 
             // rdobDay
             // 
-            this.rdobDay.AutoSize = true;
             this.rdobDay.Checked = true;
             this.rdobDay.Location = new System.Drawing.Point(0, 29);
             this.rdobDay.Name = "rdobDay";
+            this.rdobDay.Size = new System.Drawing.Size(70, 20);
             this.rdobDay.TabIndex = 1;
             this.rdobDay.TabStop = true;
             this.rdobDay.Text = "Days";
@@ -599,9 +599,9 @@ namespace ADAccountManager
             // 
             // rdobtnOn
             // 
-            this.rdobtnOn.AutoSize = true;
             this.rdobtnOn.Location = new System.Drawing.Point(0, 55);
             this.rdobtnOn.Name = "rdobtnOn";
+            this.rdobtnOn.Size = new System.Drawing.Size(70, 20);
             this.rdobtnOn.TabIndex = 3;
             this.rdobtnOn.Text = "On";
             this.rdobtnOn.CheckedChanged += new System.EventHandler(this.rdobtnOn_CheckedChanged);

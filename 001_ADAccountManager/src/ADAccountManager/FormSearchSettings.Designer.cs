@@ -33,7 +33,7 @@ namespace ADAccountManager
             this.lblResult.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
             this.lblResult.ForeColor = Color.DarkGoldenrod;
             this.lblResult.Location = new Point(250, 34);
-            this.lblResult.Size = new Size(240, 20);
+            this.lblResult.Size = new Size(600, 20);
             this.lblObjType.AutoSize = true;
             this.lblObjType.Location = new Point(6, 36);
             this.lblObjType.Text = "Object type:";

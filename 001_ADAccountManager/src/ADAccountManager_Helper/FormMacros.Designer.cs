@@ -81,7 +81,7 @@ namespace ADAccountManager
             this.pnlButtons.Controls.Add(this.btnRemove);
             this.pnlButtons.Controls.Add(this.btnSave);
             this.pnlButtons.Controls.Add(this.btnCancel);
-            this.pnlButtons.Dock = DockStyle.Right;
+            this.pnlButtons.Dock = DockStyle.Fill;
             this.pnlButtons.Size = new Size(250, 29);
             this.btnRemove.Location = new Point(6, 3);
             this.btnRemove.Name = "btnRemove";

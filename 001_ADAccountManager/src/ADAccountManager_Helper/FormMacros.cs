@@ -67,7 +67,6 @@ namespace ADAccountManager
                 string command = Convert.ToString(row.Cells[0].Value).Trim();
                 if (command.Length == 0 || macros.ContainsKey(command))
                 {
-                    dgvMacros.CurrentCell = row.Cells[0];
                     lblResult.Text = command.Length == 0 ? "Please enter a name for every macro." : string.Format("The macro {0} is defined twice.", command);
                     return;
                 }

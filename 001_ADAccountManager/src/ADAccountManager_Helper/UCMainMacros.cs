@@ -104,7 +104,7 @@ namespace ADAccountManager
             this.components = null;
             this.InitializeComponent();
             this.bnOptions.Renderer = new ASNRenderer();
-            this.bnOptions.Items[0].PerformClick();
+            this.bnOptions_ItemClicked(this.bnOptions, new ToolStripItemClickedEventArgs(this.bnOptions.Items[0]));
         }
 
         private void bnOptions_ItemClicked(object sender, ToolStripItemClickedEventArgs e)

@@ -21,7 +21,7 @@ namespace ADAccountManager
 
         private void InitializeMacrosMenu()
         {
-            foreach (KeyValuePair<string, string> entry in new MacroSettings(false, CurrentSettings.CurrentDomainName).Macros)
+            foreach (KeyValuePair<string, string> entry in MacroSettings.Load(false, CurrentSettings.CurrentDomainName).Macros)
             {
                 var tsmi = new ToolStripMenuItem(entry.Value);
                 tsmi.Name = entry.Key;
@@ -42,12 +42,11 @@ namespace ADAccountManager
 
             switch (adAction)
             {
-                case ADAction.DisableUserAccount:
-                case ADAction.DeleteUsersSkipExchangeMbox:
-                case ADAction.ImportPersonalFolders:
-                case ADAction.AddUsersToGroup:
-                case ADAction.RemoveUsersFromGroup:
-                    op = new FormObjectPicker(new[] { ObjectType.User }, true);
+                case ADAction.Join:
+                case ADAction.Unjoin:
+                case ADAction.AddMembers:
+                case ADAction.RemoveMembers:
+                    op = new FormObjectPicker(new[] { ObjectType.Group }, true);
                     if (DialogResult.OK == op.ShowDialog(this))
                     {
                         tbTarget.Text = string.Join(";", tbTarget.Text.Split(';').Union(op.SelectedObjects));
@@ -66,11 +65,11 @@ namespace ADAccountManager
                     }
                     break;
 
-                case ADAction.MoveToDisabledUsersOU:
-                case ADAction.ADSIMoveMailboxUser:
+                case ADAction.Move:
+                case ADAction.Restore:
                     fsp = new FormScopePicker();
                     if (DialogResult.OK == fsp.ShowDialog(this))
-                        tbTarget.Text = fsp.SelectedTarget;
+                        tbTarget.Text = fsp.SelectedScope;
                     break;
             }
         }
@@ -89,41 +88,17 @@ namespace ADAccountManager
 
             switch (adAction)
             {
-                case ADAction.UpdateUserProperty:
-                    temp = !(objectType == ObjectType.Group);
-                    if (temp || !string.IsNullOrEmpty(HelperUtil.ExchangeActionUtil.ExchServerName))
-                    {
-                        pass = true;
-                    }
-                    else
-                    {
-                        var fes = new FormExchServers();
-                        if (DialogResult.OK == fes.ShowDialog())
-                        {
-                            pass = true;
-                            HelperUtil.ExchangeActionUtil.ExchServerName = fes.SelectedServer;
-                        }
-                        else
-                        {
-                            pass = false;
-                            MessageBox.Show("Please enter your Exchange server name. Leave FQDN blank to add your domain suffix automatically.", CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                        }
-                    }
-                    break;
-
-                case ADAction.DisableUserAccount:
-                case ADAction.DeleteUsersSkipExchangeMbox:
-                case ADAction.MoveToDisabledUsersOU:
+                case ADAction.Move:
                     temp = !string.IsNullOrEmpty(tbTarget.Text);
                     if (!temp)
                     {
-                        MessageBox.Show(adAction == ADAction.MoveToDisabledUsersOU ? "Please select the target OU." : "Please select a target.",
+                        MessageBox.Show(adAction == ADAction.Move ? "Please select the target OU." : "Please select a target.",
                             CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     pass = !string.IsNullOrEmpty(tbTarget.Text);
                     break;
 
-                case ADAction.UpdatePassword:
+                case ADAction.Reset:
                     if (!rbCommonPwd.Checked)
                     {
                         pass = true;
@@ -147,39 +122,6 @@ namespace ADAccountManager
                             CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     pass = temp;
-                    break;
-
-                case ADAction.ExchangeMailboxStoreExt:
-                    temp = !(2 == dgvData.Columns.Count);
-                    if (!temp)
-                    {
-                        MessageBox.Show("Please add two columns: one for SMTP Addresses and another for Aliases (case-sensitive).", CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    }
-                    pass = !(2 == dgvData.Columns.Count);
-                    break;
-
-                case ADAction.ADSIMoveMailboxUser:
-                    if (!CheckMacroExistence())
-                    {
-                        pass = true;
-                        break;
-                    }
-
-                    if (DialogResult.OK != MessageBox.Show("The data contains macros. Do you want to resolve them now?",
-                            CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
-                        break;
-
-                    ResolveMacroForAllRows();
-
-                    pass = MessageBox.Show("Are you sure you want to continue?",
-                            CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
-                    break;
-
-                case ADAction.SendVoiceMail:
-                case ADAction.SendVoiceFax:
-                case ADAction.ChangeUserPassword:
-                case ADAction.ADSIUpdatePassword:
-                    pass = true;
                     break;
 
                 default:

@@ -8,7 +8,7 @@ namespace ADAccountManager
             // 
             // FormProperties
             // 
-            this.ClientSize = new System.Drawing.Size(560, 480);
+            this.ClientSize = new System.Drawing.Size(660, 480);
             this.Name = "FormProperties";
             this.Text = "Properties";
             this.ResumeLayout(false);

@@ -22,6 +22,11 @@ namespace ADAccountManager
             get { return ucProperties.OverWriteExistingColumns; }
         }
 
+        public Dictionary<string, object> GetAttributesAsDic()
+        {
+            return ucProperties.GetAttributesAsDic();
+        }
+
         public List<ADPropertyParameters> GetAttributesAsTemplate()
         {
             return ucProperties.GetAttributesAsTemplate();

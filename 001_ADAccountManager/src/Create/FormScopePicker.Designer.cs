@@ -18,6 +18,7 @@ namespace ADAccountManager
             this.tvScopes.Name = "tvScopes";
             this.tvScopes.TabIndex = 0;
             this.tvScopes.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.tvScopes_BeforeExpand);
+            this.tvScopes.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvScopes_AfterSelect);
             // 
             // pnlButtons
             // 

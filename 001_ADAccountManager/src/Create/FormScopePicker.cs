@@ -8,6 +8,7 @@ namespace ADAccountManager
     public partial class FormScopePicker : FormBase
     {
         public OKClicked okClicked;
+        private string selectedScope = string.Empty;
 
         public FormScopePicker()
         {
@@ -16,7 +17,7 @@ namespace ADAccountManager
 
         public string SelectedScope
         {
-            get { return tvScopes.SelectedNode == null ? string.Empty : (string)tvScopes.SelectedNode.Tag; }
+            get { return selectedScope; }
         }
 
         private void FormScopePicker_Load(object sender, EventArgs e)
@@ -46,9 +47,14 @@ namespace ADAccountManager
                 LoadChildNodes(e.Node);
         }
 
+        private void tvScopes_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            selectedScope = (string)e.Node.Tag;
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (tvScopes.SelectedNode == null)
+            if (string.IsNullOrEmpty(selectedScope))
                 return;
             if (this.Parent is ToolStripDropDown)
                 ((ToolStripDropDown)this.Parent).Hide();

@@ -170,11 +170,11 @@ namespace ADAccountManager
             this.rbCreateCount.Location = new Point(10, 45);
             this.rbCreateCount.Text = "Limit to";
             this.rbCreateCount.CheckedChanged += new System.EventHandler(this.rbCreateCount_CheckedChanged);
-            this.tbCreateCount.Location = new Point(90, 44);
+            this.tbCreateCount.Location = new Point(120, 44);
             this.tbCreateCount.Name = "tbCreateCount";
             this.tbCreateCount.Size = new Size(80, 20);
             this.lblCreateCount.AutoSize = true;
-            this.lblCreateCount.Location = new Point(176, 47);
+            this.lblCreateCount.Location = new Point(206, 47);
             this.lblCreateCount.Text = "objects";
             // 
             // groupBox2
@@ -214,16 +214,16 @@ namespace ADAccountManager
             this.pnlCreateCompOptions.Controls.Add(this.rbCreateCompGroup);
             this.pnlCreateCompOptions.Controls.Add(this.rbCreateCompBoth);
             this.pnlCreateCompOptions.Location = new Point(28, 66);
-            this.pnlCreateCompOptions.Size = new Size(320, 34);
-            this.rbCreateCompUserOnly.AutoSize = true;
+            this.pnlCreateCompOptions.Size = new Size(330, 34);
+            this.rbCreateCompUserOnly.Size = new Size(100, 20);
             this.rbCreateCompUserOnly.Location = new Point(0, 8);
             this.rbCreateCompUserOnly.Text = "User";
-            this.rbCreateCompGroup.AutoSize = true;
-            this.rbCreateCompGroup.Location = new Point(80, 8);
+            this.rbCreateCompGroup.Size = new Size(100, 20);
+            this.rbCreateCompGroup.Location = new Point(125, 8);
             this.rbCreateCompGroup.Text = "Group";
-            this.rbCreateCompBoth.AutoSize = true;
-            this.rbCreateCompBoth.Location = new Point(160, 8);
-            this.rbCreateCompBoth.Text = "User or group";
+            this.rbCreateCompBoth.Size = new Size(100, 20);
+            this.rbCreateCompBoth.Location = new Point(250, 8);
+            this.rbCreateCompBoth.Text = "Both";
             // 
             // groupBox4
             // 
@@ -295,11 +295,11 @@ namespace ADAccountManager
             this.rbUpdateCount.Location = new Point(10, 45);
             this.rbUpdateCount.Text = "Limit to";
             this.rbUpdateCount.CheckedChanged += new System.EventHandler(this.rbUpdateCount_CheckedChanged);
-            this.tbUpdateCount.Location = new Point(90, 44);
+            this.tbUpdateCount.Location = new Point(120, 44);
             this.tbUpdateCount.Name = "tbUpdateCount";
             this.tbUpdateCount.Size = new Size(80, 20);
             this.lblUpdateCount.AutoSize = true;
-            this.lblUpdateCount.Location = new Point(176, 47);
+            this.lblUpdateCount.Location = new Point(206, 47);
             this.lblUpdateCount.Text = "objects";
             // 
             // groupBox5
@@ -466,7 +466,7 @@ namespace ADAccountManager
             this.panel1.Controls.Add(this.btnGlobal);
             this.panel1.Controls.Add(this.btnSave);
             this.panel1.Controls.Add(this.btnCancel);
-            this.panel1.Dock = DockStyle.Right;
+            this.panel1.Dock = DockStyle.Fill;
             this.panel1.Size = new Size(420, 29);
             this.btnGlobal.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
             this.btnGlobal.Location = new Point(6, 3);

@@ -27,7 +27,6 @@ namespace ADAccountManager
             this.toolStripLabel4 = new System.Windows.Forms.ToolStripLabel();
             this.tslReportResult = new System.Windows.Forms.ToolStripLabel();
             this.bnFilterOptions = new System.Windows.Forms.BindingNavigator(this.components);
-            this.toolStripLabel3 = new System.Windows.Forms.ToolStripLabel();
             this.tsbddSearchCols = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsbddSearchFilters = new System.Windows.Forms.ToolStripDropDownButton();
             this.containsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -40,9 +39,7 @@ namespace ADAccountManager
             this.tsbSearch = new System.Windows.Forms.ToolStripButton();
             this.tsbClearSearch = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripLabel6 = new System.Windows.Forms.ToolStripLabel();
             this.tsddbManage = new System.Windows.Forms.ToolStripDropDownButton();
-            this.toolStripLabel7 = new System.Windows.Forms.ToolStripLabel();
             this.tsddbSaveAs = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmiCSV = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiExcel = new System.Windows.Forms.ToolStripMenuItem();
@@ -52,7 +49,6 @@ namespace ADAccountManager
             this.tsddbPrint = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsddbmPrint = new System.Windows.Forms.ToolStripMenuItem();
             this.tsddmPrintPreview = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripLabel8 = new System.Windows.Forms.ToolStripLabel();
             this.tsddbSelectRecords = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsbSelectAll = new System.Windows.Forms.ToolStripMenuItem();
             this.tsbUnselectAll = new System.Windows.Forms.ToolStripMenuItem();
@@ -201,19 +197,15 @@ namespace ADAccountManager
             this.bnFilterOptions.Dock = System.Windows.Forms.DockStyle.Fill;
             this.bnFilterOptions.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.bnFilterOptions.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripLabel3,
             this.tsbddSearchCols,
             this.tsbddSearchFilters,
             this.tstbKeyword,
             this.tsbSearch,
             this.tsbClearSearch,
             this.toolStripSeparator7,
-            this.toolStripLabel6,
             this.tsddbManage,
-            this.toolStripLabel7,
             this.tsddbSaveAs,
             this.tsddbPrint,
-            this.toolStripLabel8,
             this.tsddbSelectRecords,
             this.tsddbTabView,
             this.tsbFullScreen,
@@ -227,14 +219,11 @@ namespace ADAccountManager
             this.bnFilterOptions.TabIndex = 3;
             this.bnFilterOptions.Visible = false;
             // 
-            // toolStripLabel3
-            // 
-            this.toolStripLabel3.Name = "toolStripLabel3";
-            this.toolStripLabel3.Text = "Search:";
-            // 
             // tsbddSearchCols
             // 
+            this.tsbddSearchCols.AutoSize = false;
             this.tsbddSearchCols.Name = "tsbddSearchCols";
+            this.tsbddSearchCols.Size = new System.Drawing.Size(140, 22);
             this.tsbddSearchCols.Text = "FormReport.tscbSearch.Text";
             this.tsbddSearchCols.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.tsbddSearchCols_DropDownItemClicked);
             // 
@@ -247,7 +236,9 @@ namespace ADAccountManager
             this.isToolStripMenuItem,
             this.notContainsToolStripMenuItem,
             this.notEqualsToolStripMenuItem});
+            this.tsbddSearchFilters.AutoSize = false;
             this.tsbddSearchFilters.Name = "tsbddSearchFilters";
+            this.tsbddSearchFilters.Size = new System.Drawing.Size(140, 22);
             this.tsbddSearchFilters.Text = "FormReport.tstbSearchDisplayName.Text";
             this.tsbddSearchFilters.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.tsbddSearchFilters_DropDownItemClicked);
             // 
@@ -284,7 +275,7 @@ namespace ADAccountManager
             // tstbKeyword
             // 
             this.tstbKeyword.Name = "tstbKeyword";
-            this.tstbKeyword.Size = new System.Drawing.Size(150, 25);
+            this.tstbKeyword.TextBox.MinimumSize = new System.Drawing.Size(150, 0);
             // 
             // tsbSearch
             // 
@@ -302,21 +293,11 @@ namespace ADAccountManager
             // 
             this.toolStripSeparator7.Name = "toolStripSeparator7";
             // 
-            // toolStripLabel6
-            // 
-            this.toolStripLabel6.Name = "toolStripLabel6";
-            this.toolStripLabel6.Text = "Actions:";
-            // 
             // tsddbManage
             // 
             this.tsddbManage.Name = "tsddbManage";
             this.tsddbManage.Text = "Manage";
             this.tsddbManage.DropDownOpening += new System.EventHandler(this.tsddbManage_DropDownOpening);
-            // 
-            // toolStripLabel7
-            // 
-            this.toolStripLabel7.Name = "toolStripLabel7";
-            this.toolStripLabel7.Text = "Export:";
             // 
             // tsddbSaveAs
             // 
@@ -373,11 +354,6 @@ namespace ADAccountManager
             // 
             this.tsddmPrintPreview.Name = "tsddmPrintPreview";
             this.tsddmPrintPreview.Text = "Print Preview";
-            // 
-            // toolStripLabel8
-            // 
-            this.toolStripLabel8.Name = "toolStripLabel8";
-            this.toolStripLabel8.Text = "View:";
             // 
             // tsddbSelectRecords
             // 

@@ -24,6 +24,7 @@ namespace ADAccountManager
                     continue;
 
                 LoadReportItems(tsddb);
+                tsddb.DropDown.PerformLayout();
                 foreach (Control control in (tsddb.DropDownItems[0] as ToolStripControlHost).Control.Controls)
                 {
                     if (filter.Equals(control.Tag))

@@ -5,10 +5,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CommonLibrary;
+using ADAccountManager.Properties;
 
 namespace ADAccountManager
 {
-	public class FormAttrConfig : FormBase
+	public partial class FormAttrConfig : FormBase
 	{
 		bool isCreation;
 		ADPropertiesTemplate template;
@@ -32,7 +33,7 @@ namespace ADAccountManager
 					cmbTabs.Items.Add(tab.Name);
 					foreach (ADPropertyParameters p in tab.AdPropertyParams)
 					{
-						dgvAttrs.Rows.Add(Properties.Resources.edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
+						dgvAttrs.Rows.Add(Properties.Resources.Edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
 							tab.Name, p.LdapName, p.DisplayName, p.Editable, String.Join(", ", p.Options.ToArray()), p.PropertyType, p.HelpInfo);
 					}
 				}
@@ -53,7 +54,7 @@ namespace ADAccountManager
 				if (atc != null)
 				{
 					atc.AdPropertyParams.Insert(fca.GetPosition, attr);
-					dgvAttrs.Rows.Insert(fca.GetPosition, Properties.Resources.edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
+					dgvAttrs.Rows.Insert(fca.GetPosition, Properties.Resources.Edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
 						cmbTabs.Text, attr.LdapName, attr.DisplayName, attr.Editable, String.Join(",", attr.Options.ToArray()), attr.PropertyType, attr.HelpInfo);
 				}
 			}
@@ -111,13 +112,13 @@ namespace ADAccountManager
 					atc.AdPropertyParams.RemoveAt(e.RowIndex);
 					atc.AdPropertyParams.Insert(fca.GetPosition, adp);
 					dgvAttrs.Rows.RemoveAt(e.RowIndex);
-					dgvAttrs.Rows.Insert(fca.GetPosition, Properties.Resources.edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
+					dgvAttrs.Rows.Insert(fca.GetPosition, Properties.Resources.Edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
 						cmbTabs.Text, adp.LdapName, adp.DisplayName, adp.Editable, String.Join(",", adp.Options.ToArray()), adp.PropertyType, adp.HelpInfo);
 				}
 				else
 				{
 					atc.AdPropertyParams[fca.GetPosition] = adp;
-					dgvAttrs.Rows[fca.GetPosition].SetValues(Properties.Resources.edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
+					dgvAttrs.Rows[fca.GetPosition].SetValues(Properties.Resources.Edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down,
 						cmbTabs.Text, adp.LdapName, adp.DisplayName, adp.Editable, String.Join(",", adp.Options.ToArray()), adp.PropertyType, adp.HelpInfo);
 				}
 			}
@@ -184,7 +185,7 @@ namespace ADAccountManager
 				}
 				foreach (var item in atc.AdPropertyParams)
 				{
-					dgvAttrs.Rows.Add(Properties.Resources.edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down, cmbTabs.SelectedItem.ToString(),
+					dgvAttrs.Rows.Add(Properties.Resources.Edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down, cmbTabs.SelectedItem.ToString(),
 						item.LdapName, item.DisplayName, item.Editable, String.Join(", ", item.Options.ToArray()), item.PropertyType, item.HelpInfo);
 				}
 			}
@@ -194,7 +195,7 @@ namespace ADAccountManager
 				{
 					foreach (var item in tab.AdPropertyParams)
 					{
-						dgvAttrs.Rows.Add(Properties.Resources.edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down, tab.Name,
+						dgvAttrs.Rows.Add(Properties.Resources.Edit, Properties.Resources.Delete, Properties.Resources.up, Properties.Resources.down, tab.Name,
 							item.LdapName, item.DisplayName, item.Editable, String.Join(", ", item.Options.ToArray()), item.PropertyType, item.HelpInfo);
 					}
 				}
@@ -268,7 +269,6 @@ namespace ADAccountManager
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormAttrConfig));
 			tlpMain = new System.Windows.Forms.TableLayoutPanel();
 			panel3 = new System.Windows.Forms.Panel();
 			btnGlobal = new System.Windows.Forms.Button();
@@ -418,7 +418,7 @@ namespace ADAccountManager
 			// 
 			colUpdate.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
 			colUpdate.HeaderText = "Update";
-			colUpdate.Image = Properties.Resources.edit;
+			colUpdate.Image = Properties.Resources.Edit;
 			colUpdate.Name = "colUpdate";
 			colUpdate.ReadOnly = true;
 			colUpdate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
@@ -438,7 +438,7 @@ namespace ADAccountManager
 			// 
 			colMoveUp.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
 			colMoveUp.HeaderText = "MoveUp";
-			colMoveUp.Image = ((System.Drawing.Image)(resources.GetObject("colMoveUp.Image")));
+			colMoveUp.Image = Properties.Resources.up;
 			colMoveUp.Name = "colMoveUp";
 			colMoveUp.ReadOnly = true;
 			colMoveUp.Resizable = System.Windows.Forms.DataGridViewTriState.False;
@@ -448,7 +448,7 @@ namespace ADAccountManager
 			// 
 			colMoveDown.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
 			colMoveDown.HeaderText = "MoveDown";
-			colMoveDown.Image = ((System.Drawing.Image)(resources.GetObject("colMoveDown.Image")));
+			colMoveDown.Image = Properties.Resources.down;
 			colMoveDown.Name = "colMoveDown";
 			colMoveDown.ReadOnly = true;
 			colMoveDown.Resizable = System.Windows.Forms.DataGridViewTriState.True;

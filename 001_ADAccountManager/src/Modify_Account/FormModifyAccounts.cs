@@ -101,6 +101,7 @@ namespace ADAccountManager
 
                     this.Invoke(new EventHandler((s, ea) =>
                         {
+                            CreateRecordsFromTable(data, needConvert, colName);
                             foreach (DataRow row in data.Rows)
                             {
                                 if (needConvert)
@@ -125,14 +126,14 @@ namespace ADAccountManager
         {
             int templateIndex = cmsOptions.Items.IndexOf(e.ClickedItem);
             string name = this.dgvData.Rows[lastClickedIndex].Cells[LocalResources.COLUMN_FILE].Value.ToString();
-            ADPropertiesTemplate template = new ADPropertiesTemplate(objType, false, false, CurrentSettings.CurrentDomainName);
+            ADPropertiesTemplate template = ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
             FormProperties formViewVersion = null, formProperties = null;
 
             switch (templateIndex)
             {
                 case 0:
                     #region View Current Object Attributes
-                    SaveAttributesToFile(name, CurrentDomainScope, template, CurrentSettings.CurrentScope);
+                    ADActionUtil.LoadTemplateWithValues(name, CurrentDomainScope, template, CurrentSettings.CurrentScope);
                     formViewVersion = new FormProperties(template, PropertyWindowMode.SingleObjectView);
                     formViewVersion.ShowDialog(this.ParentForm);
                     #endregion
@@ -145,7 +146,7 @@ namespace ADAccountManager
                     if (DialogResult.OK != formProperties.ShowDialog())
                         break;
 
-                    AddAdvancedPropColumns(formProperties.GetAttributesAsTemplate(), formProperties.ObjectType, true);
+                    AddAdvancedPropColumns(formProperties.GetAttributesAsTemplate(), formProperties.OverWriteExistingColumns, true);
                     #endregion
                     break;
                 case 2:
@@ -164,7 +165,7 @@ namespace ADAccountManager
             if (DialogResult.OK != formCopy.ShowDialog())
                 return;
 
-            AddAdvancedPropColumns(formCopy.AttributesToBeCopied, formCopy.ObjectType, applyOnSelected);
+            AddAdvancedPropColumns(formCopy.AttributesToBeCopied, formCopy.OverwriteExisting, applyOnSelected);
         }
 
         private void LoadTemplateWithRowValues(ADPropertiesTemplate temp, int index)

@@ -20,10 +20,8 @@ namespace ADAccountManager
 
         protected static void FormRemove(Form form)
         {
-            System.Console.Error.WriteLine("FormRemove " + (form==null?"null":form.Visible+" "+form.IsDisposed) + System.Environment.StackTrace);
             if (form != null)
                 form.Close();
-            System.Console.Error.WriteLine("after close " + form.Visible+" "+form.IsDisposed);
         }
 
         protected static void EnableControls(Control ctrl, bool enable)

@@ -18,7 +18,6 @@ namespace ADAccountManager
         {
             if (formProgress == null || formProgress.IsDisposed)
                 formProgress = new FormProgress("Loading...", false);
-            System.Console.Error.WriteLine("ShowClock");
             formProgress.Show();
         }
 

@@ -32,6 +32,8 @@ namespace HelperUtil
                 values[GetLdapName(attr.Key)] = attr.Value;
             if (values.ContainsKey("ExchSmtpAddress") && !values.ContainsKey("mail"))
                 values["mail"] = values["ExchSmtpAddress"];
+            foreach (string key in values.Keys.Where(k => Convert.ToString(values[k]).Contains("<")).ToList())
+                values[key] = ResolveMacros(Convert.ToString(values[key]), values);
 
             string type = objType.ToString();
             string className = type.Contains("Group") || type.Contains("Dist") ? "group" : type.Contains("Computer") ? "computer" : type.Contains("Contact") ? "contact" : type.Contains("OrganizationalUnit") || type == "OU" ? "organizationalUnit" : "user";
@@ -67,9 +69,6 @@ namespace HelperUtil
             {
                 return false;
             }
-
-            foreach (string key in values.Keys.Where(k => Convert.ToString(values[k]).Contains("<")).ToList())
-                values[key] = ResolveMacros(Convert.ToString(values[key]), values, entry);
 
             string message = UpdateObject(entry, values, mode, scopeMgmt);
             if (message.Length == 0 || mode == AttributeUpdationMode.ContinueOnFailure)
@@ -195,23 +194,22 @@ namespace HelperUtil
             return message;
         }
 
-        private static string ResolveMacros(string value, Dictionary<string, object> values, DirectoryEntry entry)
+        private static string ResolveMacros(string value, Dictionary<string, object> values)
         {
             return Regex.Replace(value, "<([^<>]+)>", m =>
             {
                 string tag = m.Groups[1].Value;
                 if (tag == "date" || tag == "time")
                     return tag == "date" ? DateTime.Now.ToShortDateString() : DateTime.Now.ToShortTimeString();
-                if (values.ContainsKey(tag) && !Convert.ToString(values[tag]).Contains("<"))
-                    return Convert.ToString(values[tag]);
-                return entry.Properties.Contains(tag) ? Convert.ToString(entry.Properties[tag].Value) : string.Empty;
+                return values.ContainsKey(tag) && !Convert.ToString(values[tag]).Contains("<") ? Convert.ToString(values[tag]) : string.Empty;
             });
         }
 
         private static string GetLdapName(string key)
         {
             Match match = Regex.Match(key, @"\(([^()]+)\)\s*$");
-            return match.Success ? match.Groups[1].Value : key;
+            key = match.Success ? match.Groups[1].Value : key;
+            return key.Equals("FirstName", StringComparison.OrdinalIgnoreCase) ? "givenName" : key.Equals("LastName", StringComparison.OrdinalIgnoreCase) ? "sn" : key;
         }
 
         private static object ToLdapValue(string name, object value)

@@ -378,7 +378,7 @@ namespace HelperUtil
             DateTime from = GetArgValue(filterType, arg, () => Convert.ToDateTime(values[0])), to = GetArgValue(filterType, arg, () => Convert.ToDateTime(values[1]));
             if (from > to)
                 throw new ArgumentException(string.Format("The argument '{0}' is not valid for the report {1}.", string.Format("{0} > {1}", from, to), filterType));
-            string range = fileTime ? string.Format("(&({0}>={1})({0}<={2}))", attr, from.ToFileTimeUtc(), to.ToFileTimeUtc()) : string.Format("(&({0}>={1})({0}<={2}))", attr, ToGeneralizedTime(from), ToGeneralizedTime(to));
+            string range = fileTime ? string.Format("(&({0}>={1})({0}<={2}))", attr, from.ToFileTime(), to.ToFileTime()) : string.Format("(&({0}>={1})({0}<={2}))", attr, ToGeneralizedTime(from), ToGeneralizedTime(to));
             return negate ? "(!" + range + ")" : range;
         }
 

@@ -28,6 +28,7 @@ namespace HelperUtil
                 {
                     Filter = "(|(objectClass=OrganizationalUnit)(objectClass=Container))",
                     SearchScope = SearchScope.OneLevel,
+                    PropertiesToLoad = { "distinguishedName" },
                 };
 
 
@@ -61,6 +62,9 @@ namespace HelperUtil
                     SearchSetting searchSetting = SearchSetting.Load(CurrentSettings.CurrentDomainName);
 
                     Dictionary<ObjectType, ObjTypeSearchSetting> searchPars = searchSetting.searchPars;
+                    if (!searchPars.ContainsKey(objectType))
+                        searchPars[objectType] = new ObjTypeSearchSetting { objType = objectType, propColList = { { "name", "Name" }, { "distinguishedname", "Distinguished Name" } }, propertyWidSearchMode = { { "name", (int)SearchMode.Contains } } };
+                    directorySearcher.PropertiesToLoad.AddRange(searchPars[objectType].propColList.Keys.ToArray());
 
                     foreach (KeyValuePair<string, string> prop in searchPars[objectType].propColList)
                     {
@@ -83,14 +87,7 @@ namespace HelperUtil
                             string strVal = string.Empty;
                             if (searchResult.Properties.Contains(property))
                             {
-                                if (property.ToLower().Equals("whencreated"))
-                                {
-                                    var byte_time = (byte[])searchResult.Properties["whenCreated"][0];
-                                    var guid = new Guid(byte_time);
-                                    strVal = guid.ToString();
-                                }
-                                else
-                                    strVal = searchResult.Properties[property][0].ToString();
+                                strVal = searchResult.Properties[property][0].ToString();
                             }
 
                             tempProps.Add(strVal);
@@ -110,11 +107,8 @@ namespace HelperUtil
         public static string GetFilterQueryString(ObjTypeSearchSetting objsearchSetting, String keyword)
         {
             String query = String.Empty;
-            query += (String.Format("({0}))",
-                String.Format(ExchangeReportUtil.GetObjectTypeQuery(objsearchSetting.objType), String.Empty)));
-            query += SearchFilterQueryStrSupportFunction(objsearchSetting);
-            query += "{0}";
-            query = String.Format(query, EscapeLdapFilterValue(keyword));
+            query = String.Format(ExchangeReportUtil.GetObjectTypeQuery(objsearchSetting.objType), SearchFilterQueryStrSupportFunction(objsearchSetting));
+            query = String.Format(query, EscapeLdapFilterValue(keyword)).Replace("**", "*");
             return query;
         }
 
@@ -158,23 +152,23 @@ namespace HelperUtil
             {
                 if (opt.Equals(CommonLibrary.SearchMode.StartsWith.ToString()))
                 {
-                    str += "(" + attr + "<=)";
+                    str += "(" + attr + "={0}*)";
                 }
                 else if (opt.Equals(CommonLibrary.SearchMode.Contains.ToString()))
                 {
-                    str += "(" + attr + ":=)";
+                    str += "(" + attr + "=*{0}*)";
                 }
                 else if (opt.Equals(CommonLibrary.SearchMode.EndsWith.ToString()))
                 {
-                    str += "(" + attr + ">=)";
+                    str += "(" + attr + "=*{0})";
                 }
                 else if (opt.Equals(CommonLibrary.SearchMode.Equals.ToString()))
                 {
-                    str += "(" + attr + "~:=)";
+                    str += "(" + attr + "={0})";
                 }
                 else if (opt.Equals(CommonLibrary.SearchMode.NotContains.ToString()))
                 {
-                    str += "(!(" + attr + "=))";
+                    str += "(!(" + attr + "=*{0}*))";
                 }
             }
             return str;
@@ -186,7 +180,7 @@ namespace HelperUtil
         {
             string query = string.Empty;
             query += (((ObjTypeSearchSetting)objsearchSetting).propertyWidSearchMode.Count > 1 ?
-                String.Format("({0})", ((ObjTypeSearchSetting)objsearchSetting).isNeedAnd ? "&" : "|") : "");
+                String.Format("({0}", ((ObjTypeSearchSetting)objsearchSetting).isNeedAnd ? "&" : "|") : "");
             foreach (String key in ((ObjTypeSearchSetting)objsearchSetting).propertyWidSearchMode.Keys)
                 query += GetFilterStrForAttr(key, ((ObjTypeSearchSetting)objsearchSetting).propertyWidSearchMode[key]);
             query += (((ObjTypeSearchSetting)objsearchSetting).propertyWidSearchMode.Count > 1 ? ")" : "");

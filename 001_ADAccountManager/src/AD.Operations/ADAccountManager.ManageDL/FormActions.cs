@@ -3,7 +3,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using System.Management.Automation;
 using System.Collections.Generic;
 
 using HelperUtil;
@@ -27,7 +26,7 @@ namespace ADAccountManager
 
       if (System.Windows.Forms.DialogResult.OK == ofd.ShowDialog())
       {
-        DataTable dt = (DataTable)Util.Import(ofd.FileName);
+        DataTable dt = (DataTable)ReadCsvTable(ofd.FileName);
 
         //by default querying is happening on canonicalName attribute
         //if imported CSV consists of samaccountname, we need to change the
@@ -38,16 +37,16 @@ namespace ADAccountManager
                                  ? CommonVariables.CanonicalNameAttribute
                                  : CommonVariables.SAMAccountNameAttribute;
 
-        if ((ObjectType.Users == objectType)
-            || (ObjectType.Contacts == objectType)
-            || (ObjectType.Groups == objectType))
+        if ((ObjectType.User == objectType)
+            || (ObjectType.Contact == objectType)
+            || (ObjectType.Group == objectType))
         {
-          if (ADAction.DeleteGroup == adAction)
+          if (ADAction.Delete == adAction)
           {
             if ((false == dt.Columns.Contains(CommonVariables.DNAttribute))
                 && (false == dt.Columns.Contains(CommonVariables.CanonicalNameAttribute)))
             {
-              HelperUtil.XtraMsgBox.Show(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
+              ShowMessage(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
               return;
             }
 
@@ -60,18 +59,18 @@ namespace ADAccountManager
             if ((false == dt.Columns.Contains(CommonVariables.SAMAccountNameAttribute))
                 && (false == dt.Columns.Contains(CommonVariables.CanonicalNameAttribute)))
             {
-              HelperUtil.XtraMsgBox.Show(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
+              ShowMessage(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
               return;
             }
           }
         }
         else
         {
-          if (ADAction.DeleteGroup == adAction)
+          if (ADAction.Delete == adAction)
           {
             if (false == dt.Columns.Contains(CommonVariables.DNAttribute))
             {
-              HelperUtil.XtraMsgBox.Show(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
+              ShowMessage(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
               return;
             }
 
@@ -81,7 +80,7 @@ namespace ADAccountManager
           {
             if (false == dt.Columns.Contains(CommonVariables.SAMAccountNameAttribute))
             {
-              HelperUtil.XtraMsgBox.Show(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
+              ShowMessage(Messages.ErrorIncorrectCSV, CommonVariables.ApplicationName);
               return;
             }
           }
@@ -93,7 +92,7 @@ namespace ADAccountManager
 
           if (false == data.ContainsKey(id))
           {
-            if (ADAction.DeleteGroup == adAction)
+            if (ADAction.Delete == adAction)
             {
               List<string> properties = ADUtil.GetDeleteObjectProperties(id, objectType, defaultAttrib);
 
@@ -102,11 +101,15 @@ namespace ADAccountManager
                 dgvData.Rows.Add(properties.ToArray());
               }
             }
-            else if (ADAction.PasswordReset == adAction)
+            else if (ADAction.Reset == adAction)
             {
               if (true == useCanonicalName)
               {
                 id = (string)Util.RemoveGUIDPrefix(id);
+              }
+              else
+              {
+                id = (string)GetDnFromSamAccountName(id);
               }
 
               //password column is optional in the CSV file
@@ -127,6 +130,10 @@ namespace ADAccountManager
               if (true == useCanonicalName)
               {
                 id = (string)Util.RemoveGUIDPrefix(id);
+              }
+              else
+              {
+                id = (string)GetDnFromSamAccountName(id);
               }
               dgvData.Rows.Add(id, string.Empty);
             }
@@ -180,7 +187,7 @@ namespace ADAccountManager
       FormObjectPicker f;
 
       ObjectType[] objects = new ObjectType[1];
-      objects[0] = ObjectType.Groups;
+      objects[0] = ObjectType.Group;
 
       f = new FormObjectPicker(objects, true);
 
@@ -233,12 +240,12 @@ namespace ADAccountManager
 
     private void ShowProgressIndicator(object sender, EventArgs e)
     {
-      formProgress.ShowProgress(dgvData.RowCount);
+      SetProgressMaximum(formProgress, dgvData.RowCount);
     }
 
     private void HideProgressIndicator(object sender, EventArgs e)
     {
-      formProgress.HideProgress();
+      HideControl(formProgress);
     }
 
     private bool IsCurrentActionMail(MailContentPars x)

@@ -2,19 +2,12 @@
 
 using System;
 using System.Collections.Generic;
-using System.DirectoryServices.AccountManagement;
 using System.Drawing;
 using System.Linq;
-using System.Management.Automation;
 using System.Windows.Forms;
-using ADManager.Core;
-using ADManager.Core.DataType;
-using ADManager.Lib.Gp;
-using ADManager.Lib.Ui;
 using CommonLibrary;
 using GeneralLib;
 using HelperUtil;
-using IADMService;
 
 #endregion
 

@@ -6,13 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ADScheduler;
-using ADScheduler.RepeatablePeriods;
 using WelleTor;
 using CommonLibrary;
-using CommonLibrary.EmailRecepient;
 using GeneralLib;
-using HelpSys;
 
 namespace ADAccountManager
 {
@@ -31,7 +27,7 @@ namespace ADAccountManager
           {
             continue;
           }
-          returnValue = cell.Value.ToString().Contains(Messages.MACRO_START_TAG) && cell.Value.ToString().Contains(Messages.MACRO_END_TAG);
+          returnValue = (cell.Value + "").Contains(Messages.MACRO_START_TAG) && (cell.Value + "").Contains(Messages.MACRO_END_TAG);
           if (!returnValue)
           {
             continue;
@@ -60,7 +56,7 @@ namespace ADAccountManager
         return;
       }
 
-      DataTable csv = ReadCsvFile(objOpenFileDialog.FileName);
+      DataTable csv = CSVUtil.GetDatatableFromCSV(objOpenFileDialog.FileName);
 
       if (objType == ObjectType.User || objType == ObjectType.Computer || objType == ObjectType.Group)
       {
@@ -88,7 +84,7 @@ namespace ADAccountManager
       ADPropertiesTemplate adProperties;
       FormProperties frmProperties;
 
-      adProperties = (ADPropertiesTemplate)GetDefaultAttributesTemplate(objType, false, false, CurrentSettings.CurrentDomainName);
+      adProperties = (ADPropertiesTemplate)ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
 
       frmProperties = new FormProperties(adProperties, PropertyWindowMode.Modify);
 
@@ -130,7 +126,7 @@ namespace ADAccountManager
 
           if (row.Cells[adAttribute.LdapName].Value == null
             || string.IsNullOrEmpty(row.Cells[adAttribute.LdapName].Value.ToString())
-            || frmProperties.OverwriteExistingValues)
+            || frmProperties.OverWriteExistingColumns)
           {
             row.Cells[adAttribute.LdapName].Value = mgmtSettings.UpdationSettings.ResolveMacroFinally ? value : ResolveMacrosForRow(row, adAttribute.LdapName, value.ToString());
           }

@@ -6,7 +6,6 @@ using System.DirectoryServices;
 using System.Linq;
 using System.Windows.Forms;
 
-using ADAccountManager.LDAP;
 using HelperUtil;
 using CommonLibrary;
 using System.Text.RegularExpressions;
@@ -22,11 +21,11 @@ namespace ADAccountManager
         #region bgwUpdate_DoWork.
         private void bgwUpdate_DoWork(object sender, DoWorkEventArgs e)
         {
-            CommonLibrary.ADMgmtSettings updateSettings = (CommonLibrary.ADMgmtSettings)LazyDictionaryForConfg.Instance[CommonLibrary.CurrentSettings.CurrentDomainName];
+            CommonLibrary.ADMgmtSettings updateSettings = CommonLibrary.ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
 
             Invoke(new MethodInvoker(() =>
             {
-                formProgress.SetMaximum(dgvData.RowCount);
+                formProgress.SetProgressMax = dgvData.RowCount;
             }));
 
             for (int rowIndex = processedCount; rowIndex < dgvData.RowCount; rowIndex++)
@@ -54,8 +53,9 @@ namespace ADAccountManager
                 Invoke(new MethodInvoker(() =>
                 {
                     dgvData.FirstDisplayedScrollingRowIndex = row.Index;
+                    row.Cells[colResult.Name].Value = result;
                     processedCount += 1;
-                    formProgress.Increment();
+                    formProgress.UpdateProgress();
                 }));
             }
 
@@ -130,18 +130,18 @@ namespace ADAccountManager
 
                     switch (macroMode)
                     {
-                        case MacroResolveMode.None:
-                        case MacroResolveMode.CaseInSensitiveMacro:
+                        case MacroResolveMode.TableAlways:
+                        case MacroResolveMode.TableOptional:
                             if (row.DataGridView.Columns.Contains(ldapAttrName))
                                 ldapValue = row.Cells[ldapAttrName].Value + "";
                             // When the column gives no value, take it from the account itself
-                            if (string.IsNullOrEmpty(ldapValue) && macroMode == MacroResolveMode.CaseInSensitiveMacro)
+                            if (string.IsNullOrEmpty(ldapValue) && macroMode == MacroResolveMode.TableOptional)
                                 ldapValue = ADObjectCreationUtil.GetAttributeValue(row.Cells[distinguishedname.Name].Value.ToString(), ldapAttrName);
                             break;
-                        case MacroResolveMode.CaseSensitiveMacro:
+                        case MacroResolveMode.ADAlways:
                             ldapValue = ADObjectCreationUtil.GetAttributeValue(row.Cells[distinguishedname.Name].Value.ToString(), ldapAttrName);
                             break;
-                        case MacroResolveMode.CaseSensitiveAttrMacro:
+                        case MacroResolveMode.ADOptional:
                             ldapValue = ADObjectCreationUtil.GetAttributeValue(row.Cells[distinguishedname.Name].Value.ToString(), ldapAttrName);
                             if (string.IsNullOrEmpty(ldapValue) && row.DataGridView.Columns.Contains(ldapAttrName))
                                 ldapValue = row.Cells[ldapAttrName].Value.ToString();

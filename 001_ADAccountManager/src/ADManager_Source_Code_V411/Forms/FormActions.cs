@@ -1,9 +1,6 @@
 #pragma warning disable IDE1006
 #pragma warning disable IDE1006 // Naming Styles
-using ADAccountManager.Helper;
-using ADManager.Core;
 using CommonLibrary;
-using Helper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -69,7 +66,7 @@ namespace ADAccountManager
             if (DialogResult.OK != sfd.ShowDialog())
                 return;
 
-            SaveData(sfd.FileName, this.GetDataFromGrid());
+            WriteCsvFile(sfd.FileName, this.GetDataFromGrid());
         }
 
         private void cmsMacros_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -91,7 +88,7 @@ namespace ADAccountManager
 
         private void tsmiAdvCols_Click(object sender, EventArgs e)
         {
-            ADPropertiesTemplate ADTemplate = new ADPropertiesTemplate(objectType, false, false, CurrentSettings.CurrentDomainName);
+            ADPropertiesTemplate ADTemplate = ADPropertiesTemplate.Load(objectType, false, false, CurrentSettings.CurrentDomainName);
             FormProperties frmProperties = new FormProperties(ADTemplate, PropertyWindowMode.Modify);
             frmProperties.Text = string.Format("{0}", ADTemplate.AccType);
 
@@ -126,7 +123,7 @@ namespace ADAccountManager
 
                     flag = (null == dgvr.Cells[attr.LdapName].Value) || string.IsNullOrEmpty(dgvr.Cells[attr.LdapName].Value.ToString());
 
-                    if (flag || frmProperties.OverwriteValues)
+                    if (flag || frmProperties.OverWriteExistingColumns)
                         dgvr.Cells[attr.LdapName].Value = value;
                 }
             }
@@ -159,7 +156,7 @@ namespace ADAccountManager
 
         private void tsmiBasicOptions_DropDownOpening(object sender, EventArgs e)
         {
-            (sender as ToolStripDropDownItem).DropDown.BackColor = FormBase.themeManager.BackColor;
+            (sender as ToolStripDropDownItem).DropDown.BackColor = FormBase.themeManager.MenuButtonSelectedBackColor;
         }
     }
 }

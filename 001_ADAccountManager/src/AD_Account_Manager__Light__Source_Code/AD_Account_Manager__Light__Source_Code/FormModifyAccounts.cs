@@ -36,15 +36,15 @@ namespace ADAccountManager
 
                     if (dr == DialogResult.OK)
                     {
-                        this.bgwAddRecords.RunWorkerAsync(new object[] { mode, frmAdObjPick.SelectedObjects });
+                        this.bgwAddRecords.RunWorkerAsync(new object[] { mode, frmAdObjPick.SelectedObjects, true });
                         formProgress.ShowDialog();
                     }
                     break;
                 case 1://Directory Scope
-                    b = this.objType == ObjectType.AdOrgUnit;
+                    b = this.objType == ObjectType.OrganizationalUnit;
                     if (!b)
                     {
-                        objTypes = new ObjectType[1] { ObjectType.AdContainer };
+                        objTypes = new ObjectType[1] { ObjectType.Group };
 
                         frmAdObjPick = new FormObjectPicker(objTypes, true);
 
@@ -55,7 +55,7 @@ namespace ADAccountManager
 
                         if (dr == DialogResult.OK)
                         {
-                            this.bgwAddRecords.RunWorkerAsync(new object[] { mode, frmAdObjPick.SelectedObjects });
+                            this.bgwAddRecords.RunWorkerAsync(new object[] { mode, frmAdObjPick.SelectedObjects, false });
                             formProgress.ShowDialog();
                         }
                     }
@@ -72,7 +72,7 @@ namespace ADAccountManager
                     if (dr == DialogResult.OK)
                     {
                         System.ComponentModel.BackgroundWorker bgw = this.bgwAddRecords;
-                        object[] args = { mode, frmScopePicker.SelectedObject };
+                        object[] args = { mode, frmScopePicker.SelectedScope, false };
                         bgw.RunWorkerAsync(args);
                         formProgress.ShowDialog();
                     }
@@ -102,7 +102,7 @@ namespace ADAccountManager
                     b = dr != DialogResult.OK;
                     if (!b)
                     {
-                        this.mgmtSettings = AdMgmtSettings.ReadADManagerSettings(CurrentSettings.CurrentDomainName);
+                        this.mgmtSettings = ADMgmtSettings.Load(CurrentSettings.CurrentDomainName);
                     }
                     break;
                 case 1://Attributes
@@ -149,6 +149,7 @@ namespace ADAccountManager
                     this.dgvData.Columns.RemoveAt(count);
                     count--;
                 }
+                processedCount = 0;
             }
             this.lblStatus.Text = string.Empty;
             ShowHideControls(true);
@@ -192,7 +193,7 @@ namespace ADAccountManager
                     }
                     dt.Rows.Add(data.ToArray());
                 }
-                CommonLibrary.Utilities.ConvertTableToCSV(sfd.FileName, dt);
+                WelleTor.CSVUtil.CreateCsvFile(sfd.FileName, dt);
             }
         }
 

@@ -106,13 +106,13 @@ namespace ADAccountManager
         {
             var formScopePicker = new FormScopePicker();
             if (DialogResult.OK != formScopePicker.ShowDialog(this)) { return; }
-            tbLKPNot.Text = formScopePicker.choosenTreeNode;
+            tbLKPNot.Text = formScopePicker.SelectedScope;
         }
         private void btnDefContainer_Click(object sender, EventArgs e)
         {
             var formScopePicker = new FormScopePicker();
             if (DialogResult.OK != formScopePicker.ShowDialog(this)) { return; }
-            tbDefContainer.Text = formScopePicker.choosenTreeNode;
+            tbDefContainer.Text = formScopePicker.SelectedScope;
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
@@ -154,7 +154,7 @@ namespace ADAccountManager
             lblResult.Text = string.Empty;
 
             GetSettings();
-            DomainSettings domainSettings = CommonSettings.OptionsManager;
+            DomainSettings domainSettings = DomainSettings.Load();
             var sb = string.Empty;
 
             string message;
@@ -172,7 +172,7 @@ namespace ADAccountManager
         }
         private void label8_Paint(object sender, PaintEventArgs e)
         {
-            CommonLibrary._CommonApplication.DrawLine(sender, e);
+            PaintHeaderLabel(sender, e);
         }
     }
 }

@@ -181,7 +181,7 @@ namespace ADAccountManager
             if (isAdded)
                 RefreshColumnsInRespectiveDialogs();
 
-            var enumer = dgvData.Rows.GetEnumerator();
+            var enumer = ((System.Collections.IEnumerable)dgvData.Rows).GetEnumerator();
             try
             {
                 while (enumer.MoveNext())

@@ -103,7 +103,7 @@ namespace ADAccountManager
             }
             tsddbManage.Font = new System.Drawing.Font(tsddbManage.Font, System.Drawing.FontStyle.Bold);
             ObjectType objType = (ObjectType)((sender as ToolStripMenuItem).Tag);
-            pnlContent.Controls.Clear();
+            while (pnlContent.Controls.Count > 0) pnlContent.Controls[0].Dispose();
             FormActions objFormActions = new FormActions(objType, (ADAction)(e.ClickedItem.Tag), new List<string>());
             objFormActions.TopLevel = false;
             objFormActions.Dock = DockStyle.Fill;
@@ -137,7 +137,7 @@ namespace ADAccountManager
             }
             else
             {
-                pnlContent.Controls.Clear();
+                while (pnlContent.Controls.Count > 0) pnlContent.Controls[0].Dispose();
                 FormCreateBulkUsers objFormCreateBulkUsers = new FormCreateBulkUsers(objType);
                 objFormCreateBulkUsers.TopLevel = false;
                 objFormCreateBulkUsers.Dock = DockStyle.Fill;
@@ -155,7 +155,7 @@ namespace ADAccountManager
                 buttonItem.Font = new System.Drawing.Font(buttonItem.Font, System.Drawing.FontStyle.Regular);
             }
             (sender as ToolStripDropDownButton).Font = new System.Drawing.Font((sender as ToolStripDropDownButton).Font, System.Drawing.FontStyle.Bold);
-            pnlContent.Controls.Clear();
+            while (pnlContent.Controls.Count > 0) pnlContent.Controls[0].Dispose();
             ObjectType objType = (ObjectType)((e as ToolStripItemClickedEventArgs).ClickedItem.Tag);
 
             if (objType == ObjectType.msDS_PasswordSettings)

@@ -15,11 +15,11 @@ namespace ADAccountManager
         {
             if (scheduler.ScheInstance.EndTime != DateTime.MinValue)
             {
-                dtpEndOn.Text = scheduler.ScheInstance.EndTime.ToString();
+                dtpEndOn.Value = scheduler.ScheInstance.EndTime;
             }
             if (scheduler.ScheInstance.EndTime != DateTime.MinValue)
             {
-                dtpStartOn.Text = scheduler.ScheInstance.StartTime.ToString();
+                dtpStartOn.Value = scheduler.ScheInstance.StartTime;
             }
 
             dtpRunOn.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, scheduler.ScheInstance.RunHour, scheduler.ScheInstance.RunMinute, 0);
@@ -36,7 +36,7 @@ namespace ADAccountManager
                 rbOneTime.Checked = true;
 
                 OnceSchedule once = (OnceSchedule)scheduler.ScheInstance;
-                dtpOnetime.Text = once.Date.ToString();
+                dtpOnetime.Value = once.Date;
 
             }
             else if (scheduler.ScheType == ScheduleType.Monthly)

@@ -196,13 +196,13 @@ namespace ADAccountManager
                 case ADPropertyType.MultiValue:
                     ab = new UCMultiValue();
                     break;
-                case ADPropertyType.MultiText:
+                case ADPropertyType.MultiLine:
                     ab = new UCMultiText();
                     break;
                 case ADPropertyType.Text:
                     ab = new UCText();
                     break;
-                case ADPropertyType.User:
+                case ADPropertyType.ADUsers:
                     ab = new UCUsers();
                     break;
                 case ADPropertyType.UserAccountControl:
@@ -211,19 +211,16 @@ namespace ADAccountManager
                 case ADPropertyType.DateTime:
                     ab = new UCDateTime();
                     break;
-                case ADPropertyType.Auto:
-                    ab = null;
-                    break;
-                case ADPropertyType.DropDownList:
+                case ADPropertyType.Dropdown:
                     ab = new UCDropDown();
                     break;
                 case ADPropertyType.ProfileHomeFolder:
                     ab = new UCProfileHomeFolder();
                     break;
-                case ADPropertyType.Group:
+                case ADPropertyType.ADGroups:
                     ab = new UCGroups();
                     break;
-                case ADPropertyType.UserSingular:
+                case ADPropertyType.ADUser:
                     ab = new UCUser();
                     break;
                 default:

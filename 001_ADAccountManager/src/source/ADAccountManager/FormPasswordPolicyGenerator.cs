@@ -124,20 +124,7 @@ namespace ADAccountManager
 
         private void lblTitle_Paint(object sender, PaintEventArgs e)
         {
-            Essential.HighlightColor(sender, e);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                // Dispose of the background worker.
-                if (br != null)
-                    br.Dispose();
-            }
-
-            // Go ahead and dispose of the form.
-            base.Dispose(disposing);
+            FormBase.PaintHeaderLabel(sender, e);
         }
 
         #endregion

@@ -356,9 +356,8 @@ namespace ADAccountManager
             // tableLayoutPanel1
             // 
             this.tableLayoutPanel1.ColumnCount = 2;
-            this.tableLayoutPanel1.ColumnStyles.AddRange(new System.Windows.Forms.ColumnStyle[] {
-            new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F),
-            new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 300F)});
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 300F));
             this.tableLayoutPanel1.Controls.Add(this.bindingNavigator1, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.dgvData, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.lblStatus, 1, 0);
@@ -366,10 +365,9 @@ namespace ADAccountManager
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 2;
-            this.tableLayoutPanel1.RowStyles.AddRange(new System.Windows.Forms.RowStyle[] {
-            new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F),
-            new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F),
-            new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F)});
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tableLayoutPanel1.Size = new System.Drawing.Size(1263, 282);
             this.tableLayoutPanel1.TabIndex = 0;
             // 

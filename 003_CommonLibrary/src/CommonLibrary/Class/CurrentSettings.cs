@@ -63,6 +63,7 @@ namespace CommonLibrary
                    objectTypesDisplayNames[ObjectType.Exch_DistList] = "EXCH_DIST_LIST";
                    objectTypesDisplayNames[ObjectType.Exch_Contact] = "EXCH_CONTACT";
                    objectTypesDisplayNames[ObjectType.Exch_MailUser] = "EXCH_MAILUSER";
+                   objectTypesDisplayNames[ObjectType.InetOrgPerson] = "INETORGPERSONS";
                }
                
                return objectTypesDisplayNames;

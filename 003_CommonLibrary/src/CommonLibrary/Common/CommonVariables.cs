@@ -21,6 +21,11 @@ namespace CommonLibrary
         /// Имя приложения.
         /// </summary>
         public static readonly string ApplicationName = "ADMgmt";
+        public static readonly string DNAttribute = "distinguishedName";
+        public static readonly string SAMAccountNameAttribute = "sAMAccountName";
+        public static readonly string CanonicalNameAttribute = "canonicalName";
+        public static readonly string PasswordAttribute = "password";
+        public static readonly string PasswordAttributeColumn = "colPassword";
 
         /// <summary>
         /// Путь к директории исполняемой сборки.
@@ -127,7 +132,7 @@ namespace CommonLibrary
         /// <summary>
         /// Имя файла с действиями макросов.
         /// </summary>
-        public static readonly string MacroActionsFileName = @"default-config\MacroActions.xml".Replace('\\', Path.DirectorySeparatorChar);
+        public static readonly string MacroActionsFileName = @"config\MacroActions.xml".Replace('\\', Path.DirectorySeparatorChar);
 
         /// <summary>
         /// Имя файла с действиями макросов по умолчанию.

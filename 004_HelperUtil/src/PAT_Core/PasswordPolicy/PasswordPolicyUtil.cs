@@ -49,7 +49,7 @@ namespace HelperUtil
                                     }
                                     break;
                                 case "msds-maximumpasswordage":
-                                    ts = TimeSpan.FromTicks((Int64)((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]);
+                                    ts = TimeSpan.FromTicks(Convert.ToInt64(((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]));
                                     double maxDouble = Math.Pow(-2, 63);
                                     if (ts.Ticks == maxDouble)
                                         ppi.MaxPasswordAge = 0;
@@ -59,7 +59,7 @@ namespace HelperUtil
                                         ppi.MaxPasswordAge = ts.Days;
                                     break;
                                 case "msds-lockoutduration":
-                                    ts = TimeSpan.FromTicks((Int64)((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]);
+                                    ts = TimeSpan.FromTicks(Convert.ToInt64(((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]));
                                     if (ts.Ticks == 0)
                                         ppi.LockoutDuration = 0;
                                     else if (ts.Minutes < 0)
@@ -68,7 +68,7 @@ namespace HelperUtil
                                         ppi.LockoutDuration = ts.Minutes;
                                     break;
                                 case "msds-lockoutobservationwindow":
-                                    ts = TimeSpan.FromTicks((Int64)((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]);
+                                    ts = TimeSpan.FromTicks(Convert.ToInt64(((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]));
                                     if (ts.Ticks == 0)
                                         ppi.LockoutObservation = 0;
                                     else if (ts.Minutes < 0)
@@ -77,7 +77,7 @@ namespace HelperUtil
                                         ppi.LockoutObservation = ts.Minutes;
                                     break;
                                 case "msds-minimumpasswordage":
-                                    ts = TimeSpan.FromTicks((Int64)((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]);
+                                    ts = TimeSpan.FromTicks(Convert.ToInt64(((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]));
                                     if (ts.Ticks == 0)
                                         ppi.MinPasswordAge = 0;
                                     else if (ts.Days < 0)
@@ -160,7 +160,7 @@ namespace HelperUtil
         
         public static void DeletePolicy(PasswordPolicyInfo policyInfo)
         {
-            DirectoryEntry de = new DirectoryEntry(policyInfo.ADSPath);
+            DirectoryEntry de = CurrentSettings.CurrentScope == null ? new DirectoryEntry(policyInfo.ADSPath) : new DirectoryEntry(policyInfo.ADSPath, CurrentSettings.CurrentScope.Username, CurrentSettings.CurrentScope.Password);
             de.DeleteTree();
         }
 
@@ -189,13 +189,13 @@ namespace HelperUtil
 
             if (policyInfo.RemovedObjs.Count > 0)
             {
-                script = string.Format("Remove-ADFineGrainedPasswordPolicySubject '{0}' -Subjects '{1}' -Server {2}", EscapeScriptValue(policyInfo.PolicyName), EscapeScriptValue(String.Join(",", policyInfo.RemovedObjs.ToArray())), ADActionUtil.ServerName);
+                script = string.Format("Remove-ADFineGrainedPasswordPolicySubject '{0}' -Subjects '{1}' -Server {2}", EscapeScriptValue(policyInfo.PolicyName), String.Join("','", policyInfo.RemovedObjs.Select(EscapeScriptValue)), ADActionUtil.ServerName);
                 posh.AddScript(script);
             }
 
             if (policyInfo.AppliedObjs.Count > 0)
             {
-                script = string.Format("Add-ADFineGrainedPasswordPolicySubject '{0}' -Subjects '{1}' -Server {2}", EscapeScriptValue(policyInfo.PolicyName), EscapeScriptValue(String.Join(",", policyInfo.AppliedObjs.ToArray())), ADActionUtil.ServerName);
+                script = string.Format("Add-ADFineGrainedPasswordPolicySubject '{0}' -Subjects '{1}' -Server {2}", EscapeScriptValue(policyInfo.PolicyName), String.Join("','", policyInfo.AppliedObjs.Select(EscapeScriptValue)), ADActionUtil.ServerName);
                 posh.AddScript(script);
             }
 
@@ -231,7 +231,7 @@ namespace HelperUtil
 
             if (policyInfo.AppliedObjs.Count > 0)
             {
-                script = string.Format("Add-ADFineGrainedPasswordPolicySubject '{0}' -Subjects '{1}' -Server {2}", EscapeScriptValue(policyInfo.PolicyName), EscapeScriptValue(String.Join(",", policyInfo.AppliedObjs.ToArray())), ADActionUtil.ServerName);
+                script = string.Format("Add-ADFineGrainedPasswordPolicySubject '{0}' -Subjects '{1}' -Server {2}", EscapeScriptValue(policyInfo.PolicyName), String.Join("','", policyInfo.AppliedObjs.Select(EscapeScriptValue)), ADActionUtil.ServerName);
                 posh.AddScript(script);
                 posh.Invoke();
                 posh.Commands.Clear();
@@ -259,15 +259,16 @@ namespace HelperUtil
                 SearchResult result = (SearchResult)ds.FindOne();
 
                 p.Precedence = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-passwordsettingsprecedence").ToString());
-                p.MaxPasswordAge = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-maximumpasswordage").ToString());
-                p.LockoutDuration = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-lockoutduration").ToString());
-                p.LockoutObservation = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-lockoutobservationwindow").ToString());
+                p.MaxPasswordAge = (int)-TimeSpan.FromTicks(long.Parse(ADReportUtil.GetPropertyValue(result, "msds-maximumpasswordage").ToString())).TotalDays;
+                p.MinPasswordAge = (int)-TimeSpan.FromTicks(long.Parse(ADReportUtil.GetPropertyValue(result, "msds-minimumpasswordage").ToString())).TotalDays;
+                p.LockoutDuration = (int)-TimeSpan.FromTicks(long.Parse(ADReportUtil.GetPropertyValue(result, "msds-lockoutduration").ToString())).TotalMinutes;
+                p.LockoutObservation = (int)-TimeSpan.FromTicks(long.Parse(ADReportUtil.GetPropertyValue(result, "msds-lockoutobservationwindow").ToString())).TotalMinutes;
                 p.PolicyName = ADReportUtil.GetPropertyValue(result, "name").ToString();
                 p.PasswordComplexity = bool.Parse(ADReportUtil.GetPropertyValue(result, "msds-passwordcomplexityenabled").ToString());
                 p.ReversibleEncryption = bool.Parse(ADReportUtil.GetPropertyValue(result, "msds-passwordreversibleencryptionenabled").ToString());
                 p.PasswordHistoryLength = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-passwordhistorylength").ToString());
                 p.MinPasswordLength = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-minimumpasswordlength").ToString());
-                p.AppliedObjs = ADReportUtil.GetPropertyValue(result, "msds-psoappliesto").ToString().Split(new char[] { ';' }).ToList<string>();
+                p.AppliedObjs = result.Properties["msds-psoappliesto"].Cast<object>().Select(o => o.ToString()).ToList();
                 p.LockoutThreshold = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-lockoutthreshold").ToString());
                 p.Description = ADReportUtil.GetPropertyValue(result, "description").ToString();
                 p.ADSPath = (string)result.Path;

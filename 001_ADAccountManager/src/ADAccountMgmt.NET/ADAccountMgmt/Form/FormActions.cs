@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using CommonLibrary;
 using GeneralLib;
-using System.Management.Automation.Runspaces;
-using System.Management.Automation;
 using HelperUtil;
 
 namespace ADAccountManager
@@ -28,10 +26,10 @@ namespace ADAccountManager
 
             frm = (FormAddRemoveColADObjUpdate)arg;
 
-            if (frm.IsUpdateAttribute)
+            if (frm.IsAddSelected)
             {
                 //Handle the update
-                UpdtAttr = frm.UpdateAttributePars;
+                UpdtAttr = frm.NewColumnsPars;
                 colIndex = 0;
 
                 if (this.dgvData.Columns.Contains(UpdtAttr.LdapName) == false)

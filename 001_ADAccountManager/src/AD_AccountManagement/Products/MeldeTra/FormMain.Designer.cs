@@ -213,6 +213,7 @@ namespace ADAccountManager
             this.tslLicStatus.Name = "tslLicStatus";
             this.tslLicStatus.Size = new System.Drawing.Size(77, 27);
             this.tslLicStatus.Text = "License: 0";
+            this.tslLicStatus.Click += new System.EventHandler(this.tslLicStatus_Click);
             // 
             // toolStripLabel1
             // 

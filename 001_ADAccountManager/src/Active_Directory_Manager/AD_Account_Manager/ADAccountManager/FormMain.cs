@@ -12,7 +12,6 @@ namespace ADAccountManager
 
         private void FormMain_Shown(object sender, EventArgs e)
         {
-            System.Console.Error.WriteLine("Shown");
             SetControlStyles(pnlContent);
             formProgress.Font = this.Font;
             formProgress.BackColor = Color.White;

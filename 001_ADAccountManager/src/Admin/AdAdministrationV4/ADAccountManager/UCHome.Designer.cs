@@ -169,7 +169,7 @@ namespace ADAccountManager
             this.lnkRefreshChat.TabIndex = 0;
             this.lnkRefreshChat.TabStop = true;
             this.lnkRefreshChat.Text = "Refresh";
-            this.lnkRefreshChat.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lnkRefreshChat.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lnkRefreshChat.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkRefreshChat_LinkClicked);
             // 
             // lblServer

@@ -19,7 +19,7 @@ namespace ADAccountManager
             // clear all existing entries
             cmsMacros.Items.Clear();            
 
-            foreach (KeyValuePair<string, string> macroItem in new MacroSettings(false, CurrentSettings.CurrentDomainName).Macros)
+            foreach (KeyValuePair<string, string> macroItem in MacroSettings.Load(false, CurrentSettings.CurrentDomainName).Macros)
             {
                 ToolStripMenuItem tsMenu = new ToolStripMenuItem(macroItem.Value);
                 tsMenu.Tag = macroItem.Key;
@@ -88,9 +88,9 @@ namespace ADAccountManager
         {
             var dialog = (FormAddRemoveColADObjUpdate)arg;
 
-            if (dialog.IsAddMode)
+            if (dialog.IsAddSelected)
             {
-                ADObjectUpdateAttributePars attr = dialog.AttributeToAdd;
+                ADObjectUpdateAttributePars attr = dialog.NewColumnsPars;
                 int index = 0;
                 if (!dgvData.Columns.Contains(attr.LdapName))
                     index = dgvData.Columns.Add(attr.LdapName, String.Format("{0} ({1})", attr.DisplayName, attr.LdapName));
@@ -185,7 +185,7 @@ namespace ADAccountManager
                     string defValue = String.Empty;
                     if (attr != null)
                     {
-                        defValue = attr.Value;
+                        defValue = attr.Value + "";
                     }
                     
                     if (selRow.Cells[attr.LdapName].FormattedValue != null && !string.IsNullOrWhiteSpace(selRow.Cells[attr.LdapName].FormattedValue.ToString()))

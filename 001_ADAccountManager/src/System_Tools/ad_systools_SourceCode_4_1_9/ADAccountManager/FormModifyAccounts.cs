@@ -7,7 +7,6 @@ using System.DirectoryServices;
 using System.Collections.Generic;
 using CommonLibrary;
 using HelperUtil;
-using System.Management.Automation;
 using GeneralLib;
 
 namespace ADAccountManager
@@ -55,18 +54,18 @@ namespace ADAccountManager
         {
             FormCloneColumns cloneDlg = arg as FormCloneColumns;
 
-            int newColumn = dgvData.Columns.Add(cloneDlg.NewColumnName, string.Format(COLUMN_HEADER_FORMAT, cloneDlg.NewColumnDisplayName, cloneDlg.NewColumnName));
+            int newColumn = dgvData.Columns.Add(cloneDlg.NewAttribute, string.Format(COLUMN_HEADER_FORMAT, cloneDlg.AttrDisplayName, cloneDlg.NewAttribute));
 
-            dgvData.Columns[newColumn].ToolTipText = cloneDlg.NewColumnDisplayName;
-            dgvData.Columns[newColumn].ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(cloneDlg.NewColumnName, new ExtendedStringComparer(false));
+            dgvData.Columns[newColumn].ToolTipText = cloneDlg.AttrDisplayName;
+            dgvData.Columns[newColumn].ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(cloneDlg.NewAttribute, new ExtendedStringComparer(false));
             dgvData.Columns[newColumn].DefaultCellStyle.BackColor = dgvData.Columns[newColumn].ReadOnly ? Color.FromName(READ_ONLY_COLUMN_COLOR) : dgvData.Columns[newColumn].DefaultCellStyle.BackColor;
             dgvData.Columns[newColumn].Tag += dgvData.Columns[newColumn].ReadOnly ? Configuration.V_SIGN : Configuration.X_SIGN;
-            dgvData.Columns[newColumn].Tag += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(cloneDlg.NewColumnName, new ExtendedStringComparer(false)) ? Configuration.C_SIGN : string.Empty;
+            dgvData.Columns[newColumn].Tag += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(cloneDlg.NewAttribute, new ExtendedStringComparer(false)) ? Configuration.C_SIGN : string.Empty;
 
             //--------------------------------------------------
             foreach (DataGridViewRow dr in dgvData.Rows)
             {
-                dr.Cells[newColumn].Value = dr.Cells[cloneDlg.SourceColumnName].Value;
+                dr.Cells[newColumn].Value = dr.Cells[cloneDlg.CloningAttribute].Value;
             }
             //--------------------------------------------------
 
@@ -81,14 +80,14 @@ namespace ADAccountManager
             FormCloneColumns dlg = arg as FormCloneColumns;
 
             //---------------------------------------------------------
-            dgvData.Columns[dlg.SourceColumnName].HeaderText = string.Format(COLUMN_HEADER_FORMAT, dlg.NewColumnDisplayName, dlg.NewColumnName);
-            dgvData.Columns[dlg.SourceColumnName].ToolTipText = dlg.NewColumnDisplayName;
-            dgvData.Columns[dlg.SourceColumnName].ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(dlg.NewColumnName, new ExtendedStringComparer(false));
-            dgvData.Columns[dlg.SourceColumnName].DefaultCellStyle.BackColor = dgvData.Columns[dlg.SourceColumnName].ReadOnly ? Color.FromName(READ_ONLY_COLUMN_COLOR) : dgvData.Columns[dlg.SourceColumnName].DefaultCellStyle.BackColor;
-            dgvData.Columns[dlg.SourceColumnName].Tag += dgvData.Columns[dlg.SourceColumnName].ReadOnly ? Configuration.V_SIGN : Configuration.X_SIGN;
+            dgvData.Columns[dlg.CloningAttribute].HeaderText = string.Format(COLUMN_HEADER_FORMAT, dlg.AttrDisplayName, dlg.NewAttribute);
+            dgvData.Columns[dlg.CloningAttribute].ToolTipText = dlg.AttrDisplayName;
+            dgvData.Columns[dlg.CloningAttribute].ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(dlg.NewAttribute, new ExtendedStringComparer(false));
+            dgvData.Columns[dlg.CloningAttribute].DefaultCellStyle.BackColor = dgvData.Columns[dlg.CloningAttribute].ReadOnly ? Color.FromName(READ_ONLY_COLUMN_COLOR) : dgvData.Columns[dlg.CloningAttribute].DefaultCellStyle.BackColor;
+            dgvData.Columns[dlg.CloningAttribute].Tag += dgvData.Columns[dlg.CloningAttribute].ReadOnly ? Configuration.V_SIGN : Configuration.X_SIGN;
             //---------------------------------------------------------
-            dgvData.Columns[dlg.SourceColumnName].Tag += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(dlg.NewColumnName, new ExtendedStringComparer(false)) ? Configuration.C_SIGN : string.Empty;
-            dgvData.Columns[dlg.SourceColumnName].Name = dlg.NewColumnName;
+            dgvData.Columns[dlg.CloningAttribute].Tag += mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(dlg.NewAttribute, new ExtendedStringComparer(false)) ? Configuration.C_SIGN : string.Empty;
+            dgvData.Columns[dlg.CloningAttribute].Name = dlg.NewAttribute;
             //---------------------------------------------------------
             RefreshColumnsInRespectiveDialogs();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Management.Automation;
 using System.Text.RegularExpressions;
 using System.Linq;
 using System.Windows.Forms;
@@ -94,7 +93,7 @@ namespace ADAccountManager
             this.gbMove.Enabled = false;
             this.gbReset.Enabled = false;
             this.btnAction.Enabled = false;
-            dgvData.Columns[colResult.Index].Visible = !(adAction == ADAction.AccountCreate);
+            dgvData.Columns[colResult.Index].Visible = !(adAction == ADAction.New);
             pnlTopLeft.Enabled = false;
 
             if (formProgress.ShowDialog(this) != DialogResult.OK)
@@ -117,7 +116,7 @@ namespace ADAccountManager
             {
                 data = new Dictionary<string, string>();
             }
-            if (ADAction.AccountRestore == adAction)
+            if (ADAction.Restore == adAction)
             {
                 FormDeletedObjectPicker formDeletedObjectPicker = new FormDeletedObjectPicker(objectType);
                 if (DialogResult.OK != formDeletedObjectPicker.ShowDialog())
@@ -140,7 +139,7 @@ namespace ADAccountManager
                 }
                 else
                 {
-                    items = new ObjectType[] { ObjectType.User, ObjectType.OrgUnit, ObjectType.Container, ObjectType.BuiltInDomain };
+                    items = new ObjectType[] { objectType, ObjectType.User, ObjectType.OrganizationalUnit, ObjectType.Container }.Distinct().ToArray();
                 }
                 FormObjectPicker formObjectPicker = new FormObjectPicker(items, true);
                 if (DialogResult.OK != formObjectPicker.ShowDialog(this))

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CommonLibrary;
 using HelperUtil;
+using ADAccountManager.Properties;
 
 namespace ADAccountManager
 {
@@ -27,7 +28,7 @@ namespace ADAccountManager
 
             this.Invoke(new EventHandler(delegate(object a, EventArgs b)
             {
-                this.formProgress.Initialize(this.dgvData.Rows.Count);
+                SetProgressMaximum(this.formProgress, this.dgvData.Rows.Count);
             }));
 
             List<string> knownGroups = new List<string>();
@@ -65,10 +66,10 @@ namespace ADAccountManager
                         retVal = ADActionUtil.DeleteAccounts(row.Cells[0].Value.ToString(), this.cbDeleteProtected.Checked, this.mailContentSettings.DeleteSetting.AllowToDeleteContainers, CurrentSettings.CurrentScope, out message);
                         break;
 
-                    case ADAction.ChangePassword:
+                    case ADAction.Reset:
                         {
                             string password = this.rbDynamic.Checked
-                                ? GenerateDynamicPassword()
+                                ? GenerateRandomPassword().ToString()
                                 : (this.rbIndivualPwd.Checked ? row.Cells[PasswordColumnName].Value.ToString() : this.tbPwd.Text);
                             if (!string.IsNullOrEmpty(password))
                             {
@@ -117,18 +118,18 @@ namespace ADAccountManager
                         retVal = ADActionUtil.SendMail(row.Cells[0].Value.ToString(), this.tbSubject.Text, this.tbContent.Text, CurrentSettings.CurrentScope, out message);
                         break;
 
-                    case ADAction.AddToGroup:
-                    case ADAction.RemoveFromGroup:
-                        retVal = ADActionUtil.JoinGroup(row.Cells[0].Value.ToString(), this.tbTarget.Text.Split(new char[] { ';' }).ToList(), this.adAction == ADAction.AddToGroup, CurrentSettings.CurrentScope, notifyArgs, out message);
+                    case ADAction.Join:
+                    case ADAction.Unjoin:
+                        retVal = ADActionUtil.JoinGroup(row.Cells[0].Value.ToString(), this.tbTarget.Text.Split(new char[] { ';' }).ToList(), this.adAction == ADAction.Join, CurrentSettings.CurrentScope, notifyArgs, out message);
                         break;
 
-                    case ADAction.ProtectFromDeletion:
+                    case ADAction.accidentalDeletion:
                         retVal = ADActionUtil.SetaccidentalDeletion(row.Cells[0].Value.ToString(), this.cbProtect.Checked, out message);
                         break;
 
                     case ADAction.Enable:
                     case ADAction.Disable:
-                        if (this.objectType == ObjectType.Mailbox)
+                        if (this.objectType == ObjectType.Exch_MailBox)
                         {
                             retVal = ExchangeActionUtil.DisableMailbox(row.Cells[0].Value.ToString(), CurrentSettings.CurrentScope, this.mailContentSettings.DisableSettings, out message);
                         }
@@ -138,7 +139,7 @@ namespace ADAccountManager
                         }
                         break;
 
-                    case ADAction.CopyGroup:
+                    case ADAction.GroupsExistent:
                         {
                             List<string> groups = ADUtil.GetUserMemberships(row.Cells[this.colDn.Name].Value.ToString(), !this.cbNotifiy.Checked, CurrentSettings.CurrentScope);
                             foreach (string group in groups)
@@ -157,7 +158,7 @@ namespace ADAccountManager
                             {
                                 this.Invoke(new EventHandler(delegate(object a, EventArgs b)
                                 {
-                                    SetGroupCell(row, columnIndex, groups);
+                                    GroupChanged(groups, row, columnIndex);
                                 }));
                             }
                             break;
@@ -177,7 +178,7 @@ namespace ADAccountManager
             }
             this.Invoke(new EventHandler(delegate(object a, EventArgs b)
             {
-                this.formProgress.Dispose();
+                this.formProgress.Close();
             }));
         }
 
@@ -189,11 +190,11 @@ namespace ADAccountManager
             }
             switch (this.adAction)
             {
-                case ADAction.AddToGroup:
-                case ADAction.RemoveFromGroup:
+                case ADAction.Join:
+                case ADAction.Unjoin:
                 case ADAction.AddMembers:
                 case ADAction.RemoveMembers:
-                case ADAction.CopyGroup:
+                case ADAction.GroupsExistent:
                     break;
 
                 default:

@@ -296,7 +296,7 @@ namespace HelperUtil
                     int i = 0;
                     foreach (int startIndex in openBraces)
                     {
-                        string tagToRelpace = macroVal.Substring(startIndex, closeBraces[i] + 2 - startIndex);
+                        string tagToRelpace = macroVal.Substring(startIndex, closeBraces[i] + 1 - startIndex);
 
                         string replaceWith = string.Empty;
 

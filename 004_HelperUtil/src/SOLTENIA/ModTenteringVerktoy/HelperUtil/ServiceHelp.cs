@@ -519,7 +519,7 @@ namespace HelperUtil
         public static String ParseDomainDnFromDN(string dn)
         {
             String ret;
-            int firstCommaIdx = (string.IsNullOrEmpty(dn)) ? -1 : dn.IndexOf(",DC=", StringComparison.InvariantCultureIgnoreCase);
+            int firstCommaIdx = (string.IsNullOrEmpty(dn)) ? -1 : dn.IndexOf("DC=", StringComparison.InvariantCultureIgnoreCase);
 
             if (firstCommaIdx < 0)
                 ret = string.Empty;
@@ -539,7 +539,7 @@ namespace HelperUtil
             obj = ADReportUtil.GetSearchResultFromDn(dn);
             data = new PasswordPolicyInfo();
             data.MinPasswordLength = 8;
-            entry = obj.GetDirectoryEntry();
+            entry = scopeMgmt == null ? obj.GetDirectoryEntry() : new DirectoryEntry(obj.Path, scopeMgmt.Username, scopeMgmt.Password);
             entry.RefreshCache(new string[] { "msDS-ResultantPSO" });
 
             try

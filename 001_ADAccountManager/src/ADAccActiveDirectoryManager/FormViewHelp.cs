@@ -1,0 +1,10 @@
+namespace ADAccountManager
+{
+    public partial class FormViewHelp : FormBase
+    {
+        public FormViewHelp()
+        {
+            InitializeComponent();
+        }
+    }
+}

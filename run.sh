@@ -1,0 +1,9 @@
+#!/bin/sh
+# Starts the program: the AD stand-in (stubs/ad, 127.0.0.1:3899) unless it already runs, then ADAccountManager.exe
+# under Mono, inside xvfb-run where there is no display. Builds the program first if it is not built yet.
+cd "$(dirname "$0")" || exit 1
+EXE=001_ADAccountManager/bin/Debug/net48/ADAccountManager.exe
+[ -f "$EXE" ] || dotnet build 001_ADAccountManager/ADAccountManager.csproj -nologo -v q || exit 1
+stubs/ad/start.sh || exit 1
+[ -n "$DISPLAY" ] && exec mono "$EXE"
+exec xvfb-run -a -s "-screen 0 1600x1000x24 -br" mono "$EXE"
