@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CommonLibrary;
-using Resources;
 
 namespace ADAccountManager
 {
@@ -41,20 +40,20 @@ namespace ADAccountManager
             switch (objType)
             {
                 case ObjectType.User:
-                case ObjectType.Mailbox:
+                case ObjectType.Exch_MailBox:
                     FormAutoCreateBulkUser tuser = new FormAutoCreateBulkUser();
                     tuser.okClicked = AutoIndexOKClicked;
                     autoIndexControl = tuser;
                     break;
 
-                case ObjectType.SecurityGroup:
+                case ObjectType.Exch_DistGroup:
                     FormAutoCreateBulkGroups fbg = new FormAutoCreateBulkGroups();
                     fbg.okClicked = AutoIndexOKClicked;
                     autoIndexControl = fbg;
                     break;
 
                 case ObjectType.Contact:
-                case ObjectType.MailContact:
+                case ObjectType.Exch_Contact:
                     FormAutoCreateBulkContacts fca = new FormAutoCreateBulkContacts();
                     fca.okClicked = AutoIndexOKClicked;
                     autoIndexControl = fca;
@@ -113,7 +112,7 @@ namespace ADAccountManager
             if (DialogResult.OK != ofd.ShowDialog())
                 return;
             ((sender as Button).Tag as TextBox).Text = ofd.FileName;
-            DataTable importedTable = CsvReader.ReadCsvToDataTable(ofd.FileName);
+            DataTable importedTable = WelleTor.CSVUtil.GetDatatableFromCSV(ofd.FileName);
 
             foreach (DataColumn dc in importedTable.Columns)
                 if (!dgvData.Columns.Contains(dc.ColumnName))
@@ -131,7 +130,7 @@ namespace ADAccountManager
                     else if (dgc.Name == colDelete.Name)
                         dgvData.Rows[count].Cells[dgc.Name].Value = Properties.Resources.Delete;
                     else if (dgc.Name == colEdit.Name)
-                        dgvData.Rows[count].Cells[dgc.Name].Value = Resources.Resources.Edit;
+                        dgvData.Rows[count].Cells[dgc.Name].Value = Properties.Resources.Edit;
                     else
                     {
                         string val = string.Empty;
@@ -160,7 +159,7 @@ namespace ADAccountManager
         {
             cmsMacros.Items.Clear();
             foreach (KeyValuePair<string, string> kvp in
-                new MacroSettings(false, CurrentSettings.CurrentDomainName).Macros)
+                MacroSettings.Load(false, CurrentSettings.CurrentDomainName).Macros)
             {
                 ToolStripMenuItem ts = new ToolStripMenuItem(kvp.Value);
                 ts.Name = kvp.Key;

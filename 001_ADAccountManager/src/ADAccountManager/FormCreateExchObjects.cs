@@ -23,13 +23,13 @@ namespace ADAccountManager
             {
                 return;
             }
-            this.AddAdvancedPropColumns(this.formCopy.AttributesToBeCopied, this.formCopy.ImportAdvancedProperties, true);
+            this.AddAdvancedPropColumns(this.formCopy.AttributesToBeCopied, this.formCopy.OverwriteExisting, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateProgressTotal(object sender, EventArgs e)
         {
-            this.formProgress.Maximum = this.dgvData.RowCount;
+            this.formProgress.SetProgressMax = this.dgvData.RowCount;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

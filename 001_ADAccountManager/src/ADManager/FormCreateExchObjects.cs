@@ -37,7 +37,7 @@ namespace ADAccountManager
         /// <param name="e">Parameters</param>
         private void tsmImportCSV_DropDownOpening(object sender, EventArgs e)
         {
-            (sender as ToolStripDropDownItem).DropDown.Renderer = themeManager.Renderer;
+            (sender as ToolStripDropDownItem).DropDown.Renderer = new ASNRenderer();
         }
         /// <summary>
         /// Event handler that is raised when the menu items are active
@@ -114,7 +114,7 @@ namespace ADAccountManager
             //Check if edit column was clicked
             else if (e.ColumnIndex == 1)
             {
-                adTemp = ADPropertiesTemplate.CreateTemplateForNewUser(objType, false, false, CurrentSettings.CurrentDomainName);
+                adTemp = ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
                 //Load the template with the row values
                 LoadTemplateWithRowValues(adTemp, e.RowIndex);
                 //Create a new properties form
@@ -167,14 +167,14 @@ namespace ADAccountManager
             ADPropertiesTemplate adTemp;
             FormProperties fProp;
             //Create a new properties form
-            adTemp = ADPropertiesTemplate.CreateTemplateForNewUser(objType, false, false, CurrentSettings.CurrentDomainName);
+            adTemp = ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
             fProp = new FormProperties(adTemp, PropertyWindowMode.Create);
             fProp.Text = string.Format(STR_FRMPROP_CAPTION, adTemp.AccType);
             //show it
             if (DialogResult.OK != fProp.ShowDialog())
                 return;
             //Add the columns in the advanced search
-            AddAdvancedPropColumns(fProp.GetAttributesAsTemplate(), fProp.ItemType, false);
+            AddAdvancedPropColumns(fProp.GetAttributesAsTemplate(), fProp.OverWriteExistingColumns, false);
         }
         /// <summary>
         /// Event handler that is raised when a single object is clicked
@@ -192,7 +192,7 @@ namespace ADAccountManager
             int selRow;
 
             //Create a new ad template
-            adTemp = ADPropertiesTemplate.CreateTemplateForNewUser(objType, true, false, CurrentSettings.CurrentDomainName);       
+            adTemp = ADPropertiesTemplate.Load(objType, true, false, CurrentSettings.CurrentDomainName);       
             fProp = new FormProperties(adTemp, PropertyWindowMode.Create);
             fProp.Text = string.Format(STR_FRMPROP_CAPTION, adTemp.AccType);
             if (DialogResult.OK != fProp.ShowDialog())

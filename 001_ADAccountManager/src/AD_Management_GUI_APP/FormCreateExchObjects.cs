@@ -28,20 +28,20 @@ namespace ADAccountManager
 
             Dictionary<string, string> dictAttrLDAPName = GetGridColumns();
 
-            DataGridViewColumn column = dgvData.Columns[frmcolumns.ColumnIndex];
-            column.HeaderText = string.Format("{0} ({1})", frmcolumns.DisplayName, frmcolumns.ClonedGridColumns);
-            column.Name = frmcolumns.DisplayName;
+            DataGridViewColumn column = dgvData.Columns[frmcolumns.CloningAttribute];
+            column.HeaderText = string.Format("{0} ({1})", frmcolumns.AttrDisplayName, frmcolumns.NewAttribute);
+            column.Name = frmcolumns.NewAttribute;
 
-            column.ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains((string)frmcolumns.ClonedGridColumns,
+            column.ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains((string)frmcolumns.NewAttribute,
                                 new ExtendedStringComparer(false));
 
             column.DefaultCellStyle.BackColor = column.ReadOnly ? Color.FromName("LightGray") : column.DefaultCellStyle.BackColor;
             column.ToolTipText = column.ToolTipText + (column.ReadOnly ? " (read-only)" : " (editable)");
 
-            column.ToolTipText = column.ToolTipText + (mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains((string)frmcolumns.ClonedGridColumns,
+            column.ToolTipText = column.ToolTipText + (mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains((string)frmcolumns.NewAttribute,
                                 new ExtendedStringComparer(false)) ? " (macro allowed)" : string.Empty);
 
-            column.Tag = frmcolumns.ClonedGridColumns;
+            column.Tag = frmcolumns.NewAttribute;
 
             RefreshColumnsInRespectiveDialogs();
         }
@@ -64,7 +64,7 @@ namespace ADAccountManager
 
             Boolean rs = true;
 
-            rs = (DialogResult.OK == MessageBox.Show(Message.SureConfirmation, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question));
+            rs = (DialogResult.OK == MessageBox.Show(Messages.SureConfirmation, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question));
             if (rs == false)
                 return;
 
@@ -83,7 +83,7 @@ namespace ADAccountManager
         {
             switch (this.objType)
             {
-                case ObjectType.Mailbox:
+                case ObjectType.Exch_MailBox:
                     // Only for Mailbox, users can set basic options (password options)
                     FormCreateUserBasic frmBasic = new FormCreateUserBasic();
                     this.basicOptions = (HelperUtil.CreateUserBasicOptions)OpenModelFormAndShowResult(frmBasic);
@@ -121,7 +121,7 @@ namespace ADAccountManager
             {
                 if (IsTrialVersion && row.Index >= 2) // only 2 rows is allowed for trial version
                 {
-                    MessageBox.Show(Message.OnlyTwoRowsSupported, CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Messages.OnlyTwoRowsSupported, CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
                 }
 
@@ -141,7 +141,7 @@ namespace ADAccountManager
 
             #region Export to Excel file
 
-            ExcelDataExporter.Export(saveFileDialog.FileName, dt);
+            WelleTor.CSVUtil.CreateCsvFile(saveFileDialog.FileName, dt);
             #endregion
         }
 
@@ -159,7 +159,7 @@ namespace ADAccountManager
                     FormADMgmtSettings formSettings = new FormADMgmtSettings();
                     if (DialogResult.OK == formSettings.ShowDialog())
                     {
-                        mgmtSettings = (ADMgmtSettings)UtilityHelper.LoadSettings(CurrentSettings.CurrentDomainName);
+                        mgmtSettings = (ADMgmtSettings)ADMgmtSettings.Load(CurrentSettings.CurrentDomainName);
                     }
                     break;
                 case 1:
@@ -202,7 +202,7 @@ namespace ADAccountManager
             // resolve all macros with real values
             if (checkForMacroResolve)
             {
-                valid = (DialogResult.OK == MessageBox.Show(Message.DoYouWantToResolveMacro, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question));
+                valid = (DialogResult.OK == MessageBox.Show(Messages.DoYouWantToResolveMacro, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question));
                 if (valid)
                 {
                     ResolveMacroForAllRows();
@@ -215,7 +215,7 @@ namespace ADAccountManager
             valid = CheckMacroExistence();
             if (valid)
             {
-                valid = (DialogResult.OK == MessageBox.Show(Message.DoYouWantToBypassMacroGenration, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question));
+                valid = (DialogResult.OK == MessageBox.Show(Messages.DoYouWantToBypassMacroGenration, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question));
                 if (valid)
                 {
                     ResolveMacroForAllRows();

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using CommonLibrary;
 using GeneralLib;
 using HelperUtil;
-using ADAccountManager.Resources;
 
 namespace ADAccountManager
 {
@@ -18,9 +17,9 @@ namespace ADAccountManager
 		private void OKClickedAddRemoveCols(object arg)
 		{
 			var updateParams = (FormAddRemoveColADObjUpdate) arg;
-			if (updateParams.IsAttributeValueUpdate)
+			if (updateParams.IsAddSelected)
 			{
-				ADObjectUpdateAttributePars field = updateParams.AddedColumn;
+				ADObjectUpdateAttributePars field = updateParams.NewColumnsPars;
 				if (!dgvData.Columns.Contains(field.LdapName))
 				{
 					AddColumnToGrid(field.LdapName, field.DisplayName);
@@ -136,18 +135,18 @@ namespace ADAccountManager
 		private void OKClickedCloneColumn(object arg)
 		{
 			FormCloneColumns formCloneColumn = arg as FormCloneColumns;
-			int columnIndex = dgvData.Columns.Add(formCloneColumn.TargetColumn, string.Format("{0} ({1})", formCloneColumn.TargetDisplayName, formCloneColumn.TargetColumn));
+			int columnIndex = dgvData.Columns.Add(formCloneColumn.NewAttribute, string.Format("{0} ({1})", formCloneColumn.AttrDisplayName, formCloneColumn.NewAttribute));
 
 			DataGridViewColumn macroButton = dgvData.Columns[columnIndex];
-			macroButton.Tag = formCloneColumn.TargetDisplayName;
-			macroButton.ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(formCloneColumn.TargetColumn, new ExtendedStringComparer(false));
+			macroButton.Tag = formCloneColumn.AttrDisplayName;
+			macroButton.ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(formCloneColumn.NewAttribute, new ExtendedStringComparer(false));
 			macroButton.DefaultCellStyle.BackColor = macroButton.ReadOnly ? Color.FromName("LightGray") : macroButton.DefaultCellStyle.BackColor;
 			macroButton.ToolTipText = macroButton.ToolTipText + (macroButton.ReadOnly ? "This attribute cannot be edited. " : "This attribute can be edited. ");
-			macroButton.ToolTipText = macroButton.ToolTipText + (mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(formCloneColumn.TargetColumn, new ExtendedStringComparer(false)) ? StringLiterals.PUSH_BTN_TO_SET_MACRO : string.Empty);
+			macroButton.ToolTipText = macroButton.ToolTipText + (mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(formCloneColumn.NewAttribute, new ExtendedStringComparer(false)) ? Messages.PUSH_BTN_TO_SET_MACRO : string.Empty);
 
 			foreach (DataGridViewRow nwRow in dgvData.Rows)
 			{
-				nwRow.Cells[columnIndex].Value = nwRow.Cells[formCloneColumn.SourceColumn].Value;
+				nwRow.Cells[columnIndex].Value = nwRow.Cells[formCloneColumn.CloningAttribute].Value;
 			}
 			RefreshColumnsInRespectiveDialogs();
 		}

@@ -39,19 +39,22 @@ namespace ADAccountManager
 
             switch (objType)
             {
-                case ObjectType.user:
-                case ObjectType.computer:
-                case ObjectType.domainDNS:
+                case ObjectType.User:
+                case ObjectType.Computer:
+                case ObjectType.Domain:
                     if (!dgvData.Columns.Contains("sAMAccountName"))
                     {
                         result = false;
                         MessageBox.Show(string.Format(LocRM.GetString("AddUserAttrs"), objType), CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     break;
-                case ObjectType.OU:
+                case ObjectType.OrganizationalUnit:
                     break;
-                case ObjectType.group:
-                case ObjectType.contact:
+                case ObjectType.Exch_MailBox:
+                    result = ValidateMailboxOptions();
+                    break;
+                case ObjectType.Group:
+                case ObjectType.Contact:
                     if (!dgvData.Columns.Contains("name"))
                     {
                         result = false;
@@ -66,11 +69,11 @@ namespace ADAccountManager
 
         private void bgwCreate_DoWork(object sender, DoWorkEventArgs e)
         {
-            var settings = (ADMgmtSettings)ConfigReaderUtilityManger.Instance().GetConfigInstanceForDomain(CommonLibrary.CurrentSettings.CurrentDomainName);
+            var settings = (ADMgmtSettings)ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
 
             this.Invoke(new EventHandler(delegate
             {
-                formProgress.SetEntryCount(dgvData.RowCount);
+                formProgress.SetProgressMax = dgvData.RowCount;
             }));
 
             #region Active Directory Operations - Attributes
@@ -81,7 +84,7 @@ namespace ADAccountManager
                 //Trial version handles the first rows only.
                 if (FormBase.IsTrialVersion && row.Index >= 2)
                 {
-                    this.Invoke(ck ?? (ck = new EventHandler(cm)));
+                    this.Invoke(ck ?? (ck = new EventHandler(ShowInformationMessage)));
                     break;
                 }
 
@@ -98,7 +101,7 @@ namespace ADAccountManager
                         if (cell.ColumnIndex <= 2)
                             continue;
 
-                        attrValues[cell.OwningColumn.HeaderText] = cell.Value;
+                        attrValues[cell.OwningColumn.Name] = cell.Value;
                     }
 
                     //Create object in directory...

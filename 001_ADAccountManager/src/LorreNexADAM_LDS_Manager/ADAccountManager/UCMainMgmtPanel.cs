@@ -66,7 +66,8 @@ namespace ADAccountManager
                 {
                     if (objType == ObjectType.User || objType == ObjectType.Group || objType == ObjectType.Contact
                         || objType == ObjectType.InetOrgPerson || objType == ObjectType.OrganizationalUnit
-                        || objType == ObjectType.Computer || objType == ObjectType.msDS_PasswordSettings)
+                        || objType == ObjectType.Computer || objType == ObjectType.msDS_PasswordSettings
+                        || objType == ObjectType.Exch_MailBox || objType == ObjectType.Exch_DistGroup || objType == ObjectType.Exch_Contact)
                     {
                         objTypeMenuItem = new ToolStripMenuItem(CurrentSettings.ObjectTypesDisplayNames[objType]);
                         objTypeMenuItem.Tag = objType;
@@ -138,7 +139,7 @@ namespace ADAccountManager
             else
             {
                 while (pnlContent.Controls.Count > 0) pnlContent.Controls[0].Dispose();
-                FormCreateBulkUsers objFormCreateBulkUsers = new FormCreateBulkUsers(objType);
+                FormBase objFormCreateBulkUsers = objType.ToString().StartsWith("Exch_") ? (FormBase)new FormCreateExchObjects(objType) : new FormCreateBulkUsers(objType);
                 objFormCreateBulkUsers.TopLevel = false;
                 objFormCreateBulkUsers.Dock = DockStyle.Fill;
                 objFormCreateBulkUsers.FormBorderStyle = FormBorderStyle.None;

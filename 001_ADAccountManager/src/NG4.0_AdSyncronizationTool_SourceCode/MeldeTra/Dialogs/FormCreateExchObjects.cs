@@ -36,7 +36,7 @@ namespace ADAccountManager
 
 			switch (this.objType)
 			{
-				case ObjectType.user:
+				case ObjectType.User:
 					if (!dgvData.Columns.Contains(Constants.SAMAccountNamePropertyName))
 					{
 						AddColumnToGrid(Constants.SAMAccountNamePropertyName, "User Logon Name (pre-Windows 2000)");
@@ -56,7 +56,7 @@ namespace ADAccountManager
 					}
 					break;
 
-				case ObjectType.group:
+				case ObjectType.Group:
 					if (!dgvData.Columns.Contains(Constants.SAMAccountNamePropertyName))
 					{
 						AddColumnToGrid(Constants.SAMAccountNamePropertyName, "Group Name (pre-Windows 2000)");
@@ -76,7 +76,7 @@ namespace ADAccountManager
 					}
 					break;
 
-				case ObjectType.computer:
+				case ObjectType.Computer:
 					if (!dgvData.Columns.Contains(Constants.SAMAccountNamePropertyName))
 					{
 						AddColumnToGrid(Constants.SAMAccountNamePropertyName, "Computer Name (pre-Windows 2000)");
@@ -90,8 +90,8 @@ namespace ADAccountManager
 					}
 					break;
 
-				case ObjectType.exchangeMb:
-				case ObjectType.exchangeDL:
+				case ObjectType.Exch_MailBox:
+				case ObjectType.Exch_DistGroup:
 					if (!dgvData.Columns.Contains(Constants.NamePropertyName))
 					{
 						AddColumnToGrid(Constants.NamePropertyName, string.Format("{0} Name", this.objType));
@@ -127,23 +127,23 @@ namespace ADAccountManager
 					}
 					else
 					{
-						if (GeneralUtilities.EqualsCaseInsensitive(Constants.SAMAccountNamePropertyName, column.Name))
+						if (StrUtil.EqualsIgnorecase(Constants.SAMAccountNamePropertyName, column.Name))
 						{
 							res = string.Format("{0}{1}{2}", pars.SamPrefix ? counter.ToString() : string.Empty, pars.SamccountName, pars.SamSuffix ? counter.ToString() : string.Empty);
 						}
-						else if (GeneralUtilities.EqualsCaseInsensitive(Constants.FirstNamePropertyName, column.Name))
+						else if (StrUtil.EqualsIgnorecase(Constants.FirstNamePropertyName, column.Name))
 						{
 							res = string.Format("{0}{1}{2}", pars.FirstPrefix ? counter.ToString() : string.Empty, pars.FirsttName, pars.FirstSuffix ? counter.ToString() : string.Empty);
 						}
-						else if (GeneralUtilities.EqualsCaseInsensitive(Constants.LastNamePropertyName, column.Name))
+						else if (StrUtil.EqualsIgnorecase(Constants.LastNamePropertyName, column.Name))
 						{
 							res = string.Format("{0}{1}{2}", pars.LastPrefix ? counter.ToString() : string.Empty, pars.LastName, pars.LastSuffix ? counter.ToString() : string.Empty);
 						}
-						else if (GeneralUtilities.EqualsCaseInsensitive(Constants.NamePropertyName, column.Name))
+						else if (StrUtil.EqualsIgnorecase(Constants.NamePropertyName, column.Name))
 						{
 							res = string.Format("{0}{1}{2}", pars.NamePrefix ? counter.ToString() : string.Empty, pars.Name, pars.NameSuffix ? counter.ToString() : string.Empty);
 						}
-						else if (GeneralUtilities.EqualsCaseInsensitive(Constants.GroupTypePropertyName, column.Name))
+						else if (StrUtil.EqualsIgnorecase(Constants.GroupTypePropertyName, column.Name))
 						{
 							res = pars.GroupType;
 						}

@@ -22,12 +22,12 @@ namespace ADAccountManager
             ofdCSVFile.Filter = "CSV Files|*.csv";
             if (ofdCSVFile.ShowDialog() == DialogResult.OK)
             {
-                DataTable dtCSVData = (DataTable)DataTableFromCSV.ConvertCSVtoDataTable(ofdCSVFile.FileName);
+                DataTable dtCSVData = (DataTable)CSVUtil.GetDatatableFromCSV(ofdCSVFile.FileName);
 
                 foreach (DataColumn dCol in dtCSVData.Columns)
                 {
                     if (dgvData.Columns.Contains(dCol.ColumnName) == false)
-                        AddColumnToGrid(CommonUtils.NextAvailableAlphabet(dCol.ColumnName), dCol.ColumnName);
+                        AddColumnToGrid(dCol.ColumnName, dCol.ColumnName);
                 }
 
                 foreach (DataRow dr in dtCSVData.Rows)
@@ -45,7 +45,7 @@ namespace ADAccountManager
                     }
                 }
 
-                lblStatus.Text = string.Format(CommonUtils.varArr_strMessages[(int)CommonCode.iMessageLookup_Enum.NumberOfRecordsImported], (object)dgvData.Rows.Count);
+                lblStatus.Text = Messages.ATEMPT_TO_IMPORT + dgvData.Rows.Count;
             }
         }
 

@@ -2,16 +2,12 @@ using System.ComponentModel;
 using System.DirectoryServices;
 using System.Management.Automation;
 using System.Windows.Forms;
-using ADAccountManager.ExchUI;
 using ADAccountManager.Properties;
 using WelleTor;
 using CommonLibrary;
 using GeneralLib;
-using GWA.Properties;
 using HelperUtil;
 using IADMScheduler;
-using Core = GeneralLib.Core;
-using ToolStripComboBox = GeneralLib.ToolStripComboBox;
 
 namespace ADAccountManager
 {

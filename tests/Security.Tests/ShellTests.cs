@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.DirectoryServices;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using ADAccountManager;
+using CommonLibrary;
+using Xunit;
+
+public class ShellTests
+{
+    const string Dc = "127.0.0.1:3899", Admin = "CN=Administrator,CN=Users,DC=adm,DC=local";
+
+    public ShellTests()
+    {
+        try { using (new TcpClient("127.0.0.1", 3899)) return; }
+        catch (SocketException) { }
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "stubs/ad/start.sh")))
+            dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+        Process.Start(new ProcessStartInfo("sh", Path.Combine(dir, "stubs/ad/start.sh")) { UseShellExecute = false }).WaitForExit();
+    }
+
+    static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    static void PumpUntil(Func<bool> done)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(30); !done() && DateTime.Now < end; Thread.Sleep(20))
+            Application.DoEvents();
+        Assert.True(done());
+    }
+
+    static int CountUsers()
+    {
+        using (DirectoryEntry root = new DirectoryEntry("LDAP://" + Dc + "/DC=adm,DC=local", Admin, "Passw0rd!"))
+        using (DirectorySearcher searcher = new DirectorySearcher(root, "(&(objectCategory=person)(objectClass=user))", new[] { "name" }))
+            return searcher.FindAll().Count;
+    }
+
+    static string LoadError(FormMain main)
+    {
+        return (string)typeof(FormMain).GetField("loadErrMessage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+    }
+
+    static void WithoutSavedScopes(Action test)
+    {
+        string file = CommonVariables.GetDomainSettingsFilePath, saved = file + ".shelltests";
+        if (File.Exists(file)) File.Move(file, saved);
+        try
+        {
+            test();
+        }
+        finally
+        {
+            File.Delete(file);
+            if (File.Exists(saved)) File.Move(saved, file);
+        }
+    }
+
+    [Fact]
+    public void FirstStart_NoScopeSaved_ReportsEmptyConfiguration()
+    {
+        WithoutSavedScopes(() =>
+        {
+            using (FormMain main = new FormMain())
+            {
+                main.DoLoadWork();
+                Assert.Equal("Configuration is empty. Unable to load any settings.", LoadError(main));
+            }
+        });
+    }
+
+    [Fact]
+    public void Scopes_WrongPasswordShowsItsError_RightOneIsSaved_NextStartConnects()
+    {
+        WithoutSavedScopes(AddScopeSaveAndStart);
+    }
+
+    static void AddScopeSaveAndStart()
+    {
+        using (FormScopes form = new FormScopes())
+        {
+            form.Show();
+            Application.DoEvents();
+            Find<TextBox>(form, "txtDomainName").Text = "adm.local";
+            Find<TextBox>(form, "txtScope").Text = "DC=adm,DC=local";
+            Find<TextBox>(form, "txtDomainControllers").Text = Dc;
+            Find<TextBox>(form, "txtUsername").Text = Admin;
+            Find<TextBox>(form, "txtPassword").Text = "wrong";
+            Find<Button>(form, "btnAdd").PerformClick();
+            Assert.Contains("Invalid Credentials", Find<Label>(form, "lblMessage").Text);
+            Assert.DoesNotContain(Find<ListView>(form, "lvScopes").Items.Cast<ListViewItem>(), i => i.Text == "adm.local");
+
+            Find<TextBox>(form, "txtPassword").Text = "Passw0rd!";
+            Find<Button>(form, "btnAdd").PerformClick();
+            ListViewItem item = Find<ListView>(form, "lvScopes").Items.Cast<ListViewItem>().Single(i => i.Text == "adm.local");
+            Assert.Equal("Connected", item.SubItems[4].Text);
+
+            Find<Button>(form, "btnSave").PerformClick();
+            ScopeManagement saved = DomainSettings.Load().Scopes.Single(s => s.DomainName == "adm.local");
+            Assert.Equal(new[] { Dc }, saved.DomainControllers);
+            Assert.Equal("Passw0rd!", saved.Password);
+        }
+
+        FormBase.CurrentDomainController = string.Empty;
+        using (FormMain main = new FormMain())
+        {
+            main.DoLoadWork();
+            Assert.Equal(string.Empty, LoadError(main));
+            Assert.Equal(Dc, FormBase.CurrentDomainController);
+            Assert.Equal("adm.local", CurrentSettings.CurrentScope.DomainName);
+        }
+    }
+
+    [Fact]
+    public void Dashboard_ShowsCachedCounts_RefreshRecountsTheDirectory()
+    {
+        string message = null;
+        FormMain.DisplayMessage1 = m => message = m;
+        CurrentSettings.CurrentDomainName = "adm.local";
+        CurrentSettings.CurrentScope = new ScopeManagement { DomainName = "adm.local", Scope = "DC=adm,DC=local", Username = Admin, Password = "Passw0rd!", ConnectedDC = Dc };
+        Directory.CreateDirectory(Path.Combine(CommonVariables.GetDomainConfigFolder("adm.local"), "config"));
+        DashBoardManager stale = new DashBoardManager();
+        DashBoardData users = new DashBoardData { ObjType = ObjectType.User, Title = "USERS" };
+        users.Values["Users"] = 999;
+        stale.dashData.Add(users);
+        stale.SetDashData();
+
+        using (Form host = new Form())
+        {
+            UCHome home = new UCHome();
+            host.Controls.Add(home);
+            host.Show();
+            Chart chart = Find<Chart>(home, "User");
+            var worker = (System.ComponentModel.BackgroundWorker)typeof(UCHome).GetField("bgwUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home);
+            Func<double> shown = () => chart.Series.Count > 0 && chart.Series[0].Points.Count > 0 ? chart.Series[0].Points[0].YValues[0] : -1;
+            PumpUntil(() => shown() == 999 && message != null && !worker.IsBusy);
+
+            int before = CountUsers();
+            typeof(UCHome).GetMethod("lnkRefreshChat_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(home, new object[] { null, null });
+            PumpUntil(() => shown() != 999 && !worker.IsBusy);
+            int after = CountUsers();
+            Assert.InRange(shown(), Math.Min(before, after), Math.Max(before, after));
+            Assert.Equal(shown(), DashBoardManager.GetDashData().dashData.Single(d => d.ObjType == ObjectType.User).Values["Users"]);
+        }
+    }
+
+    [Fact]
+    public void ThemeMenu_NamesPickTheirColourSchemes()
+    {
+        Assert.Equal(FormBase.StringToColor("#001B48"), new ASNThemeManager(ASNThemes.Blue).ButtonBackColor);
+        Assert.Equal(Color.Tomato, new ASNThemeManager(ASNThemes.Red).ButtonBackColor);
+        Assert.Equal(Color.LightGreen, new ASNThemeManager(ASNThemes.Green).ChartPoints[3]);
+        Assert.Equal(new ASNThemeManager(ASNThemes.Red).MainHeaderStartBackColor, new ASNThemeManager(ASNThemes.Default).MainHeaderStartBackColor);
+        Assert.Equal(Color.FromArgb(0x3C, 0x3C, 0x3C), FormBase.StringToColor("3C3C3C"));
+    }
+}
