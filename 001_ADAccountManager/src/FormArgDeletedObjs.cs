@@ -27,6 +27,8 @@ namespace ADAccountManager
             return ToArgs();
         }
 
+        public object ReportArg => ToArgs();
+
         public bool ValidateInputs(out string message)
         {
             bool retVal = cbAnyTime.Checked || dtpFrom.Value <= dtpTo.Value;

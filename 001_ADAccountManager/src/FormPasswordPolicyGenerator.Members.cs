@@ -53,6 +53,7 @@ namespace ADAccountManager
         public FormPasswordPolicyGenerator()
         {
             InitializeComponent();
+            lbListPolicies.Format += lbListPolicies_Format;
         }
 
         public string NewTitle
@@ -152,6 +153,11 @@ namespace ADAccountManager
         private void FormPasswordPolicyGenerator_Load(object sender, EventArgs e)
         {
             backgroundWorker1.RunWorkerAsync();
+        }
+
+        private void lbListPolicies_Format(object sender, ListControlConvertEventArgs e)
+        {
+            e.Value = ((PasswordPolicyInfo)e.ListItem).PolicyName;
         }
 
         private void lbListPolicies_SelectedIndexChanged(object sender, EventArgs e)

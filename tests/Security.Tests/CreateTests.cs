@@ -200,7 +200,7 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         foreach (ToolStripItem item in create.DropDownItems.Cast<ToolStripItem>().Where(i => (ObjectType)i.Tag != ObjectType.msDS_PasswordSettings).ToList())
         {
             item.PerformClick();
-            Assert.IsType<FormCreateBulkUsers>(((Panel)Get(panel, "pnlContent")).Controls[0]);
+            Assert.IsType(((ObjectType)item.Tag).ToString().StartsWith("Exch_") ? typeof(FormCreateExchObjects) : typeof(FormCreateBulkUsers), ((Panel)Get(panel, "pnlContent")).Controls[0]);
         }
         Assert.Equal(create.DropDownItems.Count, ((ToolStripDropDownButton)Get(panel, "tsddbManage")).DropDownItems.Count);
         panel.ShowMgmtPage(0);

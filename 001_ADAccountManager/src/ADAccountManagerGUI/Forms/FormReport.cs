@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Linq;
 using CommonLibrary;
 using HelperUtil;
-using ASNWinforms;
 
 namespace ADAccountManager
 {
@@ -197,11 +196,6 @@ namespace ADAccountManager
         internal static void SetToolStripItemPadding(object item, Padding padding)
         {
             ((ToolStripItem)item).Padding = padding;
-        }
-
-        internal static int AddToolStripItem(object items, object item)
-        {
-            return ((ToolStripItemCollection)items).Add((ToolStripItem)item);
         }
 
         internal static bool MoveNext(object enumerator)

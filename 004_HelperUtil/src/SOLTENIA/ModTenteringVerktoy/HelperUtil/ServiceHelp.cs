@@ -408,8 +408,9 @@ namespace HelperUtil
 
             using (DirectoryEntry rootDSE = (scopeMgmt == null) ? new DirectoryEntry("LDAP://rootDSE") :
                 new DirectoryEntry(string.Format(CultureInfo.InvariantCulture,
-                "LDAP://{0}/rootDSE", scopeMgmt.ConnectedDC), scopeMgmt.Username, scopeMgmt.Password))
+                "LDAP://{0}/", scopeMgmt.ConnectedDC), scopeMgmt.Username, scopeMgmt.Password))
             {
+                rootDSE.RefreshCache(new[] { "configurationNamingContext" });
                 DirectoryEntry ent = null;
 
                 if (scopeMgmt != null)
@@ -581,7 +582,7 @@ namespace HelperUtil
 
                     using (DirectoryEntry entry = new DirectoryEntry(path, user, password))
                     {
-                        object nativeObject = entry.NativeObject;
+                        entry.RefreshCache();
                         ret = true;
                     }
 

@@ -334,7 +334,7 @@ namespace HelperUtil
                                 try
                                 {
                                     DirectoryEntry scopeEntry = new DirectoryEntry(string.Format("LDAP://{0}/{1}", getController, scopeMgmt.Scope), scopeMgmt.Username, scopeMgmt.Password);
-                                    object nativeObject = scopeEntry.NativeObject;
+                                    scopeEntry.RefreshCache();
                                     getDomainControllers.Add(getController, true);
                                 }
                                 catch
