@@ -21,6 +21,8 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
 
     public ConfigTests(EngineTests.AdFixture ad)
     {
+        if (Directory.Exists(CommonVariables.GetDomainConfigFolder(Dom)))
+            Directory.Delete(CommonVariables.GetDomainConfigFolder(Dom), true);
         foreach (string dir in new[] { CommonVariables.PropertyFilesDirName, CommonVariables.ColumnsDirName, CommonVariables.ADObjectsCreateTemplateDirName })
             Directory.CreateDirectory(Path.Combine(CommonVariables.GetDomainConfigFolder(Dom), dir));
         CurrentSettings.CurrentDomainName = Dom;
@@ -51,17 +53,19 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
         o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
     }
 
-    // runs act; while it waits in a dialog, answers the open forms: message boxes are closed, the rest go to answer
+    // runs act; while it waits in a dialog, answers the open forms once: message boxes are closed, the rest go to answer
     static int Answering(Action act, Action<Form> answer = null)
     {
         int boxes = 0;
+        var answered = new System.Collections.Generic.HashSet<Form>();
         var timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += delegate
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal).ToList())
             {
                 if (f.GetType().Name == "MessageBoxForm") { boxes++; f.Close(); }
-                else if (answer != null) answer(f);
+                else if (!answered.Add(f) || answer == null) f.Close();
+                else answer(f);
             }
         };
         timer.Start();
@@ -74,11 +78,6 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
     {
         string file = Path.Combine(CommonVariables.GetDomainConfigFolder(Dom), fileName);
         return File.Exists(file) ? File.ReadAllText(file) : null;
-    }
-
-    static void Forget(string fileName)
-    {
-        File.Delete(Path.Combine(CommonVariables.GetDomainConfigFolder(Dom), fileName));
     }
 
     [Fact]
@@ -133,7 +132,6 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
     [Fact]
     public void ADMgmtSettings_BadCount_SavesNothing()
     {
-        Forget(CommonVariables.ADMgmtSettingsFileName);
         FormADMgmtSettings f = new FormADMgmtSettings();
         Call(f, "FormADMgmtSettings_Load");
         F<RadioButton>(f, "rbCreateCount").Checked = true;
@@ -185,7 +183,6 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
     [InlineData("127.0.0.1", "smtp", "tbPort")]
     public void Mail_EmptyServerOrBadPort_SavesNothing(string host, string port, string field)
     {
-        Forget(CommonVariables.MailServerConfigurationFileName);
         FormMail f = Mail(host, port);
         Call(f, "btnSave_Click");
         Assert.NotEmpty(F<ErrorProvider>(f, "ep").GetError(F<TextBox>(f, field)));
@@ -246,7 +243,6 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
     [Fact]
     public void Macros_EmptyName_SavesNothing()
     {
-        Forget(CommonVariables.MacroMgmtFileName);
         FormMacros f = new FormMacros(false, false);
         Call(f, "FormMacros_Load");
         F<DataGridView>(f, "dgvMacros").Rows.Add("", "no name");
@@ -312,7 +308,6 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
     [Fact]
     public void MailContent_AlwaysNotifyWithoutSubject_SavesNothing()
     {
-        Forget(CommonVariables.MailContentSettingsFileName);
         FormMailContent f = new FormMailContent(ObjectType.User);
         Call(f, "FormMailContent_Load");
         F<RadioButton>(f, "rbNotifyAlways").Checked = true;
@@ -378,7 +373,6 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
     [Fact]
     public void ReportColumns_EmptyColumnName_SavesNothing()
     {
-        File.Delete(Path.Combine(CommonVariables.GetDomainConfigFolder(Dom), CommonVariables.ColumnsDirName, "Contact.xml"));
         FormReportColumns f = new FormReportColumns(AvailableFilters.All, ObjectType.Contact);
         F<DataGridView>(f, "dgvCols").Rows.Add("mail", "");
         Call(f, "btnSave_Click");
@@ -408,7 +402,6 @@ public class ConfigTests : IClassFixture<EngineTests.AdFixture>, IDisposable
     [Fact]
     public void CopyAttrs_SelectedWithoutAttributes_SavesNothing()
     {
-        Forget(CommonVariables.GetCopyAttrsXmlFileName);
         FormConfigCopyAttrs f = new FormConfigCopyAttrs(ObjectType.Group);
         Call(f, "FormConfigCopyAttrs_Load");
         F<RadioButton>(f, "rbCopySelected").Checked = true;

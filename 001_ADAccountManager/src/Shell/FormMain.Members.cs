@@ -26,12 +26,10 @@ namespace ADAccountManager
             string domainConfig = Path.Combine(CommonVariables.GetDomainConfigFolder(domainName), CommonVariables.ConfigDirName);
             string existingConfig = Path.Combine(CommonVariables.GetConfigDirectory, CommonVariables.ConfigDirName);
 
-            if (Directory.Exists(domainConfig))
-                return;
-            if (Directory.Exists(existingConfig))
+            if (!Directory.Exists(domainConfig) && Directory.Exists(existingConfig))
                 DirectoryUtil.CopyDirectory(existingConfig, domainConfig, true);
-            else
-                Directory.CreateDirectory(domainConfig);
+            foreach (string dir in new[] { CommonVariables.PropertyFilesDirName, CommonVariables.ColumnsDirName, CommonVariables.ADObjectsCreateTemplateDirName })
+                Directory.CreateDirectory(Path.Combine(CommonVariables.GetDomainConfigFolder(domainName), dir));
         }
 
         private void LoadIgnoreOu(ScopeManagement scope)
