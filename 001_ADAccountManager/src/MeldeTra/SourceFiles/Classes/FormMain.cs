@@ -74,7 +74,7 @@ namespace ADAccountManager {
 			try {
 #endif
 				isFirstLoad = false;
-				string url = "https://127.0.0.1/checkupdate?version=" + Assembly.GetExecutingAssembly().GetName().Version.ToString();
+				string url = "https://updates.example/checkupdate?version=" + Assembly.GetExecutingAssembly().GetName().Version.ToString();
 				WebRequest req = HttpWebRequest.Create(url);
 				req.Method = "POST";
 
