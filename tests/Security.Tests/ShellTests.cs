@@ -119,6 +119,26 @@ public class ShellTests
             Assert.Equal(string.Empty, LoadError(main));
             Assert.Equal(Dc, FormBase.CurrentDomainController);
             Assert.Equal("adm.local", CurrentSettings.CurrentScope.DomainName);
+
+            // the pick in the top bar's domain menu (another domain, then the current one reloaded) checks the licence as the start does
+            string licMessage;
+            bool licensed = HelperUtil.LicenceUtil.IsValidTrialorLicensedVersion("adm.local", out licMessage) == LicStatus.Trial;
+            ToolStripLabel status = (ToolStripLabel)typeof(FormMain).GetField("tslLicStatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            var worker = (System.ComponentModel.BackgroundWorker)typeof(FormMain).GetField("bgwLoad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.NotEqual(IntPtr.Zero, main.Handle);
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50, Enabled = true })
+            {
+                timer.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.DialogResult = DialogResult.OK; };
+                for (int pick = 0; pick < 2; pick++)
+                {
+                    FormBase.IsLicensed = !licensed;
+                    status.Text = string.Empty;
+                    typeof(FormMain).GetMethod("tsddbDomains_DropDownItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, new ToolStripItemClickedEventArgs(new ToolStripMenuItem("adm.local")) });
+                    PumpUntil(() => !worker.IsBusy);
+                    Assert.Equal(licMessage, status.Text);
+                    Assert.Equal(licensed, FormBase.IsLicensed);
+                }
+            }
         }
     }
 

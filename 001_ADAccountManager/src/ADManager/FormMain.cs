@@ -92,6 +92,7 @@ namespace ADAccountManager
                             CurrentSettings.CurrentScope.ConnectedDC = domainController;
                             FormBase.CurrentDomainScope = scope.Scope;
                             tsddbDomains.Text = clickedDomain;
+                            CheckLicense();
                             formProgress.Close();
                         }));
                     }
@@ -180,6 +181,7 @@ namespace ADAccountManager
                     CurrentSettings.CurrentScope.ConnectedDC = scopeController;
                     FormBase.CurrentDomainScope = scope.Scope;
                     tsddbDomains.Text = clickedDomain;
+                    CheckLicense();
                     formProgress.Close();
                 }));
             }
