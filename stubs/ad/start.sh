@@ -17,7 +17,7 @@ if [ -n "$RESET" ] || [ ! -f "$R/slapd.conf" ]; then
   sed "s|@D@|$D|g; s|@R@|$R|g" "$D/slapd.conf" > "$R/new.conf"
   sed 's/MUST ( sn \$ cn )/MUST cn/; s/MAY ( userPassword \$ tele/MAY ( sn $ userPassword $ tele/' \
     /etc/ldap/schema/core.schema > "$R/core.schema"
-  slapadd -q -f "$R/new.conf" -b DC=adm,DC=local -l "$D/seed.ldif"
+  sed "s/127.0.0.1:3899/127.0.0.1:$PORT/" "$D/seed.ldif" | slapadd -q -f "$R/new.conf" -b DC=adm,DC=local
   slapadd -q -f "$R/new.conf" -b CN=Configuration,DC=adm,DC=local -l "$D/seed-config.ldif"
   mv "$R/new.conf" "$R/slapd.conf"
 fi
