@@ -100,6 +100,9 @@ namespace HelperUtil
             if (!cols.ContainsKey("ObjectCategory") && objType != ObjectType.Trustees)
                 cols["ObjectCategory"] = "ObjectCategory";
 
+            if (!cols.ContainsKey("distinguishedName") && objType != ObjectType.Trustees)
+                cols["distinguishedName"] = "distinguishedName";
+
             if (objType == ObjectType.User && !cols.ContainsKey("UserAccountControl"))
             {
                 cols["UserAccountControl"] = "UserAccountControl";
