@@ -55,6 +55,9 @@ namespace ADAccountManager
                     case AvailableFilters.NotLoggedOnInXDays :
                     case AvailableFilters.LoggedOnInLastXDays :
                     case AvailableFilters.UsersByLogonCount :
+                    case AvailableFilters.ExRecipientLimit :
+                    case AvailableFilters.ExSendMsgSize :
+                    case AvailableFilters.ExReceiveSize :
                         retVal = decimal.ToInt32(nudNumber.Value);
                         break;
                     case AvailableFilters.GroupCopy :
@@ -69,6 +72,10 @@ namespace ADAccountManager
                     case AvailableFilters.GaccessRightsString :
                     case AvailableFilters.CaccessRightsString :
                     case AvailableFilters.ByManager :
+                    case AvailableFilters.ExForwardingParticular :
+                    case AvailableFilters.ExAcceptParticular :
+                    case AvailableFilters.ExRejectParticular :
+                    case AvailableFilters.ExParticularSendOnBehalf :
                     case AvailableFilters.ByMember :
                     case AvailableFilters.HaveMember :
                     case AvailableFilters.PSOParticularApplied :
@@ -154,6 +161,11 @@ namespace ADAccountManager
                 case AvailableFilters.ExpiredDays :
                     lblNumDesc.Text = string.Format(Strings.ExpiredDaysActionDescription, objectType);
                     break;
+                case AvailableFilters.ExRecipientLimit :
+                case AvailableFilters.ExSendMsgSize :
+                case AvailableFilters.ExReceiveSize :
+                    lblNumDesc.Text = string.Format(Strings.LimitActionDescription, objectType);
+                    break;
                 case AvailableFilters.OuMove :
                 case AvailableFilters.OuCopy :
                     lblObjDesc.Text = string.Format(Strings.ActionNewValueInDNForObjectType,
@@ -161,6 +173,10 @@ namespace ADAccountManager
                     break;
                 case AvailableFilters.ManagerChange :
                 case AvailableFilters.ByManager :
+                case AvailableFilters.ExForwardingParticular :
+                case AvailableFilters.ExAcceptParticular :
+                case AvailableFilters.ExRejectParticular :
+                case AvailableFilters.ExParticularSendOnBehalf :
                 case AvailableFilters.ComputerOsVersion :
                 case AvailableFilters.ComputerOsType :
                 case AvailableFilters.UholdString :
@@ -248,6 +264,10 @@ namespace ADAccountManager
                 }
                 case AvailableFilters.ManagerChange :
                 case AvailableFilters.ByManager :
+                case AvailableFilters.ExForwardingParticular :
+                case AvailableFilters.ExAcceptParticular :
+                case AvailableFilters.ExRejectParticular :
+                case AvailableFilters.ExParticularSendOnBehalf :
                 {
                     ObjectType[] argsType = new ObjectType[2];
                     argsType[0] = ObjectType.Group;

@@ -15,6 +15,7 @@ namespace ADAccountManager
         public static string DisabledDaysActionDescription = "{0}s disabled for (days):";
         public static string ModifiedDaysActionDescription = "{0}s modified in the last (days):";
         public static string ExpiredDaysActionDescription = "{0}s expired for (days):";
+        public static string LimitActionDescription = "{0}s whose limit is at least:";
         public static string ActionNewValueInDNForObjectType = "Select the container{0}:";
         public static string OuCopyActionSuffix = " to copy to";
         public static string NoActionArgument = "No argument";

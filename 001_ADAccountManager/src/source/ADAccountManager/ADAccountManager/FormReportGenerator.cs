@@ -61,7 +61,14 @@ namespace ADAccountManager
                 case AvailableFilters.NotLoggedOnInXDays:
                 case AvailableFilters.LoggedOnInLastXDays:
                 case AvailableFilters.UsersByLogonCount:
+                case AvailableFilters.ExRecipientLimit:
+                case AvailableFilters.ExSendMsgSize:
+                case AvailableFilters.ExReceiveSize:
                 case AvailableFilters.ByManager:
+                case AvailableFilters.ExForwardingParticular:
+                case AvailableFilters.ExAcceptParticular:
+                case AvailableFilters.ExRejectParticular:
+                case AvailableFilters.ExParticularSendOnBehalf:
                 case AvailableFilters.ByMember:
                 case AvailableFilters.HaveMember:
                 case AvailableFilters.PSOParticularApplied:
