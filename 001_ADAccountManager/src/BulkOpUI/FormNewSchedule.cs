@@ -83,7 +83,7 @@ namespace ADAccountManager
                 case ScheduleType.Once:
 
                     once = new OnceSchedule(
-                        this.dtpStartOn.Value,
+                        this.dtpOnetime.Value,
                         int.Parse(this.dtpRunOn.Value.Hour.ToString()),
                         int.Parse(this.dtpRunOn.Value.Minute.ToString()));
 
