@@ -107,8 +107,8 @@ namespace ADAccountManager
             info.LockoutObservation = (int)nud_LockoutResetCounter.Value;
             info.PasswordComplexity = cb_CPPEnabled.Checked;
             info.ReversibleEncryption = cb_ReversibleEncryption.Checked;
-            info.AppliedObjs = lstbxUsers.Items.Cast<string>().ToList();
-            info.RemovedObjs = policyInfo.AppliedObjs.Except(info.AppliedObjs).ToList();
+            info.AppliedObjs = lstbxUsers.Items.Cast<string>().Except(policyInfo.AppliedObjs).ToList();
+            info.RemovedObjs = policyInfo.AppliedObjs.Except(lstbxUsers.Items.Cast<string>()).ToList();
             return info;
         }
 
