@@ -151,12 +151,15 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
 
             back.MinPasswordLength = 14;
             back.LockoutThreshold = 6;
-            back.AppliedObjs.Clear();
-            back.RemovedObjs.Add(group);
-            PasswordPolicyUtil.UpdatePolicy(back);
+            ADAccountManager.FormPasswordPolicyGenerator form = new ADAccountManager.FormPasswordPolicyGenerator();
+            form.SetToUI(back);
+            System.Windows.Forms.ListBox subjects = (System.Windows.Forms.ListBox)form.GetType().GetField("lstbxUsers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            subjects.Items.Remove(back.AppliedObjs.Single(o => o.Equals(group, StringComparison.OrdinalIgnoreCase)));
+            subjects.Items.Add(users[1]);
+            PasswordPolicyUtil.UpdatePolicy(form.GetFromUI());
             PasswordPolicyInfo updated = PasswordPolicyUtil.GetPasswordPolicyInfoFromDN(dn, ad.Scope);
             Assert.Equal(new object[] { 14, 6, 60, 1 }, new object[] { updated.MinPasswordLength, updated.LockoutThreshold, updated.MaxPasswordAge, updated.MinPasswordAge });
-            Assert.Equal(new[] { users[0] }, updated.AppliedObjs, StringComparer.OrdinalIgnoreCase);
+            Assert.Equal(new[] { users[0], users[1] }.OrderBy(x => x), updated.AppliedObjs.OrderBy(x => x), StringComparer.OrdinalIgnoreCase);
             Assert.Equal(14, ServiceHelpUtil.GetUserPwdPolicyInfoDetails(users[0], ad.Scope).MinPasswordLength);
 
             PasswordPolicyUtil.DeletePolicy(updated);

@@ -56,11 +56,13 @@ public class ReportsTests : IDisposable
 
     static List<string> Column(FormReport r, string col) => Field<DataGridView>(r, "dgvData").Rows.Cast<DataGridViewRow>().Where(x => x.Visible).Select(x => (string)x.Cells[col].Value).ToList();
 
-    static FormReport Generate(ObjectType type, AvailableFilters filter, string groupDn = null)
+    static FormReport Generate(ObjectType type, AvailableFilters filter, object arg = null)
     {
         FormReport r = Open(type, filter);
-        if (groupDn != null)
-            Field<TextBox>(((ToolStripControlHost)Field<BindingNavigator>(r, "bnReportArgs").Items[4]).Control, "tbObj").Text = groupDn;
+        if (arg is int)
+            Field<NumericUpDown>(((ToolStripControlHost)Field<BindingNavigator>(r, "bnReportArgs").Items[4]).Control, "nudNumber").Value = (int)arg;
+        else if (arg != null)
+            Field<TextBox>(((ToolStripControlHost)Field<BindingNavigator>(r, "bnReportArgs").Items[4]).Control, "tbObj").Text = (string)arg;
         Call(r, "tsbGenerate_Click", null, EventArgs.Empty);
         return r;
     }
@@ -73,6 +75,30 @@ public class ReportsTests : IDisposable
         Assert.DoesNotContain("asmith", Column(r, "sAMAccountName"));
         Assert.All(Column(r, "UserAccountControl"), v => Assert.Equal(2, int.Parse(v) & 2));
         Assert.Equal(string.Format("{0} records found.", Column(r, "sAMAccountName").Count), r.Message1);
+        Assert.Contains("cn=Eve Black,ou=Disabled,dc=adm,dc=local", Column(r, "distinguishedName"), StringComparer.OrdinalIgnoreCase);
+    }
+
+    const string Alice = "cn=Alice Smith,ou=Sales,dc=adm,dc=local", Bob = "cn=Bob Jones,ou=Sales,dc=adm,dc=local", Carol = "cn=Carol White,ou=IT,dc=adm,dc=local";
+
+    [Theory]
+    [InlineData(AvailableFilters.ExRecipientLimit, "msExchRecipLimit", "500", 400, 600)]
+    [InlineData(AvailableFilters.ExSendMsgSize, "submissionContLength", "5120", 5000, 6000)]
+    [InlineData(AvailableFilters.ExReceiveSize, "delivContLength", "5120", 5120, 5121)]
+    [InlineData(AvailableFilters.ExForwardingParticular, "altRecipient", Bob, Bob, Carol)]
+    [InlineData(AvailableFilters.ExAcceptParticular, "msExchAcceptMessagesOnlyFrom", Bob, Bob, Carol)]
+    [InlineData(AvailableFilters.ExRejectParticular, "unauthOrig", Bob, Bob, Carol)]
+    public void ExchangeMailboxReports_RunOnTheArgumentGiven(AvailableFilters filter, string attr, string value, object match, object miss)
+    {
+        AdTool.Ldap("ldapmodify", string.Empty, string.Format("dn: {0}\nchangetype: modify\nreplace: {1}\n{1}: {2}\n", Alice, attr, value));
+        try
+        {
+            Assert.Contains(Alice, Column(Generate(ObjectType.Exch_MailBox, filter, match), "distinguishedName"), StringComparer.OrdinalIgnoreCase);
+            Assert.Empty(Column(Generate(ObjectType.Exch_MailBox, filter, miss), "distinguishedName"));
+        }
+        finally
+        {
+            AdTool.Ldap("ldapmodify", string.Empty, string.Format("dn: {0}\nchangetype: modify\ndelete: {1}\n", Alice, attr));
+        }
     }
 
     [Fact]

@@ -127,6 +127,7 @@ public class SchedulerTests
             Get<CheckedListBox>(f, "chklstbxMonthlyWeeks").SelectedIndex = 2;
             Get<CheckedListBox>(f, "chklstbxWeekDayOn").SetItemChecked(1, true);
             Get<CheckedListBox>(f, "chklstbxWeekDayOn").SelectedIndex = 1;
+            Get<DateTimePicker>(f, "dtpOnetime").Value = new DateTime(2027, 1, 19);
             foreach (string trigger in new[] { "rbOneTime", "rbDaily", "rbWeekly", "rbMonthly" })
             {
                 Get<RadioButton>(f, trigger).Checked = true;
@@ -134,6 +135,8 @@ public class SchedulerTests
                 Click(f, "btnSave_Click");
                 Assert.Equal(DialogResult.OK, f.DialogResult);
                 Assert.Equal(Get<RadioButton>(f, trigger).Tag, Saved().ScheType.ToString());
+                if (trigger == "rbOneTime")
+                    Assert.Equal(new DateTime(2027, 1, 19), ((OnceSchedule)Saved().ScheInstance).Date.Date);
             }
             MonthlySchedule monthly = (MonthlySchedule)Saved().ScheInstance;
             Assert.Equal((int)MonthsOfYear.June, monthly.MothsCode);
