@@ -348,6 +348,7 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
     [InlineData(ObjectType.Contact, "CN=cn1", "cn", "cn1")]
     [InlineData(ObjectType.Computer, "CN=cm1", "sAMAccountName", "cm1$")]
     [InlineData(ObjectType.OrganizationalUnit, "OU=co1", "ou", "co1")]
+    [InlineData(ObjectType.InetOrgPerson, "CN=ci1", "objectClass", "top;person;organizationalPerson;user;inetOrgPerson")]
     public void AutoCreate_FromPattern(ObjectType type, string rdn, string attr, string expected)
     {
         FormCreateBulkUsers form = OpenInOu(type);
@@ -356,6 +357,8 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
             Auto(form, "2", "tbSamccountname", name, "cbSamSuffix", "", "tbName", name, "cbNameSuffix", "", "rbUniversal", "", "rbSecurity", "");
         else if (type == ObjectType.Computer)
             Auto(form, "2", "tbSam", name, "tbName", name);
+        else if (type == ObjectType.InetOrgPerson)
+            Auto(form, "2", "tbSam", name, "tbFirst", "A", "tbLast", "B");
         else
             Auto(form, "2", "tbName", name);
         Click(form, "tsbCreate_Click");

@@ -18,6 +18,7 @@ namespace HelperUtil
         private static readonly Dictionary<string, string[]> ClassChains = new Dictionary<string, string[]>
         {
             { "user", new[] { "top", "person", "organizationalPerson", "user" } },
+            { "inetOrgPerson", new[] { "top", "person", "organizationalPerson", "user", "inetOrgPerson" } },
             { "computer", new[] { "top", "person", "organizationalPerson", "user", "computer" } },
             { "contact", new[] { "top", "person", "organizationalPerson", "contact" } },
             { "group", new[] { "top", "group" } },
@@ -37,6 +38,7 @@ namespace HelperUtil
 
             string type = objType.ToString();
             string className = type.Contains("Group") || type.Contains("Dist") ? "group" : type.Contains("Computer") ? "computer" : type.Contains("Contact") ? "contact" : type.Contains("OrganizationalUnit") || type == "OU" ? "organizationalUnit" : "user";
+            string schemaClass = objType == ObjectType.InetOrgPerson ? "inetOrgPerson" : className;
             string name = new[] { "cn", "name", "ou", "sAMAccountName", "displayName" }.Where(values.ContainsKey).Select(k => Regex.Replace(Convert.ToString(values[k]), @"([,+""\\<>;=])", @"\$1")).FirstOrDefault();
             if (name == null && values.ContainsKey("dn"))
                 name = Regex.Match(Convert.ToString(values["dn"]), @"^(?:\w+=)?((?:\\.|[^,])*)").Groups[1].Value;
@@ -46,8 +48,8 @@ namespace HelperUtil
             DirectoryEntry entry;
             try
             {
-                entry = GetEntry(scope, scopeMgmt).Children.Add((className == "organizationalUnit" ? "OU=" : "CN=") + name, className);
-                entry.Properties["objectClass"].AddRange(ClassChains[className].Except(entry.Properties["objectClass"].Cast<object>()).ToArray());
+                entry = GetEntry(scope, scopeMgmt).Children.Add((className == "organizationalUnit" ? "OU=" : "CN=") + name, schemaClass);
+                entry.Properties["objectClass"].AddRange(ClassChains[schemaClass].Except(entry.Properties["objectClass"].Cast<object>()).ToArray());
                 entry.Properties["objectCategory"].Value = className == "user" || className == "contact" ? "person" : className;
                 if (className == "user" || className == "group" || className == "computer")
                 {
