@@ -260,18 +260,20 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Assert.Equal(string.Empty, Attr("CN=ct3", "sAMAccountName"));
     }
 
-    [Fact]
-    public void Csv_WithMacros_CreatesUsers()
+    [Theory]
+    [InlineData(false, "Ann")]
+    [InlineData(true, "Amy")]
+    public void Csv_WithMacros_CreatesUsers(bool resolveFinally, string first)
     {
         ADMgmtSettings settings = ADMgmtSettings.Load("adm.local");
-        settings.CreationSettings.ResolveMacroFinally = false;
+        settings.CreationSettings.ResolveMacroFinally = resolveFinally;
         string message;
         Directory.CreateDirectory(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, "adm.local"), "config"));
         settings.Save("adm.local", out message);
         try
         {
             FormCreateBulkUsers form = OpenInOu(ObjectType.User);
-            ImportCsv(form, "givenName,sn,sAMAccountName,description,unicodePwd\nAnn,Cox,<givenname>.<sn>,from csv,Secret#123\nBen,Day,<givenname>.<sn>,from csv,Secret#123\n");
+            ImportCsv(form, "firstname,lastname,sAMAccountName,displayName,description,unicodePwd\n" + first + ",Cox,<firstname>.<LastName>,<firstname> <lastname>,<&>,Secret#123\nBen" + first + ",Day,<firstname>.<lastname>,x,from csv,Secret#123\n");
             Click(form, "tsbCreate_Click");
         }
         finally
@@ -279,9 +281,11 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
             settings.CreationSettings.ResolveMacroFinally = true;
             settings.Save("adm.local", out message);
         }
-        Assert.Equal("Ann.Cox", Attr("CN=Ann.Cox", "sAMAccountName"));
-        Assert.Equal("Day", Attr("CN=Ben.Day", "sn"));
-        Assert.Equal("from csv", Attr("CN=Ben.Day", "description"));
+        Assert.Equal(first + ".Cox", Attr("CN=" + first + ".Cox", "sAMAccountName"));
+        Assert.Equal(first + " Cox", Attr("CN=" + first + ".Cox", "displayName"));
+        Assert.Matches(@"^\d{15}$", Attr("CN=" + first + ".Cox", "description"));
+        Assert.Equal("Day", Attr("CN=Ben" + first + ".Day", "sn"));
+        Assert.Equal("from csv", Attr("CN=Ben" + first + ".Day", "description"));
     }
 
     [Fact]

@@ -25,7 +25,7 @@ namespace ADAccountManager
 
         private string GetUniqueMacroValue()
         {
-            return DateTime.Now.ToString("yyMMddHHmmssfff");
+            return HelperUtil.ADObjectCreationUtil.GetUniqueMacroValue();
         }
 
         private string ResolveDataMacros(string columnName)

@@ -34,7 +34,7 @@ namespace HelperUtil
             if (values.ContainsKey("ExchSmtpAddress") && !values.ContainsKey("mail"))
                 values["mail"] = values["ExchSmtpAddress"];
             foreach (string key in values.Keys.Where(k => Convert.ToString(values[k]).Contains("<")).ToList())
-                values[key] = ResolveMacros(Convert.ToString(values[key]), values);
+                values[key] = ResolveMacros(Convert.ToString(values[key]), attrs);
 
             string type = objType.ToString();
             string className = type.Contains("Group") || type.Contains("Dist") ? "group" : type.Contains("Computer") ? "computer" : type.Contains("Contact") ? "contact" : type.Contains("OrganizationalUnit") || type == "OU" ? "organizationalUnit" : "user";
@@ -203,8 +203,19 @@ namespace HelperUtil
                 string tag = m.Groups[1].Value;
                 if (tag == "date" || tag == "time")
                     return tag == "date" ? DateTime.Now.ToShortDateString() : DateTime.Now.ToShortTimeString();
-                return values.ContainsKey(tag) && !Convert.ToString(values[tag]).Contains("<") ? Convert.ToString(values[tag]) : string.Empty;
+                if (tag == "&")
+                {
+                    System.Threading.Thread.Sleep(50);
+                    return GetUniqueMacroValue();
+                }
+                string value = Convert.ToString(values.FirstOrDefault(v => v.Key.Equals(tag, StringComparison.OrdinalIgnoreCase)).Value);
+                return value.Contains("<") ? string.Empty : value;
             });
+        }
+
+        public static string GetUniqueMacroValue()
+        {
+            return DateTime.Now.ToString("yyMMddHHmmssfff");
         }
 
         private static string GetLdapName(string key)
