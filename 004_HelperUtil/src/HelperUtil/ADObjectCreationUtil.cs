@@ -113,10 +113,10 @@ namespace HelperUtil
                             continue;
                         entry.Properties[name].Value = null;
                     }
-                    else if (attr.Value is IEnumerable && !(attr.Value is string) && !(attr.Value is byte[]))
+                    else if (attr.Value is IEnumerable && !(attr.Value is byte[]) && (!(attr.Value is string) || ((string)attr.Value).Contains(";")))
                     {
                         entry.Properties[name].Clear();
-                        entry.Properties[name].AddRange(((IEnumerable)attr.Value).Cast<object>().Select(v => ToLdapValue(name, v)).ToArray());
+                        entry.Properties[name].AddRange((attr.Value is string ? ((string)attr.Value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) : (IEnumerable)attr.Value).Cast<object>().Select(v => ToLdapValue(name, v)).ToArray());
                     }
                     else
                         entry.Properties[name].Value = ToLdapValue(name, attr.Value);
