@@ -219,6 +219,7 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Assert.Equal("cu2", Attr("CN=cu2", "sAMAccountName"));
         Assert.Equal(0x10200, int.Parse(Attr("CN=cu2", "userAccountControl")));
         Assert.Equal("Completed", ((Label)Get(form, "lblStatus")).Text);
+        Assert.True(((ToolStripButton)Get(form, "tsbContinue")).Available);
     }
 
     [Fact]

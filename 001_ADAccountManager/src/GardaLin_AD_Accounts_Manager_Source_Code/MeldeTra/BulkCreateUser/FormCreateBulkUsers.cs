@@ -104,7 +104,7 @@ namespace ADAccountManager
             tsddbRelatedConfig.Visible = show;
             tsbCreate.Visible = show;
             tsbPwdOptions.Visible = show;
-            tsbContinue.Enabled = !show;
+            tsbContinue.Visible = tsbContinue.Enabled = !show;
         }
         private void tsbContinue_Click(object sender, EventArgs e)
         {
@@ -120,7 +120,7 @@ namespace ADAccountManager
             formProgress.Close();
             ShowHideControls(true);
             tsbCreate.Visible = false;
-            tsbContinue.Enabled = true;
+            tsbContinue.Visible = tsbContinue.Enabled = true;
         }
         private void tsmImportCSV_DropDownOpening(object sender, EventArgs e)
         {
