@@ -259,6 +259,10 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Assert.Contains("trial version has reached its usage limit", messages.Single());
         Assert.Equal("ct2", Attr("CN=ct2", "sAMAccountName"));
         Assert.Equal(string.Empty, Attr("CN=ct3", "sAMAccountName"));
+        while (((System.ComponentModel.BackgroundWorker)Get(form, "bgwCreate")).IsBusy)
+            Application.DoEvents();
+        Click(form, "tsbContinue_Click");
+        Assert.Equal(2, messages.Count);
     }
 
     [Theory]

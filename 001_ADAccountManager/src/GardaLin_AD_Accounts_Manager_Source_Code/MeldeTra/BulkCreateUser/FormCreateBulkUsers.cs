@@ -110,6 +110,7 @@ namespace ADAccountManager
         {
             bool valCancelled;
             tsbContinue.Enabled = false;
+            formProgress = new FormProgress(Strings.LoadMsg(UtilityGenerics.MsgStrId.FormProgressMsg), true);
             bgwCreate.RunWorkerAsync();
 
             valCancelled = (DialogResult.OK != ShowChildDialog(formProgress));
