@@ -219,6 +219,7 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Assert.Equal("cu2", Attr("CN=cu2", "sAMAccountName"));
         Assert.Equal(0x10200, int.Parse(Attr("CN=cu2", "userAccountControl")));
         Assert.Equal("Completed", ((Label)Get(form, "lblStatus")).Text);
+        Assert.True(((ToolStripButton)Get(form, "tsbContinue")).Available);
     }
 
     [Fact]
@@ -258,20 +259,26 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Assert.Contains("trial version has reached its usage limit", messages.Single());
         Assert.Equal("ct2", Attr("CN=ct2", "sAMAccountName"));
         Assert.Equal(string.Empty, Attr("CN=ct3", "sAMAccountName"));
+        while (((System.ComponentModel.BackgroundWorker)Get(form, "bgwCreate")).IsBusy)
+            Application.DoEvents();
+        Click(form, "tsbContinue_Click");
+        Assert.Equal(2, messages.Count);
     }
 
-    [Fact]
-    public void Csv_WithMacros_CreatesUsers()
+    [Theory]
+    [InlineData(false, "Ann")]
+    [InlineData(true, "Amy")]
+    public void Csv_WithMacros_CreatesUsers(bool resolveFinally, string first)
     {
         ADMgmtSettings settings = ADMgmtSettings.Load("adm.local");
-        settings.CreationSettings.ResolveMacroFinally = false;
+        settings.CreationSettings.ResolveMacroFinally = resolveFinally;
         string message;
         Directory.CreateDirectory(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, "adm.local"), "config"));
         settings.Save("adm.local", out message);
         try
         {
             FormCreateBulkUsers form = OpenInOu(ObjectType.User);
-            ImportCsv(form, "givenName,sn,sAMAccountName,description,unicodePwd\nAnn,Cox,<givenname>.<sn>,from csv,Secret#123\nBen,Day,<givenname>.<sn>,from csv,Secret#123\n");
+            ImportCsv(form, "firstname,lastname,sAMAccountName,displayName,description,unicodePwd\n" + first + ",Cox,<firstname>.<LastName>,<firstname> <lastname>,<&>,Secret#123\nBen" + first + ",Day,<firstname>.<lastname>,x,from csv,Secret#123\n");
             Click(form, "tsbCreate_Click");
         }
         finally
@@ -279,9 +286,11 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
             settings.CreationSettings.ResolveMacroFinally = true;
             settings.Save("adm.local", out message);
         }
-        Assert.Equal("Ann.Cox", Attr("CN=Ann.Cox", "sAMAccountName"));
-        Assert.Equal("Day", Attr("CN=Ben.Day", "sn"));
-        Assert.Equal("from csv", Attr("CN=Ben.Day", "description"));
+        Assert.Equal(first + ".Cox", Attr("CN=" + first + ".Cox", "sAMAccountName"));
+        Assert.Equal(first + " Cox", Attr("CN=" + first + ".Cox", "displayName"));
+        Assert.Matches(@"^\d{15}$", Attr("CN=" + first + ".Cox", "description"));
+        Assert.Equal("Day", Attr("CN=Ben" + first + ".Day", "sn"));
+        Assert.Equal("from csv", Attr("CN=Ben" + first + ".Day", "description"));
     }
 
     [Fact]
@@ -304,6 +313,27 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Click(form, "tsbCreate_Click");
         Assert.Equal("contact cp1", Attr("CN=cp1", "description"));
         Assert.Equal("contact cp2", Attr("CN=cp2", "description"));
+    }
+
+    [Fact]
+    public void PropertiesTemplate_GroupMembers_OneValueEach()
+    {
+        ADPropertiesTemplate template = new ADPropertiesTemplate { AccType = ObjectType.Group };
+        template.AdPropertyTabs.Add(new ADPropertiesTabConfig { Name = "General", AdPropertyParams = new List<ADPropertyParameters> { new ADPropertyParameters { LdapName = "member", DisplayName = "Members", PropertyType = ADPropertyType.ADUsers, Editable = true } } });
+        string message;
+        template.Save(false, "adm.local", out message);
+        FormCreateBulkUsers form = OpenInOu(ObjectType.Group);
+        Auto(form, "1", "tbSamccountname", "cb", "cbSamSuffix", "", "tbName", "cb", "cbNameSuffix", "", "rbUniversal", "", "rbSecurity", "");
+        dialogs.Add(f =>
+        {
+            AttributeBase attr = All(f).OfType<AttributeBase>().Single();
+            Find<CheckBox>(attr, "cbEdit").Checked = true;
+            Find<ListBox>(attr, "lbValues").Items.AddRange(new object[] { "CN=Bob Jones,OU=Sales,DC=adm,DC=local", "CN=Dave Brown,OU=IT,DC=adm,DC=local" });
+            Find<Button>(f, "btnSave").PerformClick();
+        });
+        Click(form, "tsddColProp_Click");
+        Click(form, "tsbCreate_Click");
+        Assert.Equal(new[] { "cn=bob jones,ou=sales,dc=adm,dc=local", "cn=dave brown,ou=it,dc=adm,dc=local" }, Attr("CN=cb1", "member").ToLower().Split(';'));
     }
 
     [Fact]
@@ -348,6 +378,7 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
     [InlineData(ObjectType.Contact, "CN=cn1", "cn", "cn1")]
     [InlineData(ObjectType.Computer, "CN=cm1", "sAMAccountName", "cm1$")]
     [InlineData(ObjectType.OrganizationalUnit, "OU=co1", "ou", "co1")]
+    [InlineData(ObjectType.InetOrgPerson, "CN=ci1", "objectClass", "top;person;organizationalPerson;user;inetOrgPerson")]
     public void AutoCreate_FromPattern(ObjectType type, string rdn, string attr, string expected)
     {
         FormCreateBulkUsers form = OpenInOu(type);
@@ -356,6 +387,8 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
             Auto(form, "2", "tbSamccountname", name, "cbSamSuffix", "", "tbName", name, "cbNameSuffix", "", "rbUniversal", "", "rbSecurity", "");
         else if (type == ObjectType.Computer)
             Auto(form, "2", "tbSam", name, "tbName", name);
+        else if (type == ObjectType.InetOrgPerson)
+            Auto(form, "2", "tbSam", name, "tbFirst", "A", "tbLast", "B");
         else
             Auto(form, "2", "tbName", name);
         Click(form, "tsbCreate_Click");

@@ -18,6 +18,7 @@ namespace HelperUtil
         private static readonly Dictionary<string, string[]> ClassChains = new Dictionary<string, string[]>
         {
             { "user", new[] { "top", "person", "organizationalPerson", "user" } },
+            { "inetOrgPerson", new[] { "top", "person", "organizationalPerson", "user", "inetOrgPerson" } },
             { "computer", new[] { "top", "person", "organizationalPerson", "user", "computer" } },
             { "contact", new[] { "top", "person", "organizationalPerson", "contact" } },
             { "group", new[] { "top", "group" } },
@@ -33,10 +34,11 @@ namespace HelperUtil
             if (values.ContainsKey("ExchSmtpAddress") && !values.ContainsKey("mail"))
                 values["mail"] = values["ExchSmtpAddress"];
             foreach (string key in values.Keys.Where(k => Convert.ToString(values[k]).Contains("<")).ToList())
-                values[key] = ResolveMacros(Convert.ToString(values[key]), values);
+                values[key] = ResolveMacros(Convert.ToString(values[key]), attrs);
 
             string type = objType.ToString();
             string className = type.Contains("Group") || type.Contains("Dist") ? "group" : type.Contains("Computer") ? "computer" : type.Contains("Contact") ? "contact" : type.Contains("OrganizationalUnit") || type == "OU" ? "organizationalUnit" : "user";
+            string schemaClass = objType == ObjectType.InetOrgPerson ? "inetOrgPerson" : className;
             string name = new[] { "cn", "name", "ou", "sAMAccountName", "displayName" }.Where(values.ContainsKey).Select(k => Regex.Replace(Convert.ToString(values[k]), @"([,+""\\<>;=])", @"\$1")).FirstOrDefault();
             if (name == null && values.ContainsKey("dn"))
                 name = Regex.Match(Convert.ToString(values["dn"]), @"^(?:\w+=)?((?:\\.|[^,])*)").Groups[1].Value;
@@ -46,8 +48,8 @@ namespace HelperUtil
             DirectoryEntry entry;
             try
             {
-                entry = GetEntry(scope, scopeMgmt).Children.Add((className == "organizationalUnit" ? "OU=" : "CN=") + name, className);
-                entry.Properties["objectClass"].AddRange(ClassChains[className].Except(entry.Properties["objectClass"].Cast<object>()).ToArray());
+                entry = GetEntry(scope, scopeMgmt).Children.Add((className == "organizationalUnit" ? "OU=" : "CN=") + name, schemaClass);
+                entry.Properties["objectClass"].AddRange(ClassChains[schemaClass].Except(entry.Properties["objectClass"].Cast<object>()).ToArray());
                 entry.Properties["objectCategory"].Value = className == "user" || className == "contact" ? "person" : className;
                 if (className == "user" || className == "group" || className == "computer")
                 {
@@ -111,10 +113,10 @@ namespace HelperUtil
                             continue;
                         entry.Properties[name].Value = null;
                     }
-                    else if (attr.Value is IEnumerable && !(attr.Value is string) && !(attr.Value is byte[]))
+                    else if (attr.Value is IEnumerable && !(attr.Value is byte[]) && (!(attr.Value is string) || ((string)attr.Value).Contains(";")))
                     {
                         entry.Properties[name].Clear();
-                        entry.Properties[name].AddRange(((IEnumerable)attr.Value).Cast<object>().Select(v => ToLdapValue(name, v)).ToArray());
+                        entry.Properties[name].AddRange((attr.Value is string ? ((string)attr.Value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) : (IEnumerable)attr.Value).Cast<object>().Select(v => ToLdapValue(name, v)).ToArray());
                     }
                     else
                         entry.Properties[name].Value = ToLdapValue(name, attr.Value);
@@ -201,8 +203,19 @@ namespace HelperUtil
                 string tag = m.Groups[1].Value;
                 if (tag == "date" || tag == "time")
                     return tag == "date" ? DateTime.Now.ToShortDateString() : DateTime.Now.ToShortTimeString();
-                return values.ContainsKey(tag) && !Convert.ToString(values[tag]).Contains("<") ? Convert.ToString(values[tag]) : string.Empty;
+                if (tag == "&")
+                {
+                    System.Threading.Thread.Sleep(50);
+                    return GetUniqueMacroValue();
+                }
+                string value = Convert.ToString(values.FirstOrDefault(v => v.Key.Equals(tag, StringComparison.OrdinalIgnoreCase)).Value);
+                return value.Contains("<") ? string.Empty : value;
             });
+        }
+
+        public static string GetUniqueMacroValue()
+        {
+            return DateTime.Now.ToString("yyMMddHHmmssfff");
         }
 
         private static string GetLdapName(string key)

@@ -104,12 +104,13 @@ namespace ADAccountManager
             tsddbRelatedConfig.Visible = show;
             tsbCreate.Visible = show;
             tsbPwdOptions.Visible = show;
-            tsbContinue.Enabled = !show;
+            tsbContinue.Visible = tsbContinue.Enabled = !show;
         }
         private void tsbContinue_Click(object sender, EventArgs e)
         {
             bool valCancelled;
             tsbContinue.Enabled = false;
+            formProgress = new FormProgress(Strings.LoadMsg(UtilityGenerics.MsgStrId.FormProgressMsg), true);
             bgwCreate.RunWorkerAsync();
 
             valCancelled = (DialogResult.OK != ShowChildDialog(formProgress));
@@ -120,7 +121,7 @@ namespace ADAccountManager
             formProgress.Close();
             ShowHideControls(true);
             tsbCreate.Visible = false;
-            tsbContinue.Enabled = true;
+            tsbContinue.Visible = tsbContinue.Enabled = true;
         }
         private void tsmImportCSV_DropDownOpening(object sender, EventArgs e)
         {
