@@ -196,6 +196,19 @@ public class ModifyTests : IClassFixture<ModifyTests.AdFixture>, IDisposable
         File.Delete(csv);
     }
 
+    [Theory]
+    [InlineData(ObjectType.Exch_MailBox, "samaccountname")]
+    [InlineData(ObjectType.Exch_DistGroup, "member")]
+    [InlineData(ObjectType.Exch_Contact, "mailnickname")]
+    public void ExchangeTypesOfferSchemaAttributesToAddAsColumns(ObjectType type, string attr)
+    {
+        FormModifyAccounts form = Open(type);
+        Control addRemove = ((ToolStripControlHost)((ToolStripMenuItem)Get(form, "tsddColAddRemove")).DropDownItems[0]).Control;
+        Call(addRemove, "FormAddRemoveColADObjUpdate_Load", addRemove, EventArgs.Empty);
+        Assert.Contains(((System.Collections.IEnumerable)((ComboBox)Get(addRemove, "cmbLdapAttrs")).DataSource).Cast<GeneralLib.FormUtil.ListItemExtender>(), i => attr.Equals(i.Value.ToString(), StringComparison.OrdinalIgnoreCase));
+        form.Close();
+    }
+
     [Fact]
     public void OverwriteOptionDecidesForFilledCells()
     {

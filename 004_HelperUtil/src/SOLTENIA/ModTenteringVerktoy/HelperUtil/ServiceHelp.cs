@@ -236,11 +236,19 @@ namespace HelperUtil
                 case ObjectType.DomainController:
                     ret = "computer";
                     break;
+                case ObjectType.Exch_MailBox:
                 case ObjectType.Exch_MailUser:
                     ret = "user";
                     break;
+                case ObjectType.Exch_DistGroup:
                 case ObjectType.CloudGroup:
                     ret = "group";
+                    break;
+                case ObjectType.Exch_Contact:
+                    ret = "contact";
+                    break;
+                case ObjectType.Exch_DistList:
+                    ret = "msExchDynamicDistributionList";
                     break;
                 case ObjectType.OrganizationalUnit:
                     ret = "organizationalUnit";
