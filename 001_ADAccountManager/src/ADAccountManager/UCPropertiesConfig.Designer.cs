@@ -16,7 +16,7 @@ namespace ADAccountManager
             this.tscbWindow = new ToolStripComboBox();
             this.pnlContent = new Panel();
             this.SuspendLayout();
-            foreach (ObjectType objType in new ObjectType[] { ObjectType.User, ObjectType.Group, ObjectType.Contact, ObjectType.Computer, ObjectType.OrganizationalUnit })
+            foreach (ObjectType objType in new ObjectType[] { ObjectType.User, ObjectType.Group, ObjectType.Contact, ObjectType.Computer, ObjectType.OrganizationalUnit, ObjectType.InetOrgPerson, ObjectType.Exch_MailBox, ObjectType.Exch_DistGroup, ObjectType.Exch_Contact })
             {
                 ToolStripButton tsb = new ToolStripButton(objType.ToString());
                 tsb.DisplayStyle = ToolStripItemDisplayStyle.Text;
