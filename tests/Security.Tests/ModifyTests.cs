@@ -197,6 +197,28 @@ public class ModifyTests : IClassFixture<ModifyTests.AdFixture>, IDisposable
     }
 
     [Theory]
+    [InlineData(ObjectType.Contact)]
+    [InlineData(ObjectType.Exch_Contact)]
+    public void CsvOfNamesAndDnsLoadsContacts(ObjectType type)
+    {
+        string csv = Path.GetTempFileName();
+        File.WriteAllText(csv, "name,distinguishedName,description\n" + ad.Tag + "c,\"" + Dn("c") + "\",From " + type + "\n");
+        FormModifyAccounts form = Open(type);
+        OnModal("DialogForm", dialog =>
+        {
+            object owner = Get(dialog, "owner");
+            ((ComboBox)Get(owner, "fileNameComboBox")).Text = csv;
+            ((Button)Get(owner, "openSaveButton")).PerformClick();
+        });
+        Mode(form, 3);
+        Assert.Equal(1, Grid(form).RowCount);
+        Update(form);
+        Assert.Equal("From " + type, Value("c", "description"));
+        form.Close();
+        File.Delete(csv);
+    }
+
+    [Theory]
     [InlineData(ObjectType.Exch_MailBox, "samaccountname")]
     [InlineData(ObjectType.Exch_DistGroup, "member")]
     [InlineData(ObjectType.Exch_Contact, "mailnickname")]

@@ -96,7 +96,7 @@ namespace ADAccountManager
                         return;
                     }
 
-                    bool needConvert = !StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME_NATIVE);
+                    bool needConvert = !StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME_NATIVE) && data.Columns.Contains(LocalResources.COLUMN_CONVERTED_KEY);
                     string colName = needConvert ? LocalResources.COLUMN_CONVERTED_KEY : LocalResources.COLUMN_KEY;
 
                     this.Invoke(new EventHandler((s, ea) =>
