@@ -196,6 +196,41 @@ public class ModifyTests : IClassFixture<ModifyTests.AdFixture>, IDisposable
         File.Delete(csv);
     }
 
+    [Theory]
+    [InlineData(ObjectType.Contact)]
+    [InlineData(ObjectType.Exch_Contact)]
+    public void CsvOfNamesAndDnsLoadsContacts(ObjectType type)
+    {
+        string csv = Path.GetTempFileName();
+        File.WriteAllText(csv, "name,distinguishedName,description\n" + ad.Tag + "c,\"" + Dn("c") + "\",From " + type + "\n");
+        FormModifyAccounts form = Open(type);
+        OnModal("DialogForm", dialog =>
+        {
+            object owner = Get(dialog, "owner");
+            ((ComboBox)Get(owner, "fileNameComboBox")).Text = csv;
+            ((Button)Get(owner, "openSaveButton")).PerformClick();
+        });
+        Mode(form, 3);
+        Assert.Equal(1, Grid(form).RowCount);
+        Update(form);
+        Assert.Equal("From " + type, Value("c", "description"));
+        form.Close();
+        File.Delete(csv);
+    }
+
+    [Theory]
+    [InlineData(ObjectType.Exch_MailBox, "samaccountname")]
+    [InlineData(ObjectType.Exch_DistGroup, "member")]
+    [InlineData(ObjectType.Exch_Contact, "mailnickname")]
+    public void ExchangeTypesOfferSchemaAttributesToAddAsColumns(ObjectType type, string attr)
+    {
+        FormModifyAccounts form = Open(type);
+        Control addRemove = ((ToolStripControlHost)((ToolStripMenuItem)Get(form, "tsddColAddRemove")).DropDownItems[0]).Control;
+        Call(addRemove, "FormAddRemoveColADObjUpdate_Load", addRemove, EventArgs.Empty);
+        Assert.Contains(((System.Collections.IEnumerable)((ComboBox)Get(addRemove, "cmbLdapAttrs")).DataSource).Cast<GeneralLib.FormUtil.ListItemExtender>(), i => attr.Equals(i.Value.ToString(), StringComparison.OrdinalIgnoreCase));
+        form.Close();
+    }
+
     [Fact]
     public void OverwriteOptionDecidesForFilledCells()
     {
