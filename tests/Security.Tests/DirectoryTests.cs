@@ -250,6 +250,6 @@ static class AdTool
             return null;
         Ldap("ldapadd", string.Empty, string.Concat(sams.Select(sam => string.Format(
             "dn: CN={0},{1}\nobjectClass: user\ncn: {0}\nsAMAccountName: {0}\nobjectCategory: person\nuserAccountControl: 512\n{2}\n", sam, container, extra))));
-        return sams.Select(ADUtil.GetDNFromSamaccountname).ToArray();
+        return sams.Select(sam => ADUtil.GetDNFromSamaccountname(sam)).ToArray();
     }
 }

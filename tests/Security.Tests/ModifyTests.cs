@@ -197,12 +197,12 @@ public class ModifyTests : IClassFixture<ModifyTests.AdFixture>, IDisposable
     }
 
     [Theory]
-    [InlineData(ObjectType.Contact)]
-    [InlineData(ObjectType.Exch_Contact)]
-    public void CsvOfNamesAndDnsLoadsContacts(ObjectType type)
+    [InlineData(ObjectType.Contact, true)]
+    [InlineData(ObjectType.Exch_Contact, false)]
+    public void CsvOfNamesAndDnsLoadsContacts(ObjectType type, bool withDn)
     {
         string csv = Path.GetTempFileName();
-        File.WriteAllText(csv, "name,distinguishedName,description\n" + ad.Tag + "c,\"" + Dn("c") + "\",From " + type + "\n");
+        File.WriteAllText(csv, withDn ? "name,distinguishedName,description\n" + ad.Tag + "c,\"" + Dn("c") + "\",From " + type + "\n" : "name,description\n" + ad.Tag + "c,From " + type + "\n");
         FormModifyAccounts form = Open(type);
         OnModal("DialogForm", dialog =>
         {

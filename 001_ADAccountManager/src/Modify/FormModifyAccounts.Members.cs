@@ -89,7 +89,7 @@ namespace ADAccountManager
 
             foreach (DataRow row in data.Rows)
             {
-                string obj = needConvert ? ADUtil.GetDNFromSamaccountname(row[colName].ToString()) : row[colName].ToString();
+                string obj = needConvert ? ADUtil.GetDNFromSamaccountname(row[colName].ToString(), colName) : row[colName].ToString();
                 if (string.IsNullOrWhiteSpace(obj))
                     continue;
                 formProgress.SetProgressText = "Processing " + (!needConvert ? row["name"] : row[colName]);

@@ -96,8 +96,8 @@ namespace ADAccountManager
                         return;
                     }
 
-                    bool needConvert = !StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME_NATIVE) && data.Columns.Contains(LocalResources.COLUMN_CONVERTED_KEY);
-                    string colName = needConvert ? LocalResources.COLUMN_CONVERTED_KEY : LocalResources.COLUMN_KEY;
+                    bool needConvert = !StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME_NATIVE) && (data.Columns.Contains(LocalResources.COLUMN_CONVERTED_KEY) || !data.Columns.Contains(LocalResources.COLUMN_KEY));
+                    string colName = needConvert ? (data.Columns.Contains(LocalResources.COLUMN_CONVERTED_KEY) ? LocalResources.COLUMN_CONVERTED_KEY : Messages.CSV_NAME_COLUMN) : LocalResources.COLUMN_KEY;
 
                     this.Invoke(new EventHandler((s, ea) =>
                         {

@@ -88,14 +88,14 @@ namespace HelperUtil
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string GetDNFromSamaccountname(string samaccountname)
+        public static string GetDNFromSamaccountname(string samaccountname, string keyAttr = "samaccountname")
         {
             SearchResult res = null;
             string objDn = string.Empty;
             try
             {
                 var cmSettings = CurrentSettings.CurrentScope;
-                string dsQuery = string.Format("(&(samaccountname={0}))", EscapeLdapFilterValue(samaccountname));
+                string dsQuery = string.Format("(&({1}={0}))", EscapeLdapFilterValue(samaccountname), keyAttr);
                 DirectoryEntry dEntry = cmSettings == null ?
                         Domain.GetCurrentDomain().GetDirectoryEntry() :
                         new DirectoryEntry(string.Format("LDAP://{0}/{1}", cmSettings.ConnectedDC, cmSettings.Scope), cmSettings.Username, cmSettings.Password);
