@@ -368,6 +368,7 @@ namespace HelperUtil
                     if (string.Equals("SENT", message))
                     {
                         message = string.Format("Mail sent to {0}", to);
+                        retVal = true;
                     }
                 }
                 else
@@ -422,8 +423,8 @@ namespace HelperUtil
                         break;
 
                     case PasswordChangeOptions.NeverExpires:
-                        int oldACVal = (int)entry.Properties["userAccountControl"].Value;
-                        entry.Properties["userAccountControl"].Value = oldACVal | 0x00010000;
+                        int oldACVal = int.Parse(entry.Properties["userAccountControl"].Value.ToString());
+                        entry.Properties["userAccountControl"].Value = (oldACVal | 0x00010000).ToString();
                         message += " Password set to never expire.";
                         entry.CommitChanges();
                         break;
