@@ -370,6 +370,8 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         setting.propertyWidSearchMode["name"] = (int)SearchMode.StartsWith;
         setting.propertyWidSearchMode["sn"] = (int)SearchMode.Contains;
         Assert.Equal("(&(objectClass=User)(|(name=Al\\28*)(sn=*Al\\28*)))", ObjectPickerUtil.GetFilterQueryString(setting, "Al("));
+        setting.objType = ObjectType.Container;
+        Assert.Equal("(&(objectClass=Container)(|(name=Al\\28*)(sn=*Al\\28*)))", ObjectPickerUtil.GetFilterQueryString(setting, "Al("));
         FormObjectPicker picker = new FormObjectPicker(new[] { ObjectType.User }, false);
         dialogs.Add(f =>
         {

@@ -34,6 +34,7 @@ namespace HelperUtil
                 case ObjectType.Computer:
                 case ObjectType.Contact:
                 case ObjectType.OrganizationalUnit:
+                case ObjectType.Container:
                 case ObjectType.printQueue:
                     query = string.Format("(&(objectClass={0}){{0}})", objType.ToString());
                     break;
