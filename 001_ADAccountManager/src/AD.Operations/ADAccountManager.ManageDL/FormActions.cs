@@ -94,11 +94,11 @@ namespace ADAccountManager
           {
             if (ADAction.Delete == adAction)
             {
-              List<string> properties = ADUtil.GetDeleteObjectProperties(id, objectType, defaultAttrib);
+              List<string> properties = ADUtil.GetDeleteObjectProperties((string)Util.RemoveGUIDPrefix(id), objectType, CommonVariables.DNAttribute);
 
               if (0 < properties.Count)
               {
-                dgvData.Rows.Add(properties.ToArray());
+                dgvData.Rows.Add(properties[0], string.Empty);
               }
             }
             else if (ADAction.Reset == adAction)

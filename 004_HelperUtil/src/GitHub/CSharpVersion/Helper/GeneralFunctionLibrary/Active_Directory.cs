@@ -153,6 +153,7 @@ namespace HelperUtil
                     case "samaccountname":
                     case "userprincipalname":
                     case "mail":
+                    case "distinguishedname":
                         filter = EscapeLdapFilterValue(val);
                         if (string.Equals("objectguid", ldapAttr, StringComparison.InvariantCultureIgnoreCase))
                         {
@@ -168,15 +169,14 @@ namespace HelperUtil
 
                         DirectoryEntry dEntry = cmSettings == null
                             ? Domain.GetCurrentDomain().GetDirectoryEntry()
-                            : new DirectoryEntry($"LDAP://{cmSettings.ConnectedDC}/{ParseDomainDnFromDN(cmSettings.Scope)}", cmSettings.Username, cmSettings.Password);
-                        using (DirectorySearcher dSearchFn = new DirectorySearcher(dEntry, dsQuery, new string[] { "ObjectGUID", "Name", "UserPrincipalName", "samaccountname" })
+                            : new DirectoryEntry($"LDAP://{cmSettings.ConnectedDC}/{ServiceHelpUtil.ParseDomainDnFromDN(cmSettings.Scope)}", cmSettings.Username, cmSettings.Password);
+                        using (DirectorySearcher dSearchFn = new DirectorySearcher(dEntry, dsQuery, new string[] { "ObjectGUID", "Name", "UserPrincipalName", "samaccountname", "distinguishedName" })
                         )
                         {
                             dSearchFn.PageSize = 1000;
-                            dSearchFn.Tombstone = true;
 
                             SearchResult tResult = dSearchFn.FindOne();
-                            reslt.Add(string.Empty);
+                            reslt.Add(tResult.Properties["distinguishedName"][0].ToString());
                             reslt.Add((tResult.Properties.Contains("samaccountname")) ? tResult.Properties["samaccountname"][0].ToString() : string.Empty);
                             reslt.Add(new Guid(tResult.Properties["ObjectGUID"][0] as byte[]).ToString());
                             reslt.Add((tResult.Properties.Contains("Name"))
