@@ -88,6 +88,29 @@ namespace ADAccountManager
 
             switch (adAction)
             {
+                case ADAction.Enable:
+                case ADAction.Disable:
+                    temp = !(objectType == ObjectType.Exch_MailBox);
+                    if (temp || !string.IsNullOrEmpty(HelperUtil.ExchangeActionUtil.ExchServerName))
+                    {
+                        pass = true;
+                    }
+                    else
+                    {
+                        var fes = new FormExchServers();
+                        if (DialogResult.OK == fes.ShowDialog())
+                        {
+                            pass = true;
+                            HelperUtil.ExchangeActionUtil.ExchServerName = fes.SelectedExchServer;
+                        }
+                        else
+                        {
+                            pass = false;
+                            MessageBox.Show("Please enter your Exchange server name. Leave FQDN blank to add your domain suffix automatically.", CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                    }
+                    break;
+
                 case ADAction.Move:
                     temp = !string.IsNullOrEmpty(tbTarget.Text);
                     if (!temp)
