@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonLibrary;
 
@@ -31,6 +32,16 @@ namespace ADAccountManager
                         lnk_Click(control, EventArgs.Empty);
                 }
             }
+        }
+
+        public FormReport(ObjectType objType, List<string> objects)
+            : this()
+        {
+            this.objType = objType;
+            dgvData.Columns.Add("distinguishedName", "distinguishedName");
+            foreach (string obj in objects)
+                dgvData.Rows.Add(obj);
+            dgvData.SelectAll();
         }
     }
 }

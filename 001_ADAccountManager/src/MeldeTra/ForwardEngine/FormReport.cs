@@ -11,7 +11,7 @@ namespace ADAccountManager
     public partial class FormReport : FormBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DoAction(CommonLibrary.ADAction actionType)
+        internal void DoAction(CommonLibrary.ADAction actionType)
         {
             string scope = (string)this.tsddbScope.Tag;
 
@@ -52,7 +52,7 @@ namespace ADAccountManager
                             FormWeb formWeb = new FormWeb(this.dgvData.SelectedRows[0].Cells["url"].Value.ToString());
                             this.ShowChildDialog(formWeb);
                         }
-                        else if (ObjectType.ADObject == this.objType)
+                        else if (ObjectType.msDS_PasswordSettings == this.objType)
                         {
                             FormPasswordPolicyGenerator ppForm = new FormPasswordPolicyGenerator();
                             ppForm.SetToUI(HelperUtil.PasswordPolicyUtil.GetPasswordPolicyInfoFromDN(objectName, CommonLibrary.CurrentSettings.CurrentScope));

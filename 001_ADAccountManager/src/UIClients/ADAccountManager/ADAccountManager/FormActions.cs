@@ -88,6 +88,12 @@ namespace ADAccountManager
             if (!this.ValidateInputs())
                 return;
 
+            if (adAction == ADAction.Modify || adAction == ADAction.Properties || adAction == ADAction.Permissions)
+            {
+                new FormReport(objectType, data.Keys.ToList()).DoAction(adAction);
+                return;
+            }
+
             this.bgwAction.RunWorkerAsync();
             this.gbMail.Enabled = false;
             this.gbMove.Enabled = false;
