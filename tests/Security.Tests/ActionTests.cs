@@ -113,7 +113,8 @@ public class ActionTests : IClassFixture<ActionTests.AdFixture>
                 return;
             System.Reflection.FieldInfo text = dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             dialogText = dialog.Text + "|" + (text == null ? null : text.GetValue(dialog));
-            timer.Stop();
+            if (text != null)
+                timer.Stop();
             dialog.Close();
         };
         timer.Start();
@@ -161,6 +162,12 @@ public class ActionTests : IClassFixture<ActionTests.AdFixture>
         }, a, b);
         Assert.Equal(new[] { "Typed-Pw1!", "Typed-Pw1!" }, new[] { Password(a), Password(b) });
         Assert.Equal(new[] { "0", "0" }, new[] { Get(a, "pwdLastSet"), Get(b, "pwdLastSet") });
+        Run(ObjectType.User, ADAction.Reset, f =>
+        {
+            Ctl<TextBox>(f, "tbPwd").Text = Ctl<TextBox>(f, "tbConfirmPwd").Text = "Typed-Pw2!";
+            Ctl<CheckBox>(f, "cbPwdOptions").Checked = Ctl<RadioButton>(f, "rbPwdNeverExpires").Checked = true;
+        }, a, b);
+        Assert.True(new[] { a, b }.All(dn => (int.Parse(Get(dn, "userAccountControl")) & 0x10000) != 0));
     }
 
     [Fact]
@@ -306,6 +313,7 @@ public class ActionTests : IClassFixture<ActionTests.AdFixture>
         Assert.Contains("RCPT TO:<two@adm.local>", lines);
         Assert.Contains("Subject: Hello", lines);
         Assert.Equal("Mail sent to two@adm.local", Result(form, 1));
+        Assert.Equal(System.Drawing.Color.Green, Ctl<DataGridView>(form, "dgvData").Rows[1].Cells["colResult"].Style.ForeColor);
     }
 
     [Fact]
@@ -324,6 +332,56 @@ public class ActionTests : IClassFixture<ActionTests.AdFixture>
         Assert.Contains("Notification sent to mail", Result(form, 0));
         settings.MailContents.RemoveAll(x => x.AdAction == ADAction.Disable);
         settings.Save("adm.local", out message);
+    }
+
+    [Fact]
+    public void ModifyPropertiesAndPermissionsOpenTheirWindowsOnTheObjects()
+    {
+        string a = New(ObjectType.Group, "Mpp One"), b = New(ObjectType.Group, "Mpp Two");
+        ADPropertiesTemplate template = new ADPropertiesTemplate { AccType = ObjectType.Group };
+        template.AdPropertyTabs.Add(new ADPropertiesTabConfig { Name = "General", AdPropertyParams = new List<ADPropertyParameters> { new ADPropertyParameters { LdapName = "description", DisplayName = "Description", PropertyType = ADPropertyType.Text, Editable = true } } });
+        string message;
+        template.Save(false, "adm.local", out message);
+        FormMain.DisplayMessage1 = FormMain.DisplayMessage2 = m => { };
+        FormBase.IsLicensed = true;
+        List<string> seen = new List<string>();
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+        timer.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && x.Tag == null).ToList())
+            {
+                f.Tag = 1;
+                Control[] grid = f.Controls.Find("dgvData", true);
+                seen.Add(f.GetType().Name + (grid.Length == 0 ? "" : " " + ((DataGridView)grid[0]).Rows.Count));
+                if (f is FormProperties)
+                {
+                    Ctl<CheckBox>(f, "cbEdit").Checked = true;
+                    Ctl<TextBox>(f, "tbValue").Text = "Saved from Properties";
+                    Ctl<Button>(f, "btnSave").PerformClick();
+                }
+                else
+                    f.Close();
+            }
+        };
+        timer.Start();
+        Run(ObjectType.Group, ADAction.Modify, null, a, b);
+        Run(ObjectType.Group, ADAction.Properties, null, a);
+        Run(ObjectType.Group, ADAction.Permissions, null, a);
+        timer.Stop();
+        File.Delete(Path.Combine(CommonVariables.GetConfigDirectory, "adm.local", CommonVariables.PropertyFilesDirName, "Group.xml"));
+        Assert.Equal(new[] { "FormModifyAccounts 2", "FormProperties", "FormListPermissions" }, seen);
+        Assert.Equal("Saved from Properties", Get(a, "description"));
+    }
+
+    [Fact]
+    public void DisablingAMailboxAsksForTheExchangeServerFirst()
+    {
+        string a = New(ObjectType.User, "Exs One");
+        ExchangeActionUtil.ExchServerName = string.Empty;
+        CloseNextDialog();
+        FormActions form = Run(ObjectType.Exch_MailBox, ADAction.Disable, null, a);
+        Assert.EndsWith("Please enter your Exchange server name. Leave FQDN blank to add your domain suffix automatically.", dialogText);
+        Assert.Equal("", Result(form, 0));
     }
 
     [Fact]
@@ -384,5 +442,20 @@ public class ActionTests : IClassFixture<ActionTests.AdFixture>
         Ctl<Button>(form, "btnImport").PerformClick();
         Assert.Equal(CommonVariables.ApplicationName + "|" + Messages.ErrorIncorrectCSV, dialogText);
         Assert.Equal(0, Ctl<DataGridView>(form, "dgvData").Rows.Count);
+    }
+
+    [Fact]
+    public void DeletesObjectsListedByDistinguishedNameInACsv()
+    {
+        string a = New(ObjectType.User, "Csv Del One"), b = New(ObjectType.User, "Csv Del Two");
+        string csv = Path.Combine(Path.GetTempPath(), "actions" + DateTime.Now.Ticks + ".csv");
+        File.WriteAllText(csv, "distinguishedName,description\r\n\"" + a + "\",x\r\n\"" + b + "\",y\r\n");
+        FormActions form = new FormActions(ObjectType.User, ADAction.Delete, new List<string>());
+        form.Show();
+        OpenFile(csv);
+        Ctl<Button>(form, "btnImport").PerformClick();
+        Assert.Equal(new[] { a, b }, Ctl<DataGridView>(form, "dgvData").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+        Ctl<Button>(form, "btnAction").PerformClick();
+        Assert.Equal(new[] { "", "" }, new[] { Get(a, "cn"), Get(b, "cn") });
     }
 }
