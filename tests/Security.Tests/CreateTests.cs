@@ -337,6 +337,29 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
     }
 
     [Fact]
+    public void Individual_Group_MembersAndLogonName()
+    {
+        ADPropertiesTemplate template = new ADPropertiesTemplate { AccType = ObjectType.Group };
+        template.AdPropertyTabs.Add(new ADPropertiesTabConfig { Name = "General", AdPropertyParams = new List<ADPropertyParameters> { new ADPropertyParameters { LdapName = "member", DisplayName = "Members", PropertyType = ADPropertyType.ADUsers, Editable = true }, new ADPropertyParameters { LdapName = "sAMAccountName", DisplayName = "Logon name", PropertyType = ADPropertyType.Text, Editable = true } } });
+        string message;
+        Directory.CreateDirectory(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, "adm.local"), CommonVariables.ADObjectsCreateTemplateDirName));
+        template.Save(true, "adm.local", out message);
+        FormCreateBulkUsers form = OpenInOu(ObjectType.Group);
+        dialogs.Add(f =>
+        {
+            foreach (CheckBox cb in All(f).OfType<CheckBox>().Where(c => c.Name == "cbEdit"))
+                cb.Checked = true;
+            Find<ListBox>(f, "lbValues").Items.AddRange(new object[] { "CN=Bob Jones,OU=Sales,DC=adm,DC=local", "CN=Dave Brown,OU=IT,DC=adm,DC=local" });
+            Find<TextBox>(f, "tbValue").Text = "gi1";
+            Find<Button>(f, "btnSave").PerformClick();
+        });
+        Click(form, "tsmIndividual_Click");
+        Click(form, "tsbCreate_Click");
+        Assert.Equal("gi1", Attr("CN=gi1", "sAMAccountName"));
+        Assert.Equal(2, Attr("CN=gi1", "member").Split(';').Length);
+    }
+
+    [Fact]
     public void Columns_ChangeCloneAddSwapRemove()
     {
         FormCreateBulkUsers form = OpenInOu(ObjectType.User);

@@ -61,7 +61,7 @@ namespace ADAccountManager
                     row.Cells[column.Name].Value = Properties.Resources.Edit;
                     continue;
                 }
-                attribute = propList1.Find(x => x.LdapName == column.Name);
+                attribute = propList1.Find(x => x.LdapName.Equals(column.Name, StringComparison.InvariantCultureIgnoreCase));
                 if (null == attribute)
                     continue;
                 row.Cells[attribute.LdapName].Value = mgmtSettings.CreationSettings.ResolveMacroFinally ? attribute.Value :
