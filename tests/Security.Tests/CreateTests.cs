@@ -316,27 +316,6 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
     }
 
     [Fact]
-    public void PropertiesTemplate_GroupMembers_OneValueEach()
-    {
-        ADPropertiesTemplate template = new ADPropertiesTemplate { AccType = ObjectType.Group };
-        template.AdPropertyTabs.Add(new ADPropertiesTabConfig { Name = "General", AdPropertyParams = new List<ADPropertyParameters> { new ADPropertyParameters { LdapName = "member", DisplayName = "Members", PropertyType = ADPropertyType.ADUsers, Editable = true } } });
-        string message;
-        template.Save(false, "adm.local", out message);
-        FormCreateBulkUsers form = OpenInOu(ObjectType.Group);
-        Auto(form, "1", "tbSamccountname", "cb", "cbSamSuffix", "", "tbName", "cb", "cbNameSuffix", "", "rbUniversal", "", "rbSecurity", "");
-        dialogs.Add(f =>
-        {
-            AttributeBase attr = All(f).OfType<AttributeBase>().Single();
-            Find<CheckBox>(attr, "cbEdit").Checked = true;
-            Find<ListBox>(attr, "lbValues").Items.AddRange(new object[] { "CN=Bob Jones,OU=Sales,DC=adm,DC=local", "CN=Dave Brown,OU=IT,DC=adm,DC=local" });
-            Find<Button>(f, "btnSave").PerformClick();
-        });
-        Click(form, "tsddColProp_Click");
-        Click(form, "tsbCreate_Click");
-        Assert.Equal(new[] { "cn=bob jones,ou=sales,dc=adm,dc=local", "cn=dave brown,ou=it,dc=adm,dc=local" }, Attr("CN=cb1", "member").ToLower().Split(';'));
-    }
-
-    [Fact]
     public void Individual_Group_MembersAndLogonName()
     {
         ADPropertiesTemplate template = new ADPropertiesTemplate { AccType = ObjectType.Group };
@@ -356,7 +335,7 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Click(form, "tsmIndividual_Click");
         Click(form, "tsbCreate_Click");
         Assert.Equal("gi1", Attr("CN=gi1", "sAMAccountName"));
-        Assert.Equal(2, Attr("CN=gi1", "member").Split(';').Length);
+        Assert.Equal(new[] { "cn=bob jones,ou=sales,dc=adm,dc=local", "cn=dave brown,ou=it,dc=adm,dc=local" }, Attr("CN=gi1", "member").ToLower().Split(';'));
     }
 
     [Fact]
