@@ -324,6 +324,15 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
         Directory.CreateDirectory(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, "adm.local"), CommonVariables.ADObjectsCreateTemplateDirName));
         template.Save(true, "adm.local", out message);
         FormCreateBulkUsers form = OpenInOu(ObjectType.Group);
+        // the first entry leaves the members unedited: its row keeps an empty (null) member cell
+        dialogs.Add(f =>
+        {
+            AttributeBase logon = All(f).OfType<AttributeBase>().First(a => !All(a).Any(c => c.Name == "lbValues"));
+            Find<CheckBox>(logon, "cbEdit").Checked = true;
+            Find<TextBox>(logon, "tbValue").Text = "gi0";
+            Find<Button>(f, "btnSave").PerformClick();
+        });
+        Click(form, "tsmIndividual_Click");
         dialogs.Add(f =>
         {
             foreach (CheckBox cb in All(f).OfType<CheckBox>().Where(c => c.Name == "cbEdit"))
@@ -333,7 +342,10 @@ public class CreateTests : IClassFixture<CreateTests.AdFixture>, IDisposable
             Find<Button>(f, "btnSave").PerformClick();
         });
         Click(form, "tsmIndividual_Click");
+        Assert.Null(Grid(form).Rows[0].Cells["member"].Value);
         Click(form, "tsbCreate_Click");
+        Assert.Equal("gi0", Attr("CN=gi0", "sAMAccountName"));
+        Assert.Equal(string.Empty, Attr("CN=gi0", "member"));
         Assert.Equal("gi1", Attr("CN=gi1", "sAMAccountName"));
         Assert.Equal(new[] { "cn=bob jones,ou=sales,dc=adm,dc=local", "cn=dave brown,ou=it,dc=adm,dc=local" }, Attr("CN=gi1", "member").ToLower().Split(';'));
     }

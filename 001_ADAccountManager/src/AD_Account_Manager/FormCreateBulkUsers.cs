@@ -72,8 +72,8 @@ namespace ADAccountManager
             {
                 foreach (DataGridViewCell item in row.Cells)
                 {
-                    result = item.Value.ToString().Contains(Resources.Random) &&
-                             item.Value.ToString().Contains(Resources.BlankPassword);
+                    result = (item.Value ?? String.Empty).ToString().Contains(Resources.Random) &&
+                             (item.Value ?? String.Empty).ToString().Contains(Resources.BlankPassword);
                     if (result)
                     {
                         item.Selected = true;
@@ -83,7 +83,7 @@ namespace ADAccountManager
                 }
                 if (result)
                     break;
-                else if (objType == ObjectType.User && string.IsNullOrEmpty(row.Cells[Resources.AccountPassword].Value.ToString()))
+                else if (objType == ObjectType.User && string.IsNullOrEmpty((row.Cells[Resources.AccountPassword].Value ?? String.Empty).ToString()))
                 {
                     row.Cells[Resources.AccountPassword].Selected = true;
                     dgvData.CurrentCell = row.Cells[Resources.AccountPassword];
@@ -102,7 +102,7 @@ namespace ADAccountManager
                 {
                     if (item.ColumnIndex > 2)
                     {
-                        item.Value = ResolveMacrosForRow(row, item.OwningColumn.Name, item.Value.ToString());
+                        item.Value = ResolveMacrosForRow(row, item.OwningColumn.Name, (item.Value ?? String.Empty).ToString());
                     }
                 }
             }
