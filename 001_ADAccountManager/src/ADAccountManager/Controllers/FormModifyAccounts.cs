@@ -108,7 +108,7 @@ namespace ADAccountManager
                 indexOpen.Add(mt.Index);
             }
 
-            regExStr = @"\</([^\<\>]+)\>";
+            regExStr = @"[^\<\>]\>";
             foreach (Match mt in Regex.Matches(macroVal, regExStr))
             {
                 indexClose.Add(mt.Index);
@@ -144,7 +144,7 @@ namespace ADAccountManager
                         case MacroResolveMode.ADOptional:
                             ldapValue = ADObjectCreationUtil.GetAttributeValue(row.Cells[distinguishedname.Name].Value.ToString(), ldapAttrName);
                             if (string.IsNullOrEmpty(ldapValue) && row.DataGridView.Columns.Contains(ldapAttrName))
-                                ldapValue = row.Cells[ldapAttrName].Value.ToString();
+                                ldapValue = row.Cells[ldapAttrName].Value + "";
                             break;
                         default:
                             break;
