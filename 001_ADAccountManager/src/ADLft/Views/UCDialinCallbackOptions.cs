@@ -145,7 +145,7 @@ namespace ADAccountManager
         {
             var result = new System.Collections.Generic.KeyValuePair<string, object>(NeedUpdate()
                 ? AttrPar.LdapName
-                : string.Empty, rbNo.Checked ? string.Empty : "Callback");
+                : string.Empty, rbNo.Checked ? string.Empty : rbAlways.Checked ? tbCallbackNumber.Text : "Callback");
             return result;
         }
 
