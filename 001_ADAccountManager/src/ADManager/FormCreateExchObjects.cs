@@ -73,7 +73,7 @@ namespace ADAccountManager
             foreach (DataGridViewCell cell in dgvData.Rows[rowIndex].Cells)
             {
                 //Add the values
-                rowValues[cell.OwningColumn.Name.ToLower()] = cell.Value.ToString();
+                rowValues[cell.OwningColumn.Name.ToLower()] = cell.Value == null ? string.Empty : cell.Value.ToString();
             }
             //Parse through each tab
             foreach (ADPropertiesTabConfig tab in temp.AdPropertyTabs)
@@ -146,15 +146,15 @@ namespace ADAccountManager
                 }
                 //clear columns
                 RefreshColumnsInRespectiveDialogs();
+                tstbScope.Text = string.Empty;
+                //Show hide the controls
+                ShowHideControls(true);
+                //Clear the label
+                lblStatus.Text = string.Empty;
+                colDelete.Visible = true;
+                colEdit.Visible = true;
+                colResult.Visible = false;
             }
-            tstbScope.Text = string.Empty;
-            //Show hide the controls
-            ShowHideControls(true);
-            //Clear the label
-            lblStatus.Text = string.Empty;
-            colDelete.Visible = true;
-            colEdit.Visible = true;
-            colResult.Visible = false;
         }
         /// <summary>
         /// Adds a column to ad properties grid
