@@ -61,7 +61,7 @@ namespace ADAccountManager
             {
                 foreach (DataGridViewCell item in dgvRow.Cells)
                 {
-                    bValue = item.Value.ToString().Contains(@"$$") && item.Value.ToString().Contains(@"$$");
+                    bValue = (item.Value + "").Contains(@"$$") && (item.Value + "").Contains(@"$$");
                     if (bValue == true)
                     {
                         item.Selected = true;
@@ -83,7 +83,7 @@ namespace ADAccountManager
                 {
                     if (item.ColumnIndex > 2)
                     {
-                        item.Value = ResolveMacrosForRow(dgvRow, (string)dgvData.Columns[item.ColumnIndex].Name, item.Value.ToString());
+                        item.Value = ResolveMacrosForRow(dgvRow, (string)dgvData.Columns[item.ColumnIndex].Name, item.Value + "");
                     }
                 }
             }
