@@ -529,6 +529,7 @@ namespace ADAccountManager
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.dgvAttrs.Rows.Clear();
+            this.RemovedColumns.Clear();
             foreach (KeyValuePair<string, string> col in cols)
                 this.dgvAttrs.Rows.Add(new object[] { Properties.Resources.Delete, col.Key, col.Value });
             if (this.Parent is ToolStripDropDown)
