@@ -15,7 +15,7 @@ namespace ADAccountManager
         {
             OpenFileDialog openFileDialog  = new OpenFileDialog();
             openFileDialog.Title = "Import CSV File - " + CommonVariables.ApplicationName;
-            openFileDialog.Filter = "Omni-Folio Package (*.oip)|*.oip";
+            openFileDialog.Filter = "CSV Files (*.csv)|*.csv";
 
             if (DialogResult.OK == openFileDialog.ShowDialog())
             {
