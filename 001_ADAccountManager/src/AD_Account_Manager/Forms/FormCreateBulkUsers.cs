@@ -95,7 +95,7 @@ namespace ADAccountManager
                 DataGridViewRow row = this.dgvData.Rows[i];
                 if (this.objType == CommonLibrary.ObjectType.User)
                 {
-                    this.basicOptions.Password = row.Cells[Messages.ACCOUNTPASSWORD].Value.ToString();
+                    this.basicOptions.Password = Convert.ToString(row.Cells[Messages.ACCOUNTPASSWORD].Value);
                 }
                 if (FormBase.IsTrialVersion && row.Index >= 2)
                 {
@@ -162,6 +162,11 @@ namespace ADAccountManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void bgwCreate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.formProgress.Close();
+                MessageBox.Show(e.Error.Message, CommonLibrary.CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }
