@@ -150,13 +150,13 @@ namespace ADAccountManager
                     count--;
                 }
                 processedCount = 0;
+                this.lblStatus.Text = string.Empty;
+                ShowHideControls(true);
+                colDelete.Visible = true;
+                colEdit.Visible = true;
+                colResult.Visible = false;
+                recordsToBeUpdted.Clear();
             }
-            this.lblStatus.Text = string.Empty;
-            ShowHideControls(true);
-            colDelete.Visible = true;
-            colEdit.Visible = true;
-            colResult.Visible = false;
-            recordsToBeUpdted.Clear();
         }
 
         private void tsbSave_Click(object sender, EventArgs e)
@@ -188,7 +188,7 @@ namespace ADAccountManager
                         b = cell.ColumnIndex <= 1;
                         if (!b)
                         {
-                            data.Add(cell.Value.ToString());
+                            data.Add(Convert.ToString(cell.Value));
                         }
                     }
                     dt.Rows.Add(data.ToArray());
