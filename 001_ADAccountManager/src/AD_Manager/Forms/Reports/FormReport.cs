@@ -34,7 +34,7 @@ namespace ADAccountManager
                     else
                         dgvData.Columns[dgvData.Columns.Add(col.Key, col.Value)].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 
-                    tsbddSearchCols.DropDownItems.Add(col.Value);
+                    tsbddSearchCols.DropDownItems.Add(objType != ObjectType.Exch_MailBox ? string.Format("{0} ({1})", col.Value, col.Key) : col.Value);
                 }
 
                 if (objType != ObjectType.GroupPolicyContainer && objType != ObjectType.Exch_MailBox)
@@ -135,6 +135,9 @@ namespace ADAccountManager
                 foreach (DataGridViewCell cell in row.Cells)
                 {
                     if (!string.Equals(tsbddSearchCols.Text, "FormReport.tscbSearch.Text", StringComparison.InvariantCultureIgnoreCase) && tsbddSearchCols.Text != cell.OwningColumn.HeaderText)
+                        continue;
+
+                    if (cell.Value == null)
                         continue;
 
                     StringComparison comparison = setting.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase;
