@@ -113,8 +113,10 @@ namespace ADAccountManager
                 return;
             GetSettings();
             string message;
-            lblResult.Text = settings.Save(CurrentSettings.CurrentDomainName, out message) ? "Settings saved successfully." : message;
-            DialogResult = DialogResult.OK;
+            bool saved = settings.Save(CurrentSettings.CurrentDomainName, out message);
+            lblResult.Text = saved ? "Settings saved successfully." : message;
+            if (saved)
+                DialogResult = DialogResult.OK;
         }
     }
 
