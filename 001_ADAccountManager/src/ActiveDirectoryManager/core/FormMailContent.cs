@@ -129,7 +129,7 @@ namespace ADAccountManager
         {
             if (DialogResult.OK != ADAMMessageBox.Show(constApp.get(635), CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
             { return; }
-            settings.MailContents = settingsDefault.MailContents;
+            settings.MailContents = settingsDefault.MailContents.ConvertAll(x => new MailContentPars { AdAction = x.AdAction, Subject = x.Subject, Content = x.Content, NotifyOption = x.NotifyOption });
             var cpars = settingsDefault.MailContents.Find(cd => cd.AdAction.Equals(currentAction));
 
             tbSubject.Text = cpars == null ? string.Empty : cpars.Subject;
