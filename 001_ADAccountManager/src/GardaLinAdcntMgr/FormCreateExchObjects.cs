@@ -177,9 +177,15 @@ namespace ADAccountManager
 
             foreach (int startIndex in startMatches)
             {
-                var between = macroVal.Substring(startIndex, tempMatchesCount[_index] + 2 - startIndex);
+                if (tempMatchesCount[_index] < startIndex)
+                {
+                    _index++;
+                    continue;
+                }
+
+                var between = macroVal.Substring(startIndex, tempMatchesCount[_index] + "<macro>".Length - startIndex);
                 var val = string.Empty;
-                var index = between.Split('<')[1].Split('>')[0];
+                var index = between.Split('>')[1].Split('<')[0];
 
                 if (row.DataGridView.Columns.Contains(index))
                     val = Convert.ToString(row.Cells[index].Value);
