@@ -17,7 +17,7 @@ namespace ADAccountManager
             {
                 dtpEndOn.Value = scheduler.ScheInstance.EndTime;
             }
-            if (scheduler.ScheInstance.EndTime != DateTime.MinValue)
+            if (scheduler.ScheInstance.StartTime != DateTime.MinValue)
             {
                 dtpStartOn.Value = scheduler.ScheInstance.StartTime;
             }
