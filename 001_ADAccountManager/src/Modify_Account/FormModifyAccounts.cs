@@ -92,8 +92,11 @@ namespace ADAccountManager
                     if (!StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME) &&
                         !StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME_ALT))
                     {
-                        MessageBox.Show(LocalResources.INVALID_IMPORT_TABLE_MSG, CommonVariables.ApplicationName);
-                        return;
+                        this.Invoke(new EventHandler((s, ea) =>
+                            {
+                                MessageBox.Show(this, LocalResources.INVALID_IMPORT_TABLE_MSG, CommonVariables.ApplicationName);
+                            }));
+                        break;
                     }
 
                     bool needConvert = !StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME_NATIVE) && (data.Columns.Contains(LocalResources.COLUMN_CONVERTED_KEY) || !data.Columns.Contains(LocalResources.COLUMN_KEY));
