@@ -56,11 +56,13 @@ namespace ADAccountManager
             int i = 0;
             foreach (int start in defaultMarkerLocs)
             {
-                string ldapColumnToProcess = macroVal.Substring(start, closeMarkerLocs[i] + 2 - start);
+                string ldapColumnToProcess = macroVal.Substring(start - 1, macroVal.IndexOf('>', closeMarkerLocs[i]) + 2 - start);
                 colVal = string.Empty;
-                column = ldapColumnToProcess.TrimStart('<').TrimEnd('>');
+                column = macroVal.Substring(start, closeMarkerLocs[i] - start);
                 if (row.DataGridView.Columns.Contains(column))
                     colVal = Convert.ToString(row.Cells[column].Value);
+                if (string.IsNullOrEmpty(colVal))
+                    colVal = macroVal.Substring(closeMarkerLocs[i] + 1, macroVal.IndexOf('>', closeMarkerLocs[i]) - closeMarkerLocs[i] - 1);
 
                 //replace expression with actual value
                 ret = ret.Replace(ldapColumnToProcess, colVal);
