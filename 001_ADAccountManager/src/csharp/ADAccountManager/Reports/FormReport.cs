@@ -141,7 +141,14 @@ namespace ADAccountManager
 
         void bgvFilter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            UpdateReportStatus(objType, filterType, stopped); 
+            if (e.Error != null)
+            {
+                tslReportResult.ForeColor = Color.Red;
+                tslReportResult.Text = e.Error.Message;
+                FormMain.DisplayMessage1(tslReportResult.Text);
+            }
+            else
+                UpdateReportStatus(objType, filterType, stopped); 
             formProgress.Close();
             dgvData.ClearSelection();
             refreshClicked = false;
