@@ -44,7 +44,7 @@ namespace ADAccountManager
                 {
                     break;
                 }
-                if (this.processedIndex < row.Index)
+                if (row.Index < this.processedIndex)
                 {
                     continue;
                 }
