@@ -70,7 +70,7 @@ namespace ADAccountManager
                         {
                             string password = this.rbDynamic.Checked
                                 ? GenerateRandomPassword().ToString()
-                                : (this.rbIndivualPwd.Checked ? row.Cells[PasswordColumnName].Value.ToString() : this.tbPwd.Text);
+                                : (this.rbIndivualPwd.Checked ? Convert.ToString(row.Cells[PasswordColumnName].Value) : this.tbPwd.Text);
                             if (!string.IsNullOrEmpty(password))
                             {
                                 PasswordChangeOptions options = this.cbPwdOptions.Checked
