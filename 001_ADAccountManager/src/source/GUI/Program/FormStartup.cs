@@ -102,6 +102,9 @@ namespace ADAccountManager
 
         private void bgwInit_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, "Initialization", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
             this.formMain.Show();
             this.Hide();
         }
