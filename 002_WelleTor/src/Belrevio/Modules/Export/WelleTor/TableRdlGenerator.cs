@@ -52,8 +52,8 @@ namespace WelleTor
                   this.CreateTablixColumnHierarchy(),
                   this.CreateTablixRowHierarchy(),
                   this.CreateTablixBody(),
-                  "Rectangle",
-                  "Rectangle"
+                  "1.3in",
+                  "0in"
               };
             table.ItemsElementName = new Rdl.ItemsChoiceType73[5]
             {
