@@ -90,7 +90,7 @@ namespace WelleTor
            exportParameter.ReportTitle,
            "打印时间：" + System.DateTime.Now,
            string.IsNullOrEmpty(exportParameter.ReportScope) ? exportParameter.ReportScope : ("EXCEL的" + exportParameter.ReportScope), string.IsNullOrEmpty(exportParameter.RecordCount) ? exportParameter.RecordCount : "共：" + exportParameter.RecordCount, string.IsNullOrEmpty(exportParameter.Description) ? exportParameter.Description : "" + exportParameter.Description));
-            html.Append("<thead><tr style='background-color: #CCE8FC;padding: 2px;'>");
+            html.Append("<table class='tb'><thead><tr style='background-color: #CCE8FC;padding: 2px;'>");
             foreach (DataColumn column in exportParameter.tableDataSource.Columns)
             {
                 html.Append("<th>");
@@ -98,7 +98,7 @@ namespace WelleTor
                 html.Append("</th>");
 
             }
-            html.Append("</tr></thead>");
+            html.Append("</tr></thead><tbody>");
 
             foreach (DataRow row in exportParameter.tableDataSource.Rows)
             {
@@ -112,7 +112,7 @@ namespace WelleTor
                 }
                 html.Append("</tr>");
             }
-            html.Append("</tbody>");
+            html.Append("</tbody></table>");
             return html.ToString();
         }
     }
