@@ -142,7 +142,7 @@ namespace WelleTor
             tableGen = new TableRdlGenerator();
             ((TableRdlGenerator)tableGen).Theme = ((ExportParameter)exportParameter).Theme;
             ((TableRdlGenerator)tableGen).Fields = selectedFields;
-            ((TableRdlGenerator)tableGen).PageWidth = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace(FlowGuard.StringLookup.eyj01t0av(3850), "")) - 1d).ToString() + FlowGuard.StringLookup.eyj01t0av(3858);
+            ((TableRdlGenerator)tableGen).PageWidth = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace(FlowGuard.StringLookup.eyj01t0av(3850), ""), System.Globalization.CultureInfo.InvariantCulture) - 1d).ToString(System.Globalization.CultureInfo.InvariantCulture) + FlowGuard.StringLookup.eyj01t0av(3858);
 
             Rdl.ReportItemsType report = new Rdl.ReportItemsType();
             report.Items = new object[]{((TableRdlGenerator)tableGen).CreateTable(), SetImageToReport(),
