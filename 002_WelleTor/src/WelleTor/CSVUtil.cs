@@ -114,6 +114,8 @@ namespace WelleTor
             catch (Exception exp)
             {
                 Console.WriteLine(exp.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(exp.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                datTab = new DataTable("DATA_TABLE");
             }
             return datTab;
         }
