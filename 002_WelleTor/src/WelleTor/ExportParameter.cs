@@ -16,11 +16,11 @@ namespace WelleTor
 			this.Theme = "tweed";
 			this.tableDataSource = new DataTable();
 			this.pagesize = "A4";
-			this.pagewidth = "210";
+			this.pagewidth = "8.27in";
 			this.needFooter = true;
 			this.FooterText = "制表人：  审核人：  审批人：  日期：";
 			this.needPageNumber = true;
-			this.pageheight = "297";
+			this.pageheight = "11.69in";
 		}
 
 		/// <summary> Gets the record count. </summary> 
@@ -48,8 +48,8 @@ namespace WelleTor
 						PaperSize paperSize = (PaperSize)enumerator.Current;
 						if (paperSize.PaperName != this.pagesize)
 							continue;
-						this.pagewidth = (paperSize.Width / 100).ToString();
-						this.pageheight = (paperSize.Height / 100).ToString();
+						this.pagewidth = (paperSize.Width / 100.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + "in";
+						this.pageheight = (paperSize.Height / 100.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + "in";
 						break;
 					}
 				}
