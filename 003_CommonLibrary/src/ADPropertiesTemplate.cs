@@ -69,6 +69,7 @@ namespace CommonLibrary
                 adFile = Path.Combine(Path.Combine(adFile, isCreation ? CommonVariables.ADObjectsCreateTemplateDirName : CommonVariables.PropertyFilesDirName), string.Format("{0}.xml", AccType));
                 message = "ADPropertiesTemplateSaveSuccessfully";
                 eltAccProperties.Save(adFile);
+                result = true;
             }
             catch (Exception ex)
             {
