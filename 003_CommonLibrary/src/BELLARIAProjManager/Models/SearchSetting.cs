@@ -128,6 +128,8 @@ namespace CommonLibrary
                 xsearchPars.Save(fileName);
 
                 message = "Данные сохранены успешно!";
+
+                rval = true;
             }
             catch (Exception ex)
             {
