@@ -24,46 +24,47 @@ namespace HelperUtil
             int val = System.Convert.ToInt32(rights);
             if ((1 & val) == 1)
             {
-                lstPermissions.Add("List contents");
+                lstPermissions.Add(string.Format("Create {0}", string.IsNullOrWhiteSpace((string)objType) ? "all child objects" : objType));
             }
 
             if ((2 & val) == 2)
             {
-                lstPermissions.Add("Read all Properties");
+                lstPermissions.Add("Delete all child objects");
             }
 
             if ((4 & val) == 4)
             {
-                lstPermissions.Add("Read Permissions");
+                lstPermissions.Add("List contents");
             }
 
             if ((8 & val) == 8)
             {
-                lstPermissions.Add("Modify Permissions");
+                lstPermissions.Add(string.Format("All Validated Writes to {0}", string.IsNullOrWhiteSpace((string)objType) ? "this object" : objType));
             }
 
             if ((16 & val) == 16)
             {
-                lstPermissions.Add(
-                    string.Format("Modify Owner of {0}", string.IsNullOrWhiteSpace((string)objType) ? "Object" : objType)
-                );
+                lstPermissions.Add("Read all Properties");
             }
 
             if ((32 & val) == 32)
             {
-                lstPermissions.Add(
-                    string.Format("All Validated Writes to {0}", string.IsNullOrWhiteSpace((string)objType) ? "this object" : objType)
-                );
+                lstPermissions.Add("Write all Properties");
             }
 
             if ((64 & val) == 64)
+            {
+                lstPermissions.Add("Delete subtree");
+            }
+
+            if ((128 & val) == 128)
             {
                 lstPermissions.Add("List Object");
             }
 
             if ((256 & val) == 256)
             {
-                lstPermissions.Add(string.Format("List {0}", string.IsNullOrWhiteSpace((string)objType) ? "all child objects" : objType));
+                lstPermissions.Add("All Extended Rights");
             }
 
             if ((65536 & val) == 65536)
@@ -73,17 +74,19 @@ namespace HelperUtil
 
             if ((131072 & val) == 131072)
             {
-                lstPermissions.Add("Self object to self");
+                lstPermissions.Add("Read Permissions");
             }
 
             if ((262144 & val) == 262144)
             {
-                lstPermissions.Add("Allow for Right of Control Access");
+                lstPermissions.Add("Modify Permissions");
             }
 
             if ((524288 & val) == 524288)
             {
-                lstPermissions.Add("Change Properties of this Object");
+                lstPermissions.Add(
+                    string.Format("Modify Owner of {0}", string.IsNullOrWhiteSpace((string)objType) ? "Object" : objType)
+                );
             }
 
             if ((983551 & val) == 983551)
@@ -150,7 +153,7 @@ namespace HelperUtil
         private static string GetRootDnFromGivenDn(object dn)
         {
             string rootDN = string.Empty;
-            rootDN = ((string)dn).Substring(((string)dn).IndexOf(",", StringComparison.InvariantCultureIgnoreCase));
+            rootDN = ((string)dn).Substring(Math.Max(0, ((string)dn).IndexOf("DC=", StringComparison.InvariantCultureIgnoreCase)));
             return rootDN;
         }
 
@@ -217,7 +220,7 @@ namespace HelperUtil
                 result = (string)hastableObjects[ObjectGuid.ToString()];
             }
 
-            return result.Substring(3);
+            return result == "All" ? result : result.Substring(3);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
