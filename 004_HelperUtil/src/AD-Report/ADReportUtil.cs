@@ -49,7 +49,7 @@ namespace HelperUtil
 
                 foreach (ActiveDs.IADsFileShare fShr in dirEntry.NativeObject as ActiveDs.IADsContainer)
                 {
-                    string fShrPath = scopeMgmt == null ? fShr.Path : string.Format(Constants.UncScopePrefix, net1Grp, fShr.Path.Replace(Constants.BackwardSlash, Constants.BackwardSlash));
+                    string fShrPath = scopeMgmt == null ? fShr.Path : string.Format(Constants.UncScopePrefix, net1Grp, fShr.Path.Replace(":", "$"));
 
                     DirectorySecurity fSecurity = Directory.GetAccessControl(fShrPath);
                     System.Security.AccessControl.AuthorizationRuleCollection arc = fSecurity.GetAccessRules(true, true, typeof(System.Security.Principal.SecurityIdentifier));
@@ -184,13 +184,13 @@ namespace HelperUtil
                 rightsList.Add("Execute File");
 
             if (0x40 == (0x40 & intRight))
-                rightsList.Add("Change List Folder Contents");
+                rightsList.Add("Delete Subfolders and Files");
 
             if (0x80 == (0x80 & intRight))
-                rightsList.Add("Modify Files");
+                rightsList.Add("Read Attributes");
 
             if (0x100 == (0x100 & intRight))
-                rightsList.Add("Full Control");
+                rightsList.Add("Write Attributes");
 
             if (0x10000 == (0x10000 & intRight))
                 rightsList.Add("Delete");
@@ -207,7 +207,7 @@ namespace HelperUtil
             if (0x1F01FF == (0x1F01FF & intRight))
             {
                 rightsList.Clear();
-                rightsList.Add("Synchronize");
+                rightsList.Add("Full Control");
             }
 
             if (rightsList.Count == 0)
