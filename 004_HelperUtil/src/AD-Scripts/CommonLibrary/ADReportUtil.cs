@@ -56,10 +56,10 @@ namespace HelperUtil {
                 StringBuilder tempStringBuilder = new StringBuilder();
                 for(int stringIndex = 0; stringIndex < 3; stringIndex++) {
                   if(index == 6 && stringIndex == 2) {
-                    values2.Insert(0, sectionGUIDBytes[stringIndex].ToString("X"));
+                    values2.Insert(0, sectionGUIDBytes[stringIndex].ToString("X2"));
                   }
                   else {
-                    tempStringBuilder.Append("0");
+                    tempStringBuilder.Append(sectionGUIDBytes[stringIndex] < 0x10 ? "0" : string.Empty);
                     tempStringBuilder.Append(sectionGUIDBytes[stringIndex].ToString("X"));
                   }
                 }
