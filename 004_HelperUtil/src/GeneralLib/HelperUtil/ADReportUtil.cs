@@ -19,7 +19,7 @@ namespace HelperUtil {
 				entry.Dispose();
 			} catch { }
 
-			string rootPath = "WinNT://" + sDN;
+			string rootPath = "WinNT://" + sDN + "/LanmanServer";
 			GetDefaultReportColumns(objType).Keys.ToList();
 			DirectoryEntry fEntry = scopeMgmt == null ? new DirectoryEntry(rootPath) : new DirectoryEntry(rootPath, scopeMgmt.Username, scopeMgmt.Password);
 			try {
