@@ -4,6 +4,7 @@ using System.DirectoryServices.AccountManagement;
 using System.DirectoryServices;
 using System.DirectoryServices.ActiveDirectory;
 using System.Text;
+using System.Text.RegularExpressions;
 using CommonLibrary;
 
 namespace HelperUtil
@@ -40,7 +41,7 @@ namespace HelperUtil
                     try
                     {
                         DirectoryEntry entry = scopeMgmt == null
-                            ? new DirectoryEntry($"{userDn}")
+                            ? new DirectoryEntry($"LDAP://{userDn}")
                             : new DirectoryEntry($"LDAP://{scopeMgmt.ConnectedDC}/{userDn}", scopeMgmt.Username, scopeMgmt.Password);
                         using (entry)
                         {
@@ -51,7 +52,7 @@ namespace HelperUtil
                                 ? new DirectoryEntry($"LDAP://<SID={grpSid}>")
                                 : new DirectoryEntry($"LDAP://{scopeMgmt.ConnectedDC}/<SID={grpSid}>", scopeMgmt.Username, scopeMgmt.Password))
                             {
-                                foreach (byte b in tEntry.Properties["tokenGroups"][0] as byte[])
+                                foreach (byte b in tEntry.Properties["objectSid"][0] as byte[])
                                 {
                                     userTokenSids = $"{userTokenSids}\\{b:X2}";
                                 }
@@ -120,10 +121,10 @@ namespace HelperUtil
         {
             string val;
             string[] temp;
-            temp = dn.ToLower().Replace("ldap://", string.Empty).Split(new string[] { "/cn=", "/ou=", "/dc=" }, StringSplitOptions.RemoveEmptyEntries);
-            if (temp.Length > 0)
+            temp = Regex.Replace(dn, "^LDAP://[^=]*/", string.Empty, RegexOptions.IgnoreCase).ToLower().Split(new char[] { '=', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            if (temp.Length > 1)
             {
-                val = temp[0];
+                val = temp[1];
             }
             else
             {
@@ -136,8 +137,8 @@ namespace HelperUtil
         public static string ParseDomainDnFromDN(string dn)
         {
             string tVal;
-            int getLoc = dn.IndexOf(",DC=", StringComparison.InvariantCultureIgnoreCase);
-            tVal = dn.Substring(getLoc);
+            int getLoc = dn.IndexOf("DC=", StringComparison.InvariantCultureIgnoreCase);
+            tVal = getLoc < 0 ? string.Empty : dn.Substring(getLoc);
             return tVal;
         }
 
@@ -154,10 +155,12 @@ namespace HelperUtil
                     case "userprincipalname":
                     case "mail":
                     case "distinguishedname":
+                    case "objectguid":
                         filter = EscapeLdapFilterValue(val);
                         if (string.Equals("objectguid", ldapAttr, StringComparison.InvariantCultureIgnoreCase))
                         {
                             Guid objGuid = new Guid(val);
+                            filter = string.Empty;
                             foreach (byte b in objGuid.ToByteArray())
                             {
                                 filter += $"\\{b:X2}";
@@ -170,7 +173,7 @@ namespace HelperUtil
                         DirectoryEntry dEntry = cmSettings == null
                             ? Domain.GetCurrentDomain().GetDirectoryEntry()
                             : new DirectoryEntry($"LDAP://{cmSettings.ConnectedDC}/{ServiceHelpUtil.ParseDomainDnFromDN(cmSettings.Scope)}", cmSettings.Username, cmSettings.Password);
-                        using (DirectorySearcher dSearchFn = new DirectorySearcher(dEntry, dsQuery, new string[] { "ObjectGUID", "Name", "UserPrincipalName", "samaccountname", "distinguishedName" })
+                        using (DirectorySearcher dSearchFn = new DirectorySearcher(dEntry, dsQuery, new string[] { "ObjectGUID", "Name", "UserPrincipalName", "samaccountname", "distinguishedName", "Mail" })
                         )
                         {
                             dSearchFn.PageSize = 1000;
