@@ -306,8 +306,10 @@ namespace HelperUtil
                         {
                             case "entryby":
                             case "login":
+                            case "password":
+                            case "joinmemberships":
                                 {
-                                    replaceWith = actionData.ContainsKey(tagName) ? actionData[tagName] : string.Empty;
+                                    replaceWith = actionData.ContainsKey(tagName) ? actionData[tagName] : actionData.ContainsKey(tagToRelpace) ? actionData[tagToRelpace] : string.Empty;
                                 }
                                 break;
 
@@ -548,9 +550,9 @@ namespace HelperUtil
                             deleted = true;
                         }
                     }
-                    else if (deleteProtected && SetaccidentalDeletion(objDn, false, out message))
+                    else if (!deleteProtected || SetaccidentalDeletion(objDn, false, out message))
                     {
-                        message = "Removed Parent Protection";
+                        message = deleteProtected ? "Removed Parent Protection" : string.Empty;
                         deleted = true;
                     }
 
@@ -691,6 +693,8 @@ namespace HelperUtil
                 }
 
                 entry.CommitChanges();
+                retVal = true;
+                message = set ? "User cannot change password" : "User can change password";
                 entry.Close();
                 entry.Dispose();
             }
@@ -873,14 +877,8 @@ namespace HelperUtil
                                     if (objType == ObjectType.User)
                                     {
                                         string sAMAccountName = entry.Properties["sAMAccountName"][0].ToString();
-                                        string displayName = entry.Properties.Contains("displayName") ? entry.Properties["displayName"][0].ToString() : string.Empty;
 
-                                        entry.Properties["userPrincipalName"].Add(string.Format("{0}", sAMAccountName));
-                                        entry.Properties["displayName"].Add(string.Format("{0}", displayName));
-                                        entry.Properties["userPrincipalName"].Add(string.Format("{0}", sAMAccountName));
-                                        entry.Properties["displayName"].Add(string.Format("{0}", displayName));
-                                        entry.Properties["sAMAccountName"].Add(string.Format("{0}", sAMAccountName));
-                                        entry.Properties["displayName"].Add(string.Format("{0}", displayName));
+                                        entry.Properties["userPrincipalName"].Value = string.Format("{0}", sAMAccountName);
 
                                         int userAccountControl = (int)entry.Properties["userAccountControl"].Value;
                                         entry.Properties["userAccountControl"].Value = userAccountControl & ~2;
@@ -1014,6 +1012,7 @@ namespace HelperUtil
                 string query = string.Format("& {3} Get-GPOReport -Guid '{0}' -ReportType Xml -Path '{1}' -Server {2} {4}", EscapeSingleQuoted(gpoIdentity), EscapeSingleQuoted(result), ServerName, "{", "}");
                 PSGroupPolicy.AddScript(query);
 
+                PSGroupPolicy.Streams.Error.Clear();
                 PSGroupPolicy.Invoke();
                 if (PSGroupPolicy.Streams.Error.Any())
                 {
@@ -1040,12 +1039,20 @@ namespace HelperUtil
             {
                 string query = string.Format("& {3} Set-ADObject -Identity '{0}' -ProtectedFromAccidentalDeletion ${1} -Server {2} {4}", EscapeSingleQuoted(objectGuidOrDn), protect.ToString().ToLower(), ADActionUtil.ServerName, "{", "}");
 
+                PSActiveDirectory.Streams.Error.Clear();
                 PSActiveDirectory.AddScript(query);
                 PSActiveDirectory.Invoke();
                 PSActiveDirectory.Commands.Clear();
 
-                message = protect ? "AD object protected from accidental deletion" : "Removed protection from object";
-                retVal = true;
+                if (PSActiveDirectory.Streams.Error.Any())
+                {
+                    message = PSActiveDirectory.Streams.Error[0].Exception.Message;
+                }
+                else
+                {
+                    message = protect ? "AD object protected from accidental deletion" : "Removed protection from object";
+                    retVal = true;
+                }
             }
             catch (Exception ex)
             {
@@ -1072,12 +1079,20 @@ namespace HelperUtil
                 cmds[4] = "' -Credential $Credential";
 
                 query = string.Concat(cmds);
+                PSActiveDirectory.Streams.Error.Clear();
                 PSActiveDirectory.AddScript(query);
                 PSActiveDirectory.Invoke();
                 PSActiveDirectory.Commands.Clear();
 
-                message = protect ? "Protection Granted" : "Removed protection";
-                retVal = true;
+                if (PSActiveDirectory.Streams.Error.Any())
+                {
+                    message = PSActiveDirectory.Streams.Error[0].Exception.Message;
+                }
+                else
+                {
+                    message = protect ? "Protection Granted" : "Removed protection";
+                    retVal = true;
+                }
             }
             catch (Exception ex)
             {
@@ -1092,13 +1107,18 @@ namespace HelperUtil
             return value == null ? null : value.Replace("'", "''");
         }
 
+        private static string EscapeLdapFilterValue(string value)
+        {
+            return value == null ? null : value.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void LoadTemplateWithValues(string objDn, string scope, ADPropertiesTemplate temp, ScopeManagement scopeMgmt)
         {
             DirectoryEntry entry = scopeMgmt == null ? new DirectoryEntry(string.Format("LDAP://{0}", scope)) : new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, scope), scopeMgmt.Username, scopeMgmt.Password);
 
             using (DirectorySearcher ds =
-                new DirectorySearcher(entry, string.Format("(distinguishedName={0})", objDn)))
+                new DirectorySearcher(entry, string.Format("(distinguishedName={0})", EscapeLdapFilterValue(objDn))))
             {
                 try
                 {
