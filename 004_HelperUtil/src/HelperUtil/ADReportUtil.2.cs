@@ -65,7 +65,7 @@ namespace HelperUtil
                         {
                             var rowData = new List<string>();
                             foreach (string attrib in showableAttributes)
-                                rowData.Add(r.Properties[attrib].ToString());
+                                rowData.Add(GetReportValue(r, attrib));
                             update.Invoke(rowData, -1);
                             rowCount += 1;
                         }
