@@ -59,6 +59,8 @@ namespace HelperUtil
             using (DirectorySearcher searcher = new DirectorySearcher(root, query, attrs.Union(new[] { "memberOf", "distinguishedName" }).ToArray()))
             {
                 searcher.PageSize = 1000;
+                if (filterType == AvailableFilters.DeletedInDuration || filterType == AvailableFilters.DeletedFromContainerByDuration)
+                    ShowDeleted(searcher);
                 List<SearchResult> results = searcher.FindAll().Cast<SearchResult>().Where(sr => IsReportMatch(sr, filterType, arg, scopeMgmt)).ToList();
 
                 int index = 1;
@@ -286,6 +288,12 @@ namespace HelperUtil
                 case AvailableFilters.ExFilterGiven: return string.Format("(msExchRecipientFilter=*{0}*)", GetDn(filterType, arg));
                 default: return string.Empty;
             }
+        }
+
+        // Tombstone stands alone here: Mono's DirectorySearcher lacks it, and there a method that names it fails whole.
+        internal static void ShowDeleted(DirectorySearcher searcher)
+        {
+            searcher.Tombstone = true;
         }
 
         private static bool IsReportMatch(SearchResult sr, AvailableFilters filterType, object arg, ScopeManagement scopeMgmt)
