@@ -201,7 +201,7 @@ namespace HelperUtil {
                         if (filterType == AvailableFilters.AbsenteeSinceCreation)
                         {
                             match = true;
-                            row[IdentityManagement.BAD_PWD_COUNT] = System.Linq.Enumerable.Max(itemAttrs);
+                            row[IdentityManagement.BAD_PWD_COUNT] = itemAttrs.Count() > 0 ? System.Linq.Enumerable.Max(itemAttrs).ToString() : Constants.GWN;
                         }
                         else if (match2 == false)
                         {
