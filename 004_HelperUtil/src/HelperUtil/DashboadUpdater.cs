@@ -117,6 +117,8 @@ public static void UpdateDashBoard(ProgressDelegate progress, UpdateDashBoard up
                     searcher.PageSize = 1000;
                     searcher.CacheResults = false;
                     searcher.PropertyNamesOnly = true;
+                    if (query.IndexOf("(isDeleted=TRUE)", StringComparison.OrdinalIgnoreCase) >= 0)
+                        ADReportUtil.ShowDeleted(searcher);
                     using (SearchResultCollection results = searcher.FindAll())
                     {
                         foreach (SearchResult result in results)
