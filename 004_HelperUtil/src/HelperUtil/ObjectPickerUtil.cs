@@ -136,9 +136,9 @@ namespace HelperUtil
         public static string GetQueryStrForAttribute(string attr, int code, string keyWord, ObjectType objType)
         {
             String query = string.Empty;
-            query = String.Concat("(objectClass=", objType, "))");
+            query = String.Concat("(&(objectClass=", objType, ")");
             query += GetFilterStrForAttr(attr, code);
-            query += "(?:(&({0}";
+            query += ")";
             return String.Format(query, EscapeLdapFilterValue(keyWord));
         }
 
@@ -216,7 +216,7 @@ namespace HelperUtil
             {
                 using (DirectoryEntry searchRoot = (scopeMgmt == null ? Domain.GetCurrentDomain().GetDirectoryEntry() : new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, scopeMgmt.Scope), scopeMgmt.Username, scopeMgmt.Password)))
                 {
-                    using (var searcher = new DirectorySearcher(searchRoot, "(objectClass=user)", new[] { "distinguishedName" }))
+                    using (var searcher = new DirectorySearcher(searchRoot, "(&(objectCategory=person)(objectClass=user))", new[] { "distinguishedName" }))
                     {
                         searcher.PageSize = 1000;
                         searcher.CacheResults = false;
