@@ -255,13 +255,13 @@ namespace HelperUtil
             switch (filter)
             {
                 case AvailableFilters.UsersModifiedInDaysGTE:
-                    query = "UsersModifiedInDays";
+                    query = "whenChanged";
                     break;
                 case AvailableFilters.ModifiedinLastXDays:
-                    query = "UsersModifiedInDays";
+                    query = "whenChanged";
                     break;
                 case AvailableFilters.ModifiedinLastXDaysGTE:
-                    query = "ModifiedinLastXDays";
+                    query = "whenChanged";
                     break;
                 default:
                     query = string.Empty;
