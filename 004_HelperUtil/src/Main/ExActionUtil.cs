@@ -90,7 +90,12 @@ namespace HelperUtil
                         newPowerShell.Runspace = exchRunspace;
                         newPowerShell.Invoke();
                     }
-                    catch { }
+                    catch
+                    {
+                        exchRunspace.Dispose();
+                        exchRunspace = null;
+                        throw;
+                    }
                 }
                 return exchRunspace;
             }
@@ -106,9 +111,9 @@ namespace HelperUtil
             PSCommand psCommand = new PSCommand();
             psCommand.AddCommand("Enable-Mailbox");
             psCommand.AddParameter("Identity", mailboxName);
-            psCommand.AddParameter("Alias", "");
             psCommand.AddParameter("Database", database);
-            psCommand.AddParameter("DomainController", "");
+            if (scope != null)
+                psCommand.AddParameter("DomainController", scope.ConnectedDC);
             psCommand.AddParameter("ErrorAction", ActionPreference.Stop);
             powershell.Commands = psCommand;
             powershell.Runspace = GetExchRunspace;
@@ -138,7 +143,7 @@ namespace HelperUtil
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool DisableMailbox(string mailboxDn, ScopeManagement scopeMgmt, MailboxDisableSettings settings, out string message)
         {
-            bool result = false;
+            bool result = true;
             message = string.Empty;
             DirectoryEntry de = scopeMgmt == null ? new DirectoryEntry("LDAP://" + mailboxDn) :
                 new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, mailboxDn), scopeMgmt.Username, scopeMgmt.Password);
@@ -194,7 +199,7 @@ namespace HelperUtil
                 powershell.Commands = exportCommand;
                 powershell.Runspace = GetExchRunspace;
                 var exportObj = powershell.Invoke();
-                result = powershell.Streams.Error.Count == 0;
+                result = result && powershell.Streams.Error.Count == 0;
                 try
                 {
                     foreach (var err in powershell.Streams.Error)
@@ -211,14 +216,16 @@ namespace HelperUtil
                 PSCommand psCommand = new PSCommand();
                 psCommand.AddCommand("Disable-Mailbox");
                 psCommand.AddParameter("Identity", alias);
-                psCommand.AddParameter("DomainController", "");
+                if (scopeMgmt != null)
+                    psCommand.AddParameter("DomainController", scopeMgmt.ConnectedDC);
                 psCommand.AddParameter("ErrorAction", ActionPreference.Stop);
                 psCommand.AddParameter("Confirm", false);
                 powershell.Commands = psCommand;
                 powershell.Runspace = GetExchRunspace;
                 var mailBoxObj = powershell.Invoke();
-                result = powershell.Streams.Error.Count == 0;
-                message += string.Format("\nDisable mailbox: {0}", result ? "Success" : "Failed");
+                bool disabled = powershell.Streams.Error.Count == 0;
+                result = result && disabled;
+                message += string.Format("\nDisable mailbox: {0}", disabled ? "Success" : "Failed");
                 try
                 {
                     foreach (var err in powershell.Streams.Error)
