@@ -163,11 +163,13 @@ namespace ADAccountManager
             // nud_LockoutDuration
             // 
             resources.ApplyResources(nud_LockoutDuration, "nud_LockoutDuration");
+            nud_LockoutDuration.Maximum = new decimal(new int[] { 2147483647, 0, 0, 0 });
             nud_LockoutDuration.Name = "nud_LockoutDuration";
             // 
             // nud_LockoutResetCounter
             // 
             resources.ApplyResources(nud_LockoutResetCounter, "nud_LockoutResetCounter");
+            nud_LockoutResetCounter.Maximum = new decimal(new int[] { 2147483647, 0, 0, 0 });
             nud_LockoutResetCounter.Name = "nud_LockoutResetCounter";
             // 
             // btn_DeletePasswordPolicy

@@ -270,14 +270,14 @@ namespace System.Management.Automation
                 char c = text[i];
                 if (char.IsWhiteSpace(c)) { i++; continue; }
                 if (c == ';') { current = null; i++; continue; }
-                bool quoted = c == '\'' || c == '"';
+                bool quoted = QuoteKind(c) == '\'' || QuoteKind(c) == '"';
                 var token = new StringBuilder();
                 if (quoted)
                 {
                     for (i++; i < text.Length; i++)
                     {
-                        if (text[i] == c && i + 1 < text.Length && text[i + 1] == c) token.Append(text[++i]);
-                        else if (text[i] == c) break;
+                        if (QuoteKind(text[i]) == QuoteKind(c) && i + 1 < text.Length && QuoteKind(text[i + 1]) == QuoteKind(c)) token.Append(text[++i]);
+                        else if (QuoteKind(text[i]) == QuoteKind(c)) break;
                         else token.Append(text[i]);
                     }
                     if (i >= text.Length) throw new RuntimeException("The string is missing the terminator: " + c + ".");
@@ -307,6 +307,9 @@ namespace System.Management.Automation
             }
             return statements;
         }
+
+        // PowerShell reads U+2018-U+201B as single quotes and U+201C-U+201E as double quotes.
+        static char QuoteKind(char ch) { return "'\u2018\u2019\u201A\u201B".IndexOf(ch) >= 0 ? '\'' : "\"\u201C\u201D\u201E".IndexOf(ch) >= 0 ? '"' : ch; }
 
         static object Value(string token, bool quoted)
         {

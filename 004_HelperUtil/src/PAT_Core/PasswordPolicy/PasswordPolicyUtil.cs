@@ -62,19 +62,19 @@ namespace HelperUtil
                                     ts = TimeSpan.FromTicks(Convert.ToInt64(((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]));
                                     if (ts.Ticks == 0)
                                         ppi.LockoutDuration = 0;
-                                    else if (ts.Minutes < 0)
-                                        ppi.LockoutDuration = -ts.Minutes;
+                                    else if (ts.TotalMinutes < 0)
+                                        ppi.LockoutDuration = (int)-ts.TotalMinutes;
                                     else
-                                        ppi.LockoutDuration = ts.Minutes;
+                                        ppi.LockoutDuration = (int)ts.TotalMinutes;
                                     break;
                                 case "msds-lockoutobservationwindow":
                                     ts = TimeSpan.FromTicks(Convert.ToInt64(((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]));
                                     if (ts.Ticks == 0)
                                         ppi.LockoutObservation = 0;
-                                    else if (ts.Minutes < 0)
-                                        ppi.LockoutObservation = -ts.Minutes;
+                                    else if (ts.TotalMinutes < 0)
+                                        ppi.LockoutObservation = (int)-ts.TotalMinutes;
                                     else
-                                        ppi.LockoutObservation = ts.Minutes;
+                                        ppi.LockoutObservation = (int)ts.TotalMinutes;
                                     break;
                                 case "msds-minimumpasswordage":
                                     ts = TimeSpan.FromTicks(Convert.ToInt64(((System.DirectoryServices.ResultPropertyValueCollection)d.Value)[0]));
@@ -128,6 +128,7 @@ namespace HelperUtil
             List<string> appliedPolicies = new List<string>();
 
             DirectoryEntry obj = new DirectoryEntry(String.Format("LDAP://{0}", objDn));
+            obj.RefreshCache(new string[] { "msDS-ResultantPSO" });
             if (obj.Properties.Contains("msDS-ResultantPSO"))
             {
                 int recordCount = obj.Properties["msDS-ResultantPSO"].Count;
@@ -145,11 +146,11 @@ namespace HelperUtil
             DirectoryEntry obj = null;
 
             obj = new DirectoryEntry(String.Format("LDAP://{0}", objDn));
-            obj.RefreshCache(new string[] { "msDS-ResolvedPSO" });
+            obj.RefreshCache(new string[] { "msDS-ResultantPSO" });
 
             try
             {
-                policy = obj.Properties["msDS-ResolvedPSO"][0].ToString();
+                policy = obj.Properties["msDS-ResultantPSO"][0].ToString();
             }
             catch
             { }
@@ -285,7 +286,7 @@ namespace HelperUtil
 
         private static string EscapeScriptValue(string value)
         {
-            return value == null ? null : value.Replace("'", "''");
+            return value == null ? null : value.Replace("'", "''").Replace("\u2018", "\u2018\u2018").Replace("\u2019", "\u2019\u2019").Replace("\u201A", "\u201A\u201A").Replace("\u201B", "\u201B\u201B");
         }
 
         private static string EscapeLdapFilterValue(string value)
