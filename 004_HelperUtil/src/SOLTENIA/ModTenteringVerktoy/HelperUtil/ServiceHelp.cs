@@ -53,8 +53,8 @@ namespace HelperUtil
                 case AvailableFilters.LastLoginTime:
                     string[] args1 = info.Inputs.Split(';');
 
-                    DateTime.Parse(args1[0], CultureInfo.InvariantCulture);
-                    DateTime.Parse(args1[1], CultureInfo.InvariantCulture);
+                    retArg = new object[2] { DateTime.Parse(args1[0], CultureInfo.InvariantCulture),
+                        DateTime.Parse(args1[1], CultureInfo.InvariantCulture) };
                     break;
                 case AvailableFilters.ManagedBy:
                 case AvailableFilters.Enabled:
@@ -374,7 +374,7 @@ namespace HelperUtil
                     "LDAP://{0}/{1}", ((ScopeManagement)scopeMgmt).ConnectedDC, objDn),
                     ((ScopeManagement)scopeMgmt).Username, ((ScopeManagement)scopeMgmt).Password))
             {
-                PropertyValueCollection ValueCollection = ent.Properties["member"];
+                PropertyValueCollection ValueCollection = ent.Properties["memberOf"];
 
                 IEnumerator en = ValueCollection.GetEnumerator();
 
@@ -394,9 +394,14 @@ namespace HelperUtil
                                         ((ScopeManagement)scopeMgmt).Username,
                                         ((ScopeManagement)scopeMgmt).Password);
 
-                                valuesCollection.Add((new SecurityIdentifier(mementry.Properties["objectsid"][0] as byte[], 0)).Value);
+                                string memberSid = (new SecurityIdentifier(mementry.Properties["objectsid"][0] as byte[], 0)).Value;
 
-                                AttributeValuesMultiString(en.Current.ToString(), valuesCollection, scopeMgmt);
+                                if (!valuesCollection.Contains(memberSid))
+                                {
+                                    valuesCollection.Add(memberSid);
+
+                                    AttributeValuesMultiString(en.Current.ToString(), valuesCollection, scopeMgmt);
+                                }
                             }
                             catch { }
                         }
@@ -425,8 +430,11 @@ namespace HelperUtil
                     ent = new DirectoryEntry(string.Format(CultureInfo.InvariantCulture,
                         "LDAP://{0}/{1}", scopeMgmt.ConnectedDC, rootDSE.Properties["configurationNamingContext"].Value),
                         scopeMgmt.Username, scopeMgmt.Password);
+                else
+                    ent = new DirectoryEntry(string.Format(CultureInfo.InvariantCulture,
+                        "LDAP://{0}", rootDSE.Properties["configurationNamingContext"].Value));
 
-                using (DirectorySearcher search = new DirectorySearcher((scopeMgmt == null) ? rootDSE : ent))
+                using (DirectorySearcher search = new DirectorySearcher(ent))
                 {
                     search.Filter = "(objectClass=msExchExchangeServer)";
                     search.PropertiesToLoad.Add("name");
@@ -505,7 +513,7 @@ namespace HelperUtil
                 DirectoryEntry ent = (CurrentSettings.CurrentScope == null) ?
                     new DirectoryEntry(string.Format(CultureInfo.InvariantCulture,
                     "LDAP://{0}/{1}", ADUtil.GetConnectedDNS(CurrentSettings.CurrentScope), 
-                    rootDSE.Properties["rootDomainNamingContext"].Value)) : 
+                    rootDSE.Properties["configurationNamingContext"].Value)) : 
                     new DirectoryEntry(string.Format(CultureInfo.InvariantCulture,
                         "LDAP://{0}/{1}", CurrentSettings.CurrentScope.ConnectedDC, 
                         rootDSE.Properties["configurationNamingContext"].Value),
@@ -563,7 +571,7 @@ namespace HelperUtil
                     new DirectoryEntry(string.Format(CultureInfo.InvariantCulture, "LDAP://{0}/{1}",
                     scopeMgmt.ConnectedDC, ParseDomainDnFromDN(scopeMgmt.Scope)), scopeMgmt.Username, scopeMgmt.Password));
 
-                DirectorySearcher search = new DirectorySearcher(tmpEntry, "(name=Default Domain Policy)", null, SearchScope.Base);
+                DirectorySearcher search = new DirectorySearcher(tmpEntry, "(objectClass=*)", null, SearchScope.Base);
 
                 using (search)
                 {
