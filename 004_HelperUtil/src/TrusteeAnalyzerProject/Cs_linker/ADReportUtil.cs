@@ -52,7 +52,7 @@ namespace HelperUtil
 
                                         List<string> vals = new();
                                         foreach (string attr in attrs)
-                                            vals.Add(searchresult.Properties[attr].ToString());
+                                            vals.Add(GetPropertyValue(searchresult, attr).ToString());
 
                                         update(vals, adObjects.Count);
                                     }
