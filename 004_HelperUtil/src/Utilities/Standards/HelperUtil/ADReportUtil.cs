@@ -37,7 +37,7 @@ namespace HelperUtil
             aceStruct = (SharePermissionUtil.ACCESS_ALLOWED_ACE)Marshal.PtrToStructure(pAce,
                                            typeof(SharePermissionUtil.ACCESS_ALLOWED_ACE));
 
-            pSid = (IntPtr)((int)pAce + Marshal.SizeOf(aceStruct.Header) + Marshal.SizeOf(aceStruct.Mask));
+            pSid = (IntPtr)(pAce.ToInt64() + Marshal.SizeOf(aceStruct.Header) + Marshal.SizeOf(aceStruct.Mask));
 
             sidLength = SharePermissionUtil.GetLengthSid(pSid);
 
@@ -146,7 +146,7 @@ namespace HelperUtil
 
                         if (hideinheritedPerms)
                         {
-                            if (ace.ActiveDirectoryRights != ActiveDirectoryRights.GenericAll)
+                            if (ace.IsInherited)
                                 continue;
 
                             if (userMemberships.Contains(ace.IdentityReference.ToString(), new ExtendedStringComparer(false)))
@@ -167,7 +167,7 @@ namespace HelperUtil
                     {
                         List<string> attrs = new List<string>();
                         foreach (string prop in sortingSequence)
-                            attrs.Add(result.Properties[prop].ToString());
+                            attrs.Add(GetReportValue(result, prop));
 
                         update(attrs, -1);
 
