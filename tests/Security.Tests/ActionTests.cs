@@ -330,7 +330,16 @@ public class ActionTests : IClassFixture<ActionTests.AdFixture>
         List<string> lines = Smtp(() => form = Run(ObjectType.User, ADAction.Disable, f => Ctl<CheckBox>(f, "cbNotifiy").Checked = true, a));
         Assert.Contains("RCPT TO:<ntf@adm.local>", lines);
         Assert.Contains("Notification sent to mail", Result(form, 0));
-        settings.MailContents.RemoveAll(x => x.AdAction == ADAction.Disable);
+
+        settings.MailContents.Add(new MailContentPars { AdAction = ADAction.Reset, Subject = "Password reset", Content = "Your new password is <password>" });
+        Assert.True(settings.Save("adm.local", out message), message);
+        lines = Smtp(() => Run(ObjectType.User, ADAction.Reset, f =>
+        {
+            Ctl<TextBox>(f, "tbPwd").Text = Ctl<TextBox>(f, "tbConfirmPwd").Text = "Typed-Pw3!";
+            Ctl<CheckBox>(f, "cbNotifiy").Checked = true;
+        }, a));
+        Assert.Contains(lines, l => l.Contains("Your new password is Typed-Pw3!"));
+        settings.MailContents.RemoveAll(x => x.AdAction == ADAction.Disable || x.AdAction == ADAction.Reset);
         settings.Save("adm.local", out message);
     }
 

@@ -143,6 +143,9 @@ public class DirectoryTests : IClassFixture<EngineTests.AdFixture>
         Assert.False(ADActionUtil.DeleteAccounts(box, false, false, ad.Scope, out message));
         Assert.Equal("The object has subordinate objects. Please delete them first.", message);
         Assert.Equal(2, AdTool.Count("(|(ou=h4 Box)(cn=Child))", ad.Ou));
+        Assert.True(ADActionUtil.DeleteAccounts(box, false, true, ad.Scope, out message), message);
+        Assert.Equal("Successfully Deleted", message);
+        Assert.Equal(0, AdTool.Count("(|(ou=h4 Box)(cn=Child))", ad.Ou));
     }
 
     [Fact]
@@ -177,6 +180,11 @@ public class DirectoryTests : IClassFixture<EngineTests.AdFixture>
         ADActionUtil.LoadTemplateWithValues(alice, AdTool.Base, temp, ad.Scope);
         Assert.Equal(alice, temp.Name);
         Assert.Equal(new object[] { AdTool.Attr(alice, "department"), AdTool.Attr(alice, "title"), AdTool.Attr(alice, "mail"), "asmith" }, tab.AdPropertyParams.Select(p => p.Value));
+
+        AdTool.Ldap("ldapadd", string.Empty, string.Format("dn: CN=h4 Smith (Contractor),{0}\nobjectClass: contact\ncn: h4 Smith (Contractor)\ndepartment: Works\n\n", ad.Ou));
+        string contractor = AdTool.Dn(ad.Ou, "(cn=h4 Smith \\28Contractor\\29)");
+        ADActionUtil.LoadTemplateWithValues(contractor, AdTool.Base, temp, ad.Scope);
+        Assert.Equal("Works", tab.AdPropertyParams[0].Value);
     }
 
     [Fact]

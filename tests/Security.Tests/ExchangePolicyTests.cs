@@ -124,6 +124,8 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
         Assert.Equal("Removed Parent ProtectionSuccessfully Deleted", message);
         Assert.Null(AdTool.Attr(users[0], "cn"));
         Assert.NotNull(AdTool.Attr(users[1], "cn"));
+        Assert.False(ADActionUtil.SetaccidentalDeletion(users[0], true, out message));
+        Assert.StartsWith("Cannot find an object", message);
     }
 
     [Fact]
@@ -132,17 +134,17 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
         string[] users = AdTool.AddUsers(ad.Ou, string.Empty, "h4PsoUser", "h4PsoMember");
         AdTool.Ldap("ldapadd", string.Empty, string.Format("dn: CN=h4 Pso Group,{0}\nobjectClass: group\ncn: h4 Pso Group\ngroupType: -2147483646\nmember: {1}\n\n", ad.Ou, users[1]));
         string group = AdTool.Dn(ad.Ou, "(cn=h4 Pso Group)"), dn = "CN=h4 Staff PSO,CN=Password Settings Container,CN=System," + AdTool.Base;
-        PasswordPolicyInfo policy = new PasswordPolicyInfo { PolicyName = "h4 Staff PSO", Description = "Staff", Precedence = 5, MinPasswordLength = 10, PasswordHistoryLength = 12, LockoutThreshold = 4, MaxPasswordAge = 60, MinPasswordAge = 1, LockoutDuration = 30, LockoutObservation = 20, PasswordComplexity = true };
+        PasswordPolicyInfo policy = new PasswordPolicyInfo { PolicyName = "h4 Staff PSO", Description = "Staff", Precedence = 5, MinPasswordLength = 10, PasswordHistoryLength = 12, LockoutThreshold = 4, MaxPasswordAge = 60, MinPasswordAge = 1, LockoutDuration = 120, LockoutObservation = 90, PasswordComplexity = true };
         policy.AppliedObjs.AddRange(new[] { users[0], group });
         try { AdTool.Ldap("ldapdelete", "\"" + dn + "\""); } catch (InvalidOperationException) { }
         try
         {
             PasswordPolicyUtil.CreatePolicy(policy);
             PasswordPolicyInfo back = PasswordPolicyUtil.GetPasswordPolicyInfoFromDN(dn, ad.Scope);
-            Assert.Equal(new object[] { "h4 Staff PSO", "Staff", 5, 10, 12, 4, 60, 1, 30, 20, true, false },
+            Assert.Equal(new object[] { "h4 Staff PSO", "Staff", 5, 10, 12, 4, 60, 1, 120, 90, true, false },
                 new object[] { back.PolicyName, back.Description, back.Precedence, back.MinPasswordLength, back.PasswordHistoryLength, back.LockoutThreshold, back.MaxPasswordAge, back.MinPasswordAge, back.LockoutDuration, back.LockoutObservation, back.PasswordComplexity, back.ReversibleEncryption });
             Assert.Equal(new[] { users[0], group }.OrderBy(x => x), back.AppliedObjs.OrderBy(x => x), StringComparer.OrdinalIgnoreCase);
-            Assert.Contains(PasswordPolicyUtil.GetPolicies(ad.Scope), p => p.PolicyName == "h4 Staff PSO" && p.MaxPasswordAge == 60 && p.LockoutDuration == 30);
+            Assert.Contains(PasswordPolicyUtil.GetPolicies(ad.Scope), p => p.PolicyName == "h4 Staff PSO" && p.MaxPasswordAge == 60 && p.LockoutDuration == 120 && p.LockoutObservation == 90);
 
             foreach (string user in users)
                 Assert.Equal(10, ServiceHelpUtil.GetUserPwdPolicyInfoDetails(user, ad.Scope).MinPasswordLength);
@@ -158,7 +160,7 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
             subjects.Items.Add(users[1]);
             PasswordPolicyUtil.UpdatePolicy(form.GetFromUI());
             PasswordPolicyInfo updated = PasswordPolicyUtil.GetPasswordPolicyInfoFromDN(dn, ad.Scope);
-            Assert.Equal(new object[] { 14, 6, 60, 1 }, new object[] { updated.MinPasswordLength, updated.LockoutThreshold, updated.MaxPasswordAge, updated.MinPasswordAge });
+            Assert.Equal(new object[] { 14, 6, 60, 1, 120, 90 }, new object[] { updated.MinPasswordLength, updated.LockoutThreshold, updated.MaxPasswordAge, updated.MinPasswordAge, updated.LockoutDuration, updated.LockoutObservation });
             Assert.Equal(new[] { users[0], users[1] }.OrderBy(x => x), updated.AppliedObjs.OrderBy(x => x), StringComparer.OrdinalIgnoreCase);
             Assert.Equal(14, ServiceHelpUtil.GetUserPwdPolicyInfoDetails(users[0], ad.Scope).MinPasswordLength);
 

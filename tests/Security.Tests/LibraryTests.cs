@@ -56,6 +56,7 @@ public class LibraryTests
         string html = File.ReadAllText(ep.FileName);
         Assert.Contains("<th>Description</th>", html);
         Assert.Contains("<td>Smith, John</td><td>&lt;b&gt;admin&lt;/b&gt;</td>", html);
+        Assert.Matches("</table><table class='tb'><thead>.*</thead><tbody><tr>.*</tr></tbody></table>", html);
         Assert.Contains(HTMLUtil.TableBlueStyle, html);
     }
 

@@ -177,7 +177,7 @@ public class ModifyTests : IClassFixture<ModifyTests.AdFixture>, IDisposable
     public void CsvOfSamAccountNamesLoadsRowsAndApplies()
     {
         string csv = Path.GetTempFileName();
-        File.WriteAllText(csv, "sAMAccountName,description\n" + ad.Tag + "u2,From CSV\nnosuchaccount,x\n");
+        File.WriteAllText(csv, "sAMAccountName,description,title\n" + ad.Tag + "u2,From CSV,<description> lead\nnosuchaccount,x,y\n");
         FormModifyAccounts form = Open(ObjectType.User);
         OnModal("DialogForm", dialog =>
         {
@@ -192,6 +192,7 @@ public class ModifyTests : IClassFixture<ModifyTests.AdFixture>, IDisposable
         Assert.Equal("From CSV", grid.Rows[0].Cells["description"].Value);
         Update(form);
         Assert.Equal("From CSV", Value("u2", "description"));
+        Assert.Equal("From CSV lead", Value("u2", "title"));
         form.Close();
         File.Delete(csv);
     }

@@ -123,6 +123,12 @@ public class ReportsTests : IDisposable
         Field<ToolStripTextBox>(r, "tstbKeyword").Text = "SMITH";
         Call(r, "tsbSearch_Click", null, EventArgs.Empty);
         Assert.Equal(new[] { "asmith" }, Column(r, "sAMAccountName"));
+
+        ToolStripDropDownButton cols = Field<ToolStripDropDownButton>(r, "tsbddSearchCols");
+        Call(r, "tsbddSearchCols_DropDownItemClicked", cols, new ToolStripItemClickedEventArgs(cols.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.EndsWith("(sAMAccountName)"))));
+        Field<ToolStripTextBox>(r, "tstbKeyword").Text = "JONES";
+        Call(r, "tsbSearch_Click", null, EventArgs.Empty);
+        Assert.Equal(new[] { "bjones" }, Column(r, "sAMAccountName"));
     }
 
     [Fact]
