@@ -1,6 +1,0 @@
-namespace HelperUtil
-{
-	public partial class ADReportUtil
-	{
-	}
-}
