@@ -35,14 +35,14 @@ namespace ADAccountManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ShowInformationMessage(object sender, object e)
         {
-            MessageBox.Show(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(30222), CommonLibrary.CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(StringLookup.GetString(30222), CommonLibrary.CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FinishProcessing(object sender, EventArgs e)
         {
             this.formProgress.Close();
-            this.lblStatus.Text = ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(30426);
+            this.lblStatus.Text = StringLookup.GetString(30426);
             this.colDelete.Visible = false;
             this.colEdit.Visible = false;
         }
@@ -50,7 +50,7 @@ namespace ADAccountManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateProcessedCount(object sender, EventArgs e)
         {
-            this.lblStatus.Text = string.Format(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(30538), this.processedCount);
+            this.lblStatus.Text = string.Format(StringLookup.GetString(30538), this.processedCount);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace ADAccountManager
 
         private void FormFullScreen_Load(object sender, EventArgs e)
         {
-            if (ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eiHO8S4Gj(768))
+            if (StringLookup.Check(768))
             {
                 DataGridView grid = ctrl as DataGridView;
                 TableLayoutPanel panel = new TableLayoutPanel();
@@ -106,8 +106,8 @@ namespace ADAccountManager
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(712, 369);
-            this.Name = ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(75036);
-            this.Text = ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(75068);
+            this.Name = StringLookup.GetString(75036);
+            this.Text = StringLookup.GetString(75068);
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.FormFullScreen_Load);
             this.ResumeLayout(false);

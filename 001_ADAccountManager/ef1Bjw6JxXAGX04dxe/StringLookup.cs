@@ -1,8 +1,8 @@
-namespace ef1Bjw6JxXAGX04dxe
+namespace ADAccountManager
 {
-    internal static class eYgJk0MPml23SOq7Fh
+    internal static class StringLookup
     {
-        internal static string eyj01t0av(int offset)
+        internal static string GetString(int offset)
         {
             switch (offset)
             {
@@ -15,7 +15,7 @@ namespace ef1Bjw6JxXAGX04dxe
             return string.Empty;
         }
 
-        internal static bool eiHO8S4Gj(int value)
+        internal static bool Check(int value)
         {
             return true;
         }
