@@ -12,7 +12,7 @@ namespace WelleTor
 
         public object exportParameter;
 
-        private object fontColor = FlowGuard.StringLookup.eyj01t0av(4800);
+        private object fontColor = FlowGuard.StringLookup.GetString(4800);
 
         private object tableGen;
 
@@ -20,17 +20,17 @@ namespace WelleTor
 
         public string GetTextFontColor { 
             get {
-                if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.eyj01t0av(3618)) { 
-                    fontColor = FlowGuard.StringLookup.eyj01t0av(3666);
+                if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3618)) { 
+                    fontColor = FlowGuard.StringLookup.GetString(3666);
                 }
-                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.eyj01t0av(3628)) { 
-                    fontColor = FlowGuard.StringLookup.eyj01t0av(3682);
+                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3628)) { 
+                    fontColor = FlowGuard.StringLookup.GetString(3682);
                 }
-                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.eyj01t0av(3642)) { 
-                    fontColor = FlowGuard.StringLookup.eyj01t0av(3696);
+                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3642)) { 
+                    fontColor = FlowGuard.StringLookup.GetString(3696);
                 }
-                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.eyj01t0av(3654)) { 
-                    fontColor = FlowGuard.StringLookup.eyj01t0av(3708);
+                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3654)) { 
+                    fontColor = FlowGuard.StringLookup.GetString(3708);
                 }
                 return (string)fontColor;
 
@@ -68,7 +68,7 @@ namespace WelleTor
                                 CreateDataSources(), 
                                 CreateBody(), 
                                 CreateDataSets(), 
-                                FlowGuard.StringLookup.eyj01t0av(3728), 
+                                FlowGuard.StringLookup.GetString(3728), 
                                 CreatePage()
                             };		
 
@@ -86,8 +86,8 @@ namespace WelleTor
         private Rdl.EmbeddedImageType CreateImage()
         {
             Rdl.EmbeddedImageType image = new Rdl.EmbeddedImageType();
-            image.Name = FlowGuard.StringLookup.eyj01t0av(3742);
-            image.Items = new object[] { ImageData(), FlowGuard.StringLookup.eyj01t0av(3754) };
+            image.Name = FlowGuard.StringLookup.GetString(3742);
+            image.Items = new object[] { ImageData(), FlowGuard.StringLookup.GetString(3754) };
             image.ItemsElementName =
                 new Rdl.ItemsChoiceType78[]{Rdl.ItemsChoiceType78.ImageData, 
                                                Rdl.ItemsChoiceType78.MIMEType};
@@ -116,7 +116,7 @@ namespace WelleTor
         private Rdl.DataSourceType CreateDataSource()
         {
             Rdl.DataSourceType dataSource = new Rdl.DataSourceType();
-            dataSource.Name = FlowGuard.StringLookup.eyj01t0av(3776);
+            dataSource.Name = FlowGuard.StringLookup.GetString(3776);
             dataSource.Items = new object[]{CreateConnectionProperties()};
 
             return dataSource;
@@ -125,15 +125,15 @@ namespace WelleTor
         private Rdl.ConnectionPropertiesType CreateConnectionProperties()
         {
             Rdl.ConnectionPropertiesType connectionProperties = new Rdl.ConnectionPropertiesType();
-            connectionProperties.Items = new object[] {"", FlowGuard.StringLookup.eyj01t0av(3810) };
+            connectionProperties.Items = new object[] {"", FlowGuard.StringLookup.GetString(3810) };
             connectionProperties.ItemsElementName = new Rdl.ItemsChoiceType[]{  Rdl.ItemsChoiceType.ConnectString,                                                                                    Rdl.ItemsChoiceType.DataProvider};
             return connectionProperties;
         }
         private Rdl.BodyType CreateBody()
         {
             Rdl.BodyType body = new Rdl.BodyType();
-            body.Items = new object[]{CreateReportItems(), FlowGuard.StringLookup.eyj01t0av(3820),
-                                         new Rdl.StyleType(){Items = new string[]{FlowGuard.StringLookup.eyj01t0av(3830)},
+            body.Items = new object[]{CreateReportItems(), FlowGuard.StringLookup.GetString(3820),
+                                         new Rdl.StyleType(){Items = new string[]{FlowGuard.StringLookup.GetString(3830)},
                                                                ItemsElementName = new Rdl.ItemsChoiceType4[]{Rdl.ItemsChoiceType4.FontFamily}}};
             return body;
         }
@@ -142,15 +142,15 @@ namespace WelleTor
             tableGen = new TableRdlGenerator();
             ((TableRdlGenerator)tableGen).Theme = ((ExportParameter)exportParameter).Theme;
             ((TableRdlGenerator)tableGen).Fields = selectedFields;
-            ((TableRdlGenerator)tableGen).PageWidth = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace(FlowGuard.StringLookup.eyj01t0av(3850), ""), System.Globalization.CultureInfo.InvariantCulture) - 1d).ToString(System.Globalization.CultureInfo.InvariantCulture) + FlowGuard.StringLookup.eyj01t0av(3858);
+            ((TableRdlGenerator)tableGen).PageWidth = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace(FlowGuard.StringLookup.GetString(3850), ""), System.Globalization.CultureInfo.InvariantCulture) - 1d).ToString(System.Globalization.CultureInfo.InvariantCulture) + FlowGuard.StringLookup.GetString(3858);
 
             Rdl.ReportItemsType report = new Rdl.ReportItemsType();
             report.Items = new object[]{((TableRdlGenerator)tableGen).CreateTable(), SetImageToReport(),
-                                           CreateTextbox(((ExportParameter)exportParameter).ReportTitle, FlowGuard.StringLookup.eyj01t0av(3866), true, FlowGuard.StringLookup.eyj01t0av(3892)),
-                                           CreateTextbox(string.Format(FlowGuard.StringLookup.eyj01t0av(3902), System.DateTime.Now), FlowGuard.StringLookup.eyj01t0av(3956), false, FlowGuard.StringLookup.eyj01t0av(3980)), 
-                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).ReportScope) ? string.Format(FlowGuard.StringLookup.eyj01t0av(3992), ((ExportParameter)exportParameter).ReportScope) :  ((ExportParameter)exportParameter).ReportScope), FlowGuard.StringLookup.eyj01t0av(4038), false, FlowGuard.StringLookup.eyj01t0av(4052)), 
-                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).RecordCount) ? string.Format(FlowGuard.StringLookup.eyj01t0av(4064), ((ExportParameter)exportParameter).RecordCount) :  ((ExportParameter)exportParameter).RecordCount), FlowGuard.StringLookup.eyj01t0av(4106), false, FlowGuard.StringLookup.eyj01t0av(4132)), 
-                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).Description) ? string.Format(FlowGuard.StringLookup.eyj01t0av(4144), ((ExportParameter)exportParameter).Description) :  ((ExportParameter)exportParameter).Description ), FlowGuard.StringLookup.eyj01t0av(4182), false, FlowGuard.StringLookup.eyj01t0av(4208))  
+                                           CreateTextbox(((ExportParameter)exportParameter).ReportTitle, FlowGuard.StringLookup.GetString(3866), true, FlowGuard.StringLookup.GetString(3892)),
+                                           CreateTextbox(string.Format(FlowGuard.StringLookup.GetString(3902), System.DateTime.Now), FlowGuard.StringLookup.GetString(3956), false, FlowGuard.StringLookup.GetString(3980)), 
+                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).ReportScope) ? string.Format(FlowGuard.StringLookup.GetString(3992), ((ExportParameter)exportParameter).ReportScope) :  ((ExportParameter)exportParameter).ReportScope), FlowGuard.StringLookup.GetString(4038), false, FlowGuard.StringLookup.GetString(4052)), 
+                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).RecordCount) ? string.Format(FlowGuard.StringLookup.GetString(4064), ((ExportParameter)exportParameter).RecordCount) :  ((ExportParameter)exportParameter).RecordCount), FlowGuard.StringLookup.GetString(4106), false, FlowGuard.StringLookup.GetString(4132)), 
+                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).Description) ? string.Format(FlowGuard.StringLookup.GetString(4144), ((ExportParameter)exportParameter).Description) :  ((ExportParameter)exportParameter).Description ), FlowGuard.StringLookup.GetString(4182), false, FlowGuard.StringLookup.GetString(4208))  
                                         };	
             return report;
         }
@@ -165,7 +165,7 @@ namespace WelleTor
         private Rdl.DataSetType CreateDataSet()
         {
             Rdl.DataSetType dataSet = new Rdl.DataSetType();
-            dataSet.Name = FlowGuard.StringLookup.eyj01t0av(4220);
+            dataSet.Name = FlowGuard.StringLookup.GetString(4220);
             dataSet.Items = new object[]{CreateQuery(), CreateFields()};
             return dataSet;
         }
@@ -173,7 +173,7 @@ namespace WelleTor
         private Rdl.QueryType CreateQuery()
         {
             Rdl.QueryType query = new Rdl.QueryType();
-            query.Items = new object[]{FlowGuard.StringLookup.eyj01t0av(4236), "" };
+            query.Items = new object[]{FlowGuard.StringLookup.GetString(4236), "" };
             query.ItemsElementName = new Rdl.ItemsChoiceType1[] { Rdl.ItemsChoiceType1.DataSourceName, Rdl.ItemsChoiceType1.CommandText };
             return query;
         }
@@ -208,7 +208,7 @@ namespace WelleTor
         private Rdl.PageSectionType CreatePageFooter()
         {
             Rdl.PageSectionType pageFooter = new Rdl.PageSectionType();
-            pageFooter.Items = new object[] {FlowGuard.StringLookup.eyj01t0av(4270), FooterTexts(), true, true};
+            pageFooter.Items = new object[] {FlowGuard.StringLookup.GetString(4270), FooterTexts(), true, true};
             pageFooter.ItemsElementName = new Rdl.ItemsChoiceType76[] { 
                                                                             Rdl.ItemsChoiceType76.Height, 
                                                                             Rdl.ItemsChoiceType76.ReportItems, 
@@ -220,7 +220,7 @@ namespace WelleTor
         private Rdl.StyleType CreateTextStyle(bool header)
         {
             Rdl.StyleType style = new Rdl.StyleType();
-            style.Items = new object[]{GetTextFontColor, header ? FlowGuard.StringLookup.eyj01t0av(4292) : FlowGuard.StringLookup.eyj01t0av(4282), header ? FlowGuard.StringLookup.eyj01t0av(4320) : FlowGuard.StringLookup.eyj01t0av(4304), FlowGuard.StringLookup.eyj01t0av(4332)};
+            style.Items = new object[]{GetTextFontColor, header ? FlowGuard.StringLookup.GetString(4292) : FlowGuard.StringLookup.GetString(4282), header ? FlowGuard.StringLookup.GetString(4320) : FlowGuard.StringLookup.GetString(4304), FlowGuard.StringLookup.GetString(4332)};
             style.ItemsElementName = new Rdl.ItemsChoiceType4[]{Rdl.ItemsChoiceType4.Color, 
                                                                    Rdl.ItemsChoiceType4.FontSize, 
                                                                    Rdl.ItemsChoiceType4.FontWeight,
@@ -231,16 +231,16 @@ namespace WelleTor
         private Rdl.ImageType SetImageToReport()
         {
             Rdl.ImageType imageType = new Rdl.ImageType();
-            imageType.Name = FlowGuard.StringLookup.eyj01t0av(4352);
-            imageType.Items = new object[]{FlowGuard.StringLookup.eyj01t0av(4370), 
-                                              FlowGuard.StringLookup.eyj01t0av(4384), 
-                                              FlowGuard.StringLookup.eyj01t0av(4394), 
+            imageType.Name = FlowGuard.StringLookup.GetString(4352);
+            imageType.Items = new object[]{FlowGuard.StringLookup.GetString(4370), 
+                                              FlowGuard.StringLookup.GetString(4384), 
+                                              FlowGuard.StringLookup.GetString(4394), 
                                               Rdl.ImageTypeSource.Embedded, 
                                               Rdl.ImageTypeSizing.Fit, 
-                                              FlowGuard.StringLookup.eyj01t0av(4406), 
-                                              FlowGuard.StringLookup.eyj01t0av(4418),
+                                              FlowGuard.StringLookup.GetString(4406), 
+                                              FlowGuard.StringLookup.GetString(4418),
                                               new Rdl.VisibilityType(){Items = new string[]{(string.IsNullOrEmpty(((ExportParameter)exportParameter).ImageName) || !
-                                          availableImage || !((ExportParameter)exportParameter).needLogo) ? FlowGuard.StringLookup.eyj01t0av(4446) : FlowGuard.StringLookup.eyj01t0av(4432)},
+                                          availableImage || !((ExportParameter)exportParameter).needLogo) ? FlowGuard.StringLookup.GetString(4446) : FlowGuard.StringLookup.GetString(4432)},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}};
             
             imageType.ItemsElementName = 
@@ -259,16 +259,16 @@ namespace WelleTor
         private Rdl.TextboxType CreateTextbox(string text, string name, bool header, string topMargin)
         {
             Rdl.TextboxType header_textBox = new Rdl.TextboxType();
-            header_textBox.Name = FlowGuard.StringLookup.eyj01t0av(4458) + name;
+            header_textBox.Name = FlowGuard.StringLookup.GetString(4458) + name;
 
             header_textBox.Items = 
-                new object[]{((TableRdlGenerator)tableGen).CreateTextParagraphs(text, (header ? TextMode.Header : TextMode.Textbox)), header ? FlowGuard.StringLookup.eyj01t0av(4480) : FlowGuard.StringLookup.eyj01t0av(4468), 
+                new object[]{((TableRdlGenerator)tableGen).CreateTextParagraphs(text, (header ? TextMode.Header : TextMode.Textbox)), header ? FlowGuard.StringLookup.GetString(4480) : FlowGuard.StringLookup.GetString(4468), 
                                 CreateTextStyle(header), 
                                 true, 
                                 topMargin,
                                 (string.IsNullOrEmpty(((ExportParameter)exportParameter).ImageName) || !
-                                          availableImage || !((ExportParameter)exportParameter).needLogo) ? FlowGuard.StringLookup.eyj01t0av(4508) : FlowGuard.StringLookup.eyj01t0av(4492),
-                                new Rdl.VisibilityType(){Items = new string[]{string.IsNullOrEmpty(text) ? FlowGuard.StringLookup.eyj01t0av(4536) : FlowGuard.StringLookup.eyj01t0av(4522)},
+                                          availableImage || !((ExportParameter)exportParameter).needLogo) ? FlowGuard.StringLookup.GetString(4508) : FlowGuard.StringLookup.GetString(4492),
+                                new Rdl.VisibilityType(){Items = new string[]{string.IsNullOrEmpty(text) ? FlowGuard.StringLookup.GetString(4536) : FlowGuard.StringLookup.GetString(4522)},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}};
 
             header_textBox.ItemsElementName = 
@@ -293,15 +293,15 @@ namespace WelleTor
         private Rdl.TextboxType CreateCopyRightsText()
         {
             Rdl.TextboxType copyrights = new Rdl.TextboxType();
-            copyrights.Name = FlowGuard.StringLookup.eyj01t0av(4548);
+            copyrights.Name = FlowGuard.StringLookup.GetString(4548);
 
-            copyrights.Items = new object[] {FlowGuard.StringLookup.eyj01t0av(4578), 
-                                                ((TableRdlGenerator)tableGen).CreateTextParagraphs(string.Format(FlowGuard.StringLookup.eyj01t0av(4590), ((ExportParameter)exportParameter).FooterText), TextMode.Textbox), 
+            copyrights.Items = new object[] {FlowGuard.StringLookup.GetString(4578), 
+                                                ((TableRdlGenerator)tableGen).CreateTextParagraphs(string.Format(FlowGuard.StringLookup.GetString(4590), ((ExportParameter)exportParameter).FooterText), TextMode.Textbox), 
                                                 true, 
                                                 CopyRightsStyle(), 
-                                                FlowGuard.StringLookup.eyj01t0av(4608), 
-                                                FlowGuard.StringLookup.eyj01t0av(4622),
-                                                new Rdl.VisibilityType(){Items = new string[]{(string.IsNullOrEmpty(((ExportParameter)exportParameter).FooterText) && !((ExportParameter)exportParameter).needFooter) ? FlowGuard.StringLookup.eyj01t0av(4646) : FlowGuard.StringLookup.eyj01t0av(4632)},
+                                                FlowGuard.StringLookup.GetString(4608), 
+                                                FlowGuard.StringLookup.GetString(4622),
+                                                new Rdl.VisibilityType(){Items = new string[]{(string.IsNullOrEmpty(((ExportParameter)exportParameter).FooterText) && !((ExportParameter)exportParameter).needFooter) ? FlowGuard.StringLookup.GetString(4646) : FlowGuard.StringLookup.GetString(4632)},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}
                                             };
             copyrights.ItemsElementName = 
@@ -318,15 +318,15 @@ namespace WelleTor
         private Rdl.TextboxType CreatePageNumber()
         {
             Rdl.TextboxType pageNumber = new Rdl.TextboxType();
-            pageNumber.Name = FlowGuard.StringLookup.eyj01t0av(4658);
+            pageNumber.Name = FlowGuard.StringLookup.GetString(4658);
 
-            pageNumber.Items = new object[] {FlowGuard.StringLookup.eyj01t0av(4682), 
-                                                ((TableRdlGenerator)tableGen).CreateTextParagraphs(FlowGuard.StringLookup.eyj01t0av(4694), TextMode.Textbox), 
+            pageNumber.Items = new object[] {FlowGuard.StringLookup.GetString(4682), 
+                                                ((TableRdlGenerator)tableGen).CreateTextParagraphs(FlowGuard.StringLookup.GetString(4694), TextMode.Textbox), 
                                                 true, 
                                                 CopyRightsStyle(), 
-                                                FlowGuard.StringLookup.eyj01t0av(4738), 
-                                                FlowGuard.StringLookup.eyj01t0av(4748),
-                                                new Rdl.VisibilityType(){Items = new string[]{!((ExportParameter)exportParameter).needPageNumber ? FlowGuard.StringLookup.eyj01t0av(4776) : FlowGuard.StringLookup.eyj01t0av(4762 )},
+                                                FlowGuard.StringLookup.GetString(4738), 
+                                                FlowGuard.StringLookup.GetString(4748),
+                                                new Rdl.VisibilityType(){Items = new string[]{!((ExportParameter)exportParameter).needPageNumber ? FlowGuard.StringLookup.GetString(4776) : FlowGuard.StringLookup.GetString(4762 )},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}
                                             };
             pageNumber.ItemsElementName = 
@@ -343,7 +343,7 @@ namespace WelleTor
         private Rdl.StyleType CopyRightsStyle()
         {
             Rdl.StyleType style = new Rdl.StyleType();
-            style.Items = new object[]{FlowGuard.StringLookup.eyj01t0av(4788), GetTextFontColor};
+            style.Items = new object[]{FlowGuard.StringLookup.GetString(4788), GetTextFontColor};
             style.ItemsElementName = new Rdl.ItemsChoiceType4[]{Rdl.ItemsChoiceType4.FontSize, 
                                                                    Rdl.ItemsChoiceType4.Color};
             return style;

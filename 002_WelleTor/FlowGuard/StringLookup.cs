@@ -2,7 +2,7 @@ namespace FlowGuard
 {
     internal static class StringLookup
     {
-        internal static string eyj01t0av(int offset)
+        internal static string GetString(int offset)
         {
             switch (offset)
             {
