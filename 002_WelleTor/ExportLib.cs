@@ -111,7 +111,7 @@ namespace WelleTor
             reportViewer1.LocalReport.LoadReportDefinition(m_rdl);
 
             reportViewer1.LocalReport.DataSources.Add(
-                new ReportDataSource("MyData", (DataTable)this.exportParameter.tableDataSource)); 
+                new ReportDataSource("MyData", this.exportParameter.tableDataSource)); 
             
             reportViewer1.RefreshReport();
         }
@@ -181,7 +181,7 @@ namespace WelleTor
                         {
                             CSVUtil.CreateCsvFile(
                                 this.exportParameter.FileName,
-                                        (DataTable)rawData);
+                                        rawData);
                             retVal = true;
                             break;
                         }

@@ -49,16 +49,15 @@ namespace WelleTor
             return styleContent;
         }
 
-        private static string ImageData(object exportParameter)
+        private static string ImageData(ExportParameter exportParameter)
         {
             try
             {
                 Image img;
-                img = Image.FromFile(((ExportParameter)exportParameter).ImageName);
+                img = Image.FromFile(exportParameter.ImageName);
                 MemoryStream ms = new MemoryStream();
                 img.Save(ms, ImageFormat.Png);
-                string strbaser64 = Convert.ToBase64String(ms.ToArray());
-                return strbaser64;
+                return Convert.ToBase64String(ms.ToArray());
             }
             catch
             {

@@ -10,29 +10,29 @@ namespace WelleTor
 
         private System.Collections.Generic.List<string> selectedFields;
 
-        public object exportParameter;
+        public ExportParameter exportParameter;
 
-        private object fontColor = FlowGuard.StringLookup.GetString(4800);
+        private string fontColor = FlowGuard.StringLookup.GetString(4800);
 
-        private object tableGen;
+        private TableRdlGenerator tableGen;
 
        private bool availableImage = true;
 
         public string GetTextFontColor { 
             get {
-                if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3618)) { 
+                if (exportParameter.Theme == FlowGuard.StringLookup.GetString(3618)) { 
                     fontColor = FlowGuard.StringLookup.GetString(3666);
                 }
-                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3628)) { 
+                else if (exportParameter.Theme == FlowGuard.StringLookup.GetString(3628)) { 
                     fontColor = FlowGuard.StringLookup.GetString(3682);
                 }
-                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3642)) { 
+                else if (exportParameter.Theme == FlowGuard.StringLookup.GetString(3642)) { 
                     fontColor = FlowGuard.StringLookup.GetString(3696);
                 }
-                else if (((ExportParameter)exportParameter).Theme == FlowGuard.StringLookup.GetString(3654)) { 
+                else if (exportParameter.Theme == FlowGuard.StringLookup.GetString(3654)) { 
                     fontColor = FlowGuard.StringLookup.GetString(3708);
                 }
-                return (string)fontColor;
+                return fontColor;
 
             }
         }
@@ -98,7 +98,7 @@ namespace WelleTor
         {
             try
             {
-                System.Drawing.Image photo = System.Drawing.Image.FromFile(((ExportParameter)exportParameter).ImageName);
+                System.Drawing.Image photo = System.Drawing.Image.FromFile(exportParameter.ImageName);
                 System.IO.MemoryStream m = new System.IO.MemoryStream();
                 photo.Save(m, System.Drawing.Imaging.ImageFormat.Png);
                 return Convert.ToBase64String(m.ToArray());
@@ -140,17 +140,17 @@ namespace WelleTor
         private Rdl.ReportItemsType CreateReportItems()
         {
             tableGen = new TableRdlGenerator();
-            ((TableRdlGenerator)tableGen).Theme = ((ExportParameter)exportParameter).Theme;
-            ((TableRdlGenerator)tableGen).Fields = selectedFields;
-            ((TableRdlGenerator)tableGen).PageWidth = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace(FlowGuard.StringLookup.GetString(3850), ""), System.Globalization.CultureInfo.InvariantCulture) - 1d).ToString(System.Globalization.CultureInfo.InvariantCulture) + FlowGuard.StringLookup.GetString(3858);
+            tableGen.Theme = exportParameter.Theme;
+            tableGen.Fields = selectedFields;
+            tableGen.PageWidth = (double.Parse(exportParameter.PageWidth.Replace(FlowGuard.StringLookup.GetString(3850), ""), System.Globalization.CultureInfo.InvariantCulture) - 1d).ToString(System.Globalization.CultureInfo.InvariantCulture) + FlowGuard.StringLookup.GetString(3858);
 
             Rdl.ReportItemsType report = new Rdl.ReportItemsType();
-            report.Items = new object[]{((TableRdlGenerator)tableGen).CreateTable(), SetImageToReport(),
-                                           CreateTextbox(((ExportParameter)exportParameter).ReportTitle, FlowGuard.StringLookup.GetString(3866), true, FlowGuard.StringLookup.GetString(3892)),
+            report.Items = new object[]{tableGen.CreateTable(), SetImageToReport(),
+                                           CreateTextbox(exportParameter.ReportTitle, FlowGuard.StringLookup.GetString(3866), true, FlowGuard.StringLookup.GetString(3892)),
                                            CreateTextbox(string.Format(FlowGuard.StringLookup.GetString(3902), System.DateTime.Now), FlowGuard.StringLookup.GetString(3956), false, FlowGuard.StringLookup.GetString(3980)), 
-                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).ReportScope) ? string.Format(FlowGuard.StringLookup.GetString(3992), ((ExportParameter)exportParameter).ReportScope) :  ((ExportParameter)exportParameter).ReportScope), FlowGuard.StringLookup.GetString(4038), false, FlowGuard.StringLookup.GetString(4052)), 
-                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).RecordCount) ? string.Format(FlowGuard.StringLookup.GetString(4064), ((ExportParameter)exportParameter).RecordCount) :  ((ExportParameter)exportParameter).RecordCount), FlowGuard.StringLookup.GetString(4106), false, FlowGuard.StringLookup.GetString(4132)), 
-                                            CreateTextbox((string)(!string.IsNullOrEmpty(((ExportParameter)exportParameter).Description) ? string.Format(FlowGuard.StringLookup.GetString(4144), ((ExportParameter)exportParameter).Description) :  ((ExportParameter)exportParameter).Description ), FlowGuard.StringLookup.GetString(4182), false, FlowGuard.StringLookup.GetString(4208))  
+                                            CreateTextbox((!string.IsNullOrEmpty(exportParameter.ReportScope) ? string.Format(FlowGuard.StringLookup.GetString(3992), exportParameter.ReportScope) :  exportParameter.ReportScope), FlowGuard.StringLookup.GetString(4038), false, FlowGuard.StringLookup.GetString(4052)), 
+                                            CreateTextbox((!string.IsNullOrEmpty(exportParameter.RecordCount) ? string.Format(FlowGuard.StringLookup.GetString(4064), exportParameter.RecordCount) :  exportParameter.RecordCount), FlowGuard.StringLookup.GetString(4106), false, FlowGuard.StringLookup.GetString(4132)), 
+                                            CreateTextbox((!string.IsNullOrEmpty(exportParameter.Description) ? string.Format(FlowGuard.StringLookup.GetString(4144), exportParameter.Description) :  exportParameter.Description ), FlowGuard.StringLookup.GetString(4182), false, FlowGuard.StringLookup.GetString(4208))  
                                         };	
             return report;
         }
@@ -198,7 +198,7 @@ namespace WelleTor
         private Rdl.PageType CreatePage()
         {
             Rdl.PageType page = new Rdl.PageType();
-            page.Items = new object[]{CreatePageFooter(), ((ExportParameter)exportParameter).PageWidth, ((ExportParameter)exportParameter).PageHeight};
+            page.Items = new object[]{CreatePageFooter(), exportParameter.PageWidth, exportParameter.PageHeight};
             page.ItemsElementName = new Rdl.ItemsChoiceType77[]{Rdl.ItemsChoiceType77.PageFooter, 
                                                                    Rdl.ItemsChoiceType77.PageWidth, 
                                                                    Rdl.ItemsChoiceType77.PageHeight};
@@ -239,8 +239,8 @@ namespace WelleTor
                                               Rdl.ImageTypeSizing.Fit, 
                                               FlowGuard.StringLookup.GetString(4406), 
                                               FlowGuard.StringLookup.GetString(4418),
-                                              new Rdl.VisibilityType(){Items = new string[]{(string.IsNullOrEmpty(((ExportParameter)exportParameter).ImageName) || !
-                                          availableImage || !((ExportParameter)exportParameter).needLogo) ? FlowGuard.StringLookup.GetString(4446) : FlowGuard.StringLookup.GetString(4432)},
+                                              new Rdl.VisibilityType(){Items = new string[]{(string.IsNullOrEmpty(exportParameter.ImageName) || !
+                                          availableImage || !exportParameter.needLogo) ? FlowGuard.StringLookup.GetString(4446) : FlowGuard.StringLookup.GetString(4432)},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}};
             
             imageType.ItemsElementName = 
@@ -262,12 +262,12 @@ namespace WelleTor
             header_textBox.Name = FlowGuard.StringLookup.GetString(4458) + name;
 
             header_textBox.Items = 
-                new object[]{((TableRdlGenerator)tableGen).CreateTextParagraphs(text, (header ? TextMode.Header : TextMode.Textbox)), header ? FlowGuard.StringLookup.GetString(4480) : FlowGuard.StringLookup.GetString(4468), 
+                new object[]{tableGen.CreateTextParagraphs(text, (header ? TextMode.Header : TextMode.Textbox)), header ? FlowGuard.StringLookup.GetString(4480) : FlowGuard.StringLookup.GetString(4468), 
                                 CreateTextStyle(header), 
                                 true, 
                                 topMargin,
-                                (string.IsNullOrEmpty(((ExportParameter)exportParameter).ImageName) || !
-                                          availableImage || !((ExportParameter)exportParameter).needLogo) ? FlowGuard.StringLookup.GetString(4508) : FlowGuard.StringLookup.GetString(4492),
+                                (string.IsNullOrEmpty(exportParameter.ImageName) || !
+                                          availableImage || !exportParameter.needLogo) ? FlowGuard.StringLookup.GetString(4508) : FlowGuard.StringLookup.GetString(4492),
                                 new Rdl.VisibilityType(){Items = new string[]{string.IsNullOrEmpty(text) ? FlowGuard.StringLookup.GetString(4536) : FlowGuard.StringLookup.GetString(4522)},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}};
 
@@ -296,12 +296,12 @@ namespace WelleTor
             copyrights.Name = FlowGuard.StringLookup.GetString(4548);
 
             copyrights.Items = new object[] {FlowGuard.StringLookup.GetString(4578), 
-                                                ((TableRdlGenerator)tableGen).CreateTextParagraphs(string.Format(FlowGuard.StringLookup.GetString(4590), ((ExportParameter)exportParameter).FooterText), TextMode.Textbox), 
+                                                tableGen.CreateTextParagraphs(string.Format(FlowGuard.StringLookup.GetString(4590), exportParameter.FooterText), TextMode.Textbox), 
                                                 true, 
                                                 CopyRightsStyle(), 
                                                 FlowGuard.StringLookup.GetString(4608), 
                                                 FlowGuard.StringLookup.GetString(4622),
-                                                new Rdl.VisibilityType(){Items = new string[]{(string.IsNullOrEmpty(((ExportParameter)exportParameter).FooterText) && !((ExportParameter)exportParameter).needFooter) ? FlowGuard.StringLookup.GetString(4646) : FlowGuard.StringLookup.GetString(4632)},
+                                                new Rdl.VisibilityType(){Items = new string[]{(string.IsNullOrEmpty(exportParameter.FooterText) && !exportParameter.needFooter) ? FlowGuard.StringLookup.GetString(4646) : FlowGuard.StringLookup.GetString(4632)},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}
                                             };
             copyrights.ItemsElementName = 
@@ -321,12 +321,12 @@ namespace WelleTor
             pageNumber.Name = FlowGuard.StringLookup.GetString(4658);
 
             pageNumber.Items = new object[] {FlowGuard.StringLookup.GetString(4682), 
-                                                ((TableRdlGenerator)tableGen).CreateTextParagraphs(FlowGuard.StringLookup.GetString(4694), TextMode.Textbox), 
+                                                tableGen.CreateTextParagraphs(FlowGuard.StringLookup.GetString(4694), TextMode.Textbox), 
                                                 true, 
                                                 CopyRightsStyle(), 
                                                 FlowGuard.StringLookup.GetString(4738), 
                                                 FlowGuard.StringLookup.GetString(4748),
-                                                new Rdl.VisibilityType(){Items = new string[]{!((ExportParameter)exportParameter).needPageNumber ? FlowGuard.StringLookup.GetString(4776) : FlowGuard.StringLookup.GetString(4762 )},
+                                                new Rdl.VisibilityType(){Items = new string[]{!exportParameter.needPageNumber ? FlowGuard.StringLookup.GetString(4776) : FlowGuard.StringLookup.GetString(4762 )},
                                                                           ItemsElementName = new Rdl.ItemsChoiceType7[]{Rdl.ItemsChoiceType7.Hidden}}
                                             };
             pageNumber.ItemsElementName = 

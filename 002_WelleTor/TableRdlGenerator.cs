@@ -17,17 +17,17 @@ namespace WelleTor
         }
        
 
-        public object PageWidth;
-        public object Theme;
+        public string PageWidth;
+        public string Theme;
 
-        private object fontColor;
+        private string fontColor;
         public string GetTextFontColor
         {
-            get { if (Theme as string == "Black") fontColor = "#a6a5a6"; else if (Theme as string == "White") fontColor = "#828282"; else if (Theme as string == "Blue") fontColor = "#B3DCFE"; else if (Theme as string == "Green") fontColor = "#7eb07d"; return (string)fontColor; }
+            get { if (Theme == "Black") fontColor = "#a6a5a6"; else if (Theme == "White") fontColor = "#828282"; else if (Theme == "Blue") fontColor = "#B3DCFE"; else if (Theme == "Green") fontColor = "#7eb07d"; return fontColor; }
         }
         public string GetAlterTableRowColor
         {
-            get { if (Theme as string == "Black") fontColor = "#252525"; else if (Theme as string == "White") fontColor = "#FFFFFF"; else if (Theme as string == "Blue") fontColor = "#132835"; else if (Theme as string == "Green") fontColor = "#41613f"; return (string)fontColor; }
+            get { if (Theme == "Black") fontColor = "#252525"; else if (Theme == "White") fontColor = "#FFFFFF"; else if (Theme == "Blue") fontColor = "#132835"; else if (Theme == "Green") fontColor = "#41613f"; return fontColor; }
         }
         
         
@@ -127,7 +127,7 @@ namespace WelleTor
             Rdl.TablixColumnsType tablix = new Rdl.TablixColumnsType();
             tablix.Items = new object[m_fields.Count];
 
-            double width = (double.Parse(((string)PageWidth).Replace("in", ""), CultureInfo.InvariantCulture) / double.Parse(m_fields.Count.ToString() + ".0", CultureInfo.InvariantCulture));
+            double width = (double.Parse(PageWidth.Replace("in", ""), CultureInfo.InvariantCulture) / double.Parse(m_fields.Count.ToString() + ".0", CultureInfo.InvariantCulture));
 
             for (int i = 0; i < m_fields.Count; i++)
             {
