@@ -2,11 +2,11 @@ namespace ADAccountManager
 {
     partial class FormActions
     {
-        private System.ComponentModel.IContainer br = null;
+        private System.ComponentModel.IContainer components = null;
 
         private void InitializeComponent()
         {
-            this.br = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.pnlTopLeft = new System.Windows.Forms.Panel();
@@ -56,19 +56,19 @@ namespace ADAccountManager
             this.btnAction = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.bgwAction = new System.ComponentModel.BackgroundWorker();
-            this.ttHelp = new System.Windows.Forms.ToolTip(this.br);
-            this.cmsTarget = new System.Windows.Forms.ContextMenuStrip(this.br);
+            this.ttHelp = new System.Windows.Forms.ToolTip(this.components);
+            this.cmsTarget = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmRemoveTarget = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmRemoveAllTargets = new System.Windows.Forms.ToolStripMenuItem();
-            this.cmsOptions = new System.Windows.Forms.ContextMenuStrip(this.br);
+            this.cmsOptions = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiSave = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiReset = new System.Windows.Forms.ToolStripMenuItem();
-            this.cmsMacros = new System.Windows.Forms.ContextMenuStrip(this.br);
-            this.cmsModifyOptions = new System.Windows.Forms.ContextMenuStrip(this.br);
+            this.cmsMacros = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.cmsModifyOptions = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiCols = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiBasicOptions = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiAdvCols = new System.Windows.Forms.ToolStripMenuItem();
-            this.cmsAddObjs = new System.Windows.Forms.ContextMenuStrip(this.br);
+            this.cmsAddObjs = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiAddObjs = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiAddGroupObjs = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiAddOuObjs = new System.Windows.Forms.ToolStripMenuItem();

@@ -15,9 +15,9 @@ namespace ADAccountManager
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (br != null))
+            if (disposing && (components != null))
             {
-                br.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
