@@ -111,7 +111,7 @@ namespace ADAccountManager
         #region Background Worker
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            Invoke(new EventHandler(df));
+            Invoke(new EventHandler(LoadPolicyHandler));
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender,

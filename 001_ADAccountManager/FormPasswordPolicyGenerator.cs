@@ -145,7 +145,7 @@ namespace ADAccountManager
             LoadPolicy();
         }
 
-        private void df(object sender, EventArgs e)
+        private void LoadPolicyHandler(object sender, EventArgs e)
         {
             LoadPolicy();
         }
