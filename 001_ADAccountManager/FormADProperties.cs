@@ -258,7 +258,7 @@ namespace ADAccountManager
         public Dictionary<string, object> GetAttributesAsDic()
         {
             Dictionary<string, object> ld = new Dictionary<string, object>();
-            foreach (TabPage page in ((TabControl)tabControl1).TabPages)
+            foreach (TabPage page in tabControl1.TabPages)
             {
                 foreach (Control hostControl in page.Controls)
                 {
@@ -285,7 +285,7 @@ namespace ADAccountManager
         public List<ADPropertyParameters> GetAttributesAsTemplate()
         {
             List<ADPropertyParameters> lr = new List<ADPropertyParameters>();
-            foreach (TabPage page in ((TabControl)tabControl1).TabPages)
+            foreach (TabPage page in tabControl1.TabPages)
             {
                 foreach (Control hostControl in page.Controls)
                 {

@@ -26,7 +26,7 @@ namespace ADAccountManager
         }
         private void GroupChanged(IEnumerable<string> groups, DataGridViewRow row, int i)
         {
-            bool ex = groups.Contains((string)(row.Cells[i].OwningColumn.ToolTipText), new GeneralLib.ExtendedStringComparer(false));
+            bool ex = groups.Contains(row.Cells[i].OwningColumn.ToolTipText, new GeneralLib.ExtendedStringComparer(false));
 
             row.Cells[i].Value = ex ? StringMain.Yes : StringMain.No;
             row.Cells[i].Style.BackColor = ex ? Color.Green : Color.Red;

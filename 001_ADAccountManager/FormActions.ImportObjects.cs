@@ -219,7 +219,7 @@ namespace ADAccountManager
       {
         string name;
 
-        foreach (string id in HelperUtil.ADUtil.GetContainerMembers((string)f.SelectedScope, mgmtSettings.UpdationSettings.LoadNestedContainerMembers, objectType))
+        foreach (string id in HelperUtil.ADUtil.GetContainerMembers(f.SelectedScope, mgmtSettings.UpdationSettings.LoadNestedContainerMembers, objectType))
         {
           name = id;
 

@@ -119,7 +119,7 @@ namespace ADAccountManager
             {
                 foreach (ADPropertyParameters attr in attrList)
                 {
-                    value = (null == attr) ? (object)string.Empty : attr.Value;
+                    value = (null == attr) ? string.Empty : attr.Value;
 
                     flag = (null == dgvr.Cells[attr.LdapName].Value) || string.IsNullOrEmpty(dgvr.Cells[attr.LdapName].Value.ToString());
 

@@ -476,12 +476,12 @@ namespace ADAccountManager
             {
                 ADObjectUpdateAttributePars pars = new ADObjectUpdateAttributePars();
                 pars.LdapName = ((cmbLdapAttrs.SelectedItem as ListItemExtender).Value).ToString();
-                pars.DisplayName = (string)tbDisplayName.Text;
+                pars.DisplayName = tbDisplayName.Text;
                 pars.PrefixIndexing = cbPrefix.Checked;
                 pars.SuffixIndexing = cbSuffix.Checked;
                 pars.StartingIndex = (int)nudStartIndex.Value;
                 pars.Step = (int)nudStep.Value;
-                pars.Value = (string)tbValue.Text;
+                pars.Value = tbValue.Text;
                 return pars;
             }
         }
@@ -497,17 +497,17 @@ namespace ADAccountManager
             bool proceed = true;
             if (this.rbAdd.Checked)
             {
-                if (String.IsNullOrEmpty((string)this.cmbLdapAttrs.Text))
+                if (String.IsNullOrEmpty(this.cmbLdapAttrs.Text))
                 {
                     proceed = false;
                     this.ep.SetError(this.cmbLdapAttrs, "Class attribute is required");
                 }
-                if (String.IsNullOrEmpty((string)this.tbDisplayName.Text))
+                if (String.IsNullOrEmpty(this.tbDisplayName.Text))
                 {
                     proceed = false;
                     this.ep.SetError(this.tbDisplayName, "Column display name is required");
                 }
-                if (String.IsNullOrEmpty((string)this.tbValue.Text))
+                if (String.IsNullOrEmpty(this.tbValue.Text))
                 {
                     proceed = false;
                     this.ep.SetError(this.tbValue, "Value to display is required");
@@ -538,7 +538,7 @@ namespace ADAccountManager
 
         private void cmbLdapAttrs_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string text = (string)(this.cmbLdapAttrs.SelectedItem as ListItemExtender).Text;
+            string text = (this.cmbLdapAttrs.SelectedItem as ListItemExtender).Text;
             this.tbDisplayName.Text = text.Contains('(') ? text.Substring(text.IndexOf("(") + 1, text.Length - text.IndexOf("(") - 2) : text;
         }
 

@@ -389,7 +389,7 @@ namespace ADAccountManager
 
             if (e.Index >= 0)
             {
-                string selText = ((ComboBox.ObjectCollection)cmb.Items)[e.Index].ToString();
+                string selText = cmb.Items[e.Index].ToString();
                 e.Graphics.DrawString(selText, e.Font, new SolidBrush(Color.White),
          new PointF(e.Bounds.X, e.Bounds.Y));
 

@@ -71,7 +71,7 @@ namespace ADAccountManager
 		{
 			if (this.cmbNew.SelectedItem != null)
 			{
-				string text = (string)(this.cmbNew.SelectedItem as ListItemExtender).Text;
+				string text = (this.cmbNew.SelectedItem as ListItemExtender).Text;
 				if (text.Contains('('))
 				{
 					text = text.Substring(text.IndexOf('(') + 1, text.Length - text.IndexOf('(') - 2);

@@ -69,7 +69,7 @@ namespace ADAccountManager
                                 MessageBox.Show(Messages.EXCH_SERVER_NOT_SELECTED, CommonLibrary.CommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return false;
                             }
-                            HelperUtil.ExchangeActionUtil.ExchServerName = (string)formExchServers.SelectedExchServer;
+                            HelperUtil.ExchangeActionUtil.ExchServerName = formExchServers.SelectedExchServer;
                         }
                         break;
                     }

@@ -13,7 +13,7 @@ namespace ADAccountManager
     {
         private void tsddColProp_Click(object sender, EventArgs e)
         {
-            ADPropertiesTemplate template = (ADPropertiesTemplate)ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
+            ADPropertiesTemplate template = ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
             FormProperties fp = new FormProperties(template, PropertyWindowMode.Create);
             fp.Text = string.Format("{0}", template.AccType);
             if (DialogResult.OK == fp.ShowDialog())
@@ -22,7 +22,7 @@ namespace ADAccountManager
 
         private void tsmIndividual_Click(object sender, EventArgs e)
         {
-            var template1 = (ADPropertiesTemplate)ADPropertiesTemplate.Load(objType, true, false, CurrentSettings.CurrentDomainName);
+            var template1 = ADPropertiesTemplate.Load(objType, true, false, CurrentSettings.CurrentDomainName);
             FormProperties fp1 = new FormProperties(template1, PropertyWindowMode.Create);
             fp1.Text = string.Format("{0}", template1.AccType);
             if (DialogResult.OK != fp1.ShowDialog())

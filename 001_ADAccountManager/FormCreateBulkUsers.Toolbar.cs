@@ -18,7 +18,7 @@ namespace ADAccountManager
                     FormADMgmtSettings settingsForm = new FormADMgmtSettings();
                     if (DialogResult.OK == settingsForm.ShowDialog())
                     {
-                        mgmtSettings = (ADMgmtSettings)ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
+                        mgmtSettings = ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
                     }
                     break;
 

@@ -69,7 +69,7 @@ namespace ADAccountManager
 
         private void bgwCreate_DoWork(object sender, DoWorkEventArgs e)
         {
-            var settings = (ADMgmtSettings)ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
+            var settings = ADMgmtSettings.Load(CommonLibrary.CurrentSettings.CurrentDomainName);
 
             this.Invoke(new EventHandler(delegate
             {

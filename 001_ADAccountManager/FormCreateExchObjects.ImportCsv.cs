@@ -22,7 +22,7 @@ namespace ADAccountManager
             ofdCSVFile.Filter = "CSV Files|*.csv";
             if (ofdCSVFile.ShowDialog() == DialogResult.OK)
             {
-                DataTable dtCSVData = (DataTable)CSVUtil.GetDatatableFromCSV(ofdCSVFile.FileName);
+                DataTable dtCSVData = CSVUtil.GetDatatableFromCSV(ofdCSVFile.FileName);
 
                 foreach (DataColumn dCol in dtCSVData.Columns)
                 {
@@ -83,7 +83,7 @@ namespace ADAccountManager
                 {
                     if (item.ColumnIndex > 2)
                     {
-                        item.Value = ResolveMacrosForRow(dgvRow, (string)dgvData.Columns[item.ColumnIndex].Name, item.Value + "");
+                        item.Value = ResolveMacrosForRow(dgvRow, dgvData.Columns[item.ColumnIndex].Name, item.Value + "");
                     }
                 }
             }

@@ -237,7 +237,7 @@ namespace ADAccountManager
                         continue;
                     //place the value
                     dgvData.Rows[selRow].Cells[prm.LdapName].Value = 
-                        mgmtSettings.CreationSettings.ResolveMacroFinally ? (object)prm.Value : ResolveMacrosForRow(dgvData.Rows[selRow],
+                        mgmtSettings.CreationSettings.ResolveMacroFinally ? prm.Value : ResolveMacrosForRow(dgvData.Rows[selRow],
                         prm.LdapName, prm.Value.ToString());
                 }
             }

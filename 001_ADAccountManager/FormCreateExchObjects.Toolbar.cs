@@ -32,13 +32,13 @@ namespace ADAccountManager
             column.HeaderText = string.Format("{0} ({1})", frmcolumns.AttrDisplayName, frmcolumns.NewAttribute);
             column.Name = frmcolumns.NewAttribute;
 
-            column.ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains((string)frmcolumns.NewAttribute,
+            column.ReadOnly = mgmtSettings.AttrEditSettings.AttrsNotAllowedToEdit.Contains(frmcolumns.NewAttribute,
                                 new ExtendedStringComparer(false));
 
             column.DefaultCellStyle.BackColor = column.ReadOnly ? Color.FromName("LightGray") : column.DefaultCellStyle.BackColor;
             column.ToolTipText = column.ToolTipText + (column.ReadOnly ? " (read-only)" : " (editable)");
 
-            column.ToolTipText = column.ToolTipText + (mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains((string)frmcolumns.NewAttribute,
+            column.ToolTipText = column.ToolTipText + (mgmtSettings.AttrEditSettings.AttrsAllowedToSetMacro.Contains(frmcolumns.NewAttribute,
                                 new ExtendedStringComparer(false)) ? " (macro allowed)" : string.Empty);
 
             column.Tag = frmcolumns.NewAttribute;
@@ -159,7 +159,7 @@ namespace ADAccountManager
                     FormADMgmtSettings formSettings = new FormADMgmtSettings();
                     if (DialogResult.OK == formSettings.ShowDialog())
                     {
-                        mgmtSettings = (ADMgmtSettings)ADMgmtSettings.Load(CurrentSettings.CurrentDomainName);
+                        mgmtSettings = ADMgmtSettings.Load(CurrentSettings.CurrentDomainName);
                     }
                     break;
                 case 1:

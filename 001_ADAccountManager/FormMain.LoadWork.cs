@@ -49,7 +49,7 @@ namespace ADAccountManager
 
             string clickedDomain = e.Argument.ToString();
             string message = null;
-            DomainSettings settings = (DomainSettings)DomainSettings.Load();
+            DomainSettings settings = DomainSettings.Load();
             ScopeManagement scope = settings.Scopes.Find(s => string.Equals(s.DomainName, clickedDomain, StringComparison.InvariantCultureIgnoreCase));
 
             if (string.Equals(tsddbDomains.Text, clickedDomain, StringComparison.InvariantCultureIgnoreCase))
@@ -210,7 +210,7 @@ namespace ADAccountManager
         }
         public void DoLoadWork()
         {
-            DomainSettings settings = (DomainSettings)DomainSettings.Load();
+            DomainSettings settings = DomainSettings.Load();
             foreach (ScopeManagement sm in settings.Scopes)
             {
                 domains.Add(sm.DomainName);

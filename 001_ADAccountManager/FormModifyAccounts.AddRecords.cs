@@ -48,7 +48,7 @@ namespace ADAccountManager
                     {
                         this.Invoke(new EventHandler((s, ea) =>
                             {
-                                CreateRecordWithAttributes((object)record, (bool)args[2], args);
+                                CreateRecordWithAttributes(record, (bool)args[2], args);
                             }));
                     }
                     break;
@@ -65,7 +65,7 @@ namespace ADAccountManager
 
                             this.Invoke(new EventHandler((s, ea) =>
                                 {
-                                    CreateRecordWithAttributes((object)memberDN, 
+                                    CreateRecordWithAttributes(memberDN, 
                                     (bool)args[2], args);
                                 }));
                         }
@@ -83,7 +83,7 @@ namespace ADAccountManager
 
                         this.Invoke(new EventHandler((s, ea) =>
                             {
-                                CreateRecordWithAttributes((object)record, (bool)args[2], args);
+                                CreateRecordWithAttributes(record, (bool)args[2], args);
                             }));
                     }
                     break;

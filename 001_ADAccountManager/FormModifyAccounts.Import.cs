@@ -84,7 +84,7 @@ namespace ADAccountManager
       ADPropertiesTemplate adProperties;
       FormProperties frmProperties;
 
-      adProperties = (ADPropertiesTemplate)ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
+      adProperties = ADPropertiesTemplate.Load(objType, false, false, CurrentSettings.CurrentDomainName);
 
       frmProperties = new FormProperties(adProperties, PropertyWindowMode.Modify);
 

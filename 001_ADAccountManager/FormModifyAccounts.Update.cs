@@ -126,7 +126,7 @@ namespace ADAccountManager
 
                     string ldapAttrName = selectedMacroLdap.TrimStart('<').TrimEnd('>');
 
-                    MacroResolveMode macroMode = (MacroResolveMode)mgmtSettings.UpdationSettings.MacroMode;
+                    MacroResolveMode macroMode = mgmtSettings.UpdationSettings.MacroMode;
 
                     switch (macroMode)
                     {

@@ -62,7 +62,7 @@ namespace ADAccountManager
                         }
                         else
                         {
-                            CommonLibrary.ADPropertiesTemplate propInfo = (CommonLibrary.ADPropertiesTemplate)CommonLibrary.ADPropertiesTemplate.Load(this.objType, false, false, CommonLibrary.CurrentSettings.CurrentDomainName);
+                            CommonLibrary.ADPropertiesTemplate propInfo = CommonLibrary.ADPropertiesTemplate.Load(this.objType, false, false, CommonLibrary.CurrentSettings.CurrentDomainName);
                             HelperUtil.ADActionUtil.LoadTemplateWithValues(objectName, scope, propInfo, CommonLibrary.CurrentSettings.CurrentScope);
                             FormProperties propForm = new FormProperties(propInfo, PropertyWindowMode.SingleObjectView);
                             if (DialogResult.OK != this.ShowChildDialog(propForm))

@@ -41,8 +41,8 @@ namespace ADAccountManager
                 {
                     if (dgvData.Columns.Contains("DomainNameFlat"))
                     {
-                        if (((ReportColumnSettings)ReportColumnSettings.LoadFilterColumns(objType, false, CurrentSettings.CurrentDomainName)).AllFeatureColumns.ContainsKey(filterType))
-                            dgvData.Columns["DomainNameFlat"].Visible = ((ReportColumnSettings)ReportColumnSettings.LoadFilterColumns(objType, false, CurrentSettings.CurrentDomainName)).AllFeatureColumns[filterType].ContainsKey("DomainNameFlat");
+                        if (ReportColumnSettings.LoadFilterColumns(objType, false, CurrentSettings.CurrentDomainName).AllFeatureColumns.ContainsKey(filterType))
+                            dgvData.Columns["DomainNameFlat"].Visible = ReportColumnSettings.LoadFilterColumns(objType, false, CurrentSettings.CurrentDomainName).AllFeatureColumns[filterType].ContainsKey("DomainNameFlat");
                     }
                 }
                 else
@@ -124,7 +124,7 @@ namespace ADAccountManager
 
         private void tsbSearch_Click(object sender, EventArgs e)
         {
-            MailContentSettings setting = (MailContentSettings)MailContentSettings.Load(false, CurrentSettings.CurrentDomainName);
+            MailContentSettings setting = MailContentSettings.Load(false, CurrentSettings.CurrentDomainName);
 
             if (string.IsNullOrEmpty(tstbKeyword.Text))
                 return;

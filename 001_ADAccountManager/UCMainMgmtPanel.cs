@@ -126,7 +126,7 @@ namespace ADAccountManager
                 buttonItem.Font = new System.Drawing.Font(buttonItem.Font, System.Drawing.FontStyle.Regular);
             }
             (sender as ToolStripDropDownButton).Font = new System.Drawing.Font((sender as ToolStripDropDownButton).Font, System.Drawing.FontStyle.Bold);
-            ObjectType objType = (ObjectType)((e as ToolStripItemClickedEventArgs).ClickedItem.Tag);
+            ObjectType objType = (ObjectType)e.ClickedItem.Tag;
 
             if (objType == ObjectType.msDS_PasswordSettings)
             {
@@ -139,7 +139,7 @@ namespace ADAccountManager
             else
             {
                 while (pnlContent.Controls.Count > 0) pnlContent.Controls[0].Dispose();
-                FormBase objFormCreateBulkUsers = objType.ToString().StartsWith("Exch_") ? (FormBase)new FormCreateExchObjects(objType) : new FormCreateBulkUsers(objType);
+                FormBase objFormCreateBulkUsers = objType.ToString().StartsWith("Exch_") ? new FormCreateExchObjects(objType) : new FormCreateBulkUsers(objType);
                 objFormCreateBulkUsers.TopLevel = false;
                 objFormCreateBulkUsers.Dock = DockStyle.Fill;
                 objFormCreateBulkUsers.FormBorderStyle = FormBorderStyle.None;
@@ -157,7 +157,7 @@ namespace ADAccountManager
             }
             (sender as ToolStripDropDownButton).Font = new System.Drawing.Font((sender as ToolStripDropDownButton).Font, System.Drawing.FontStyle.Bold);
             while (pnlContent.Controls.Count > 0) pnlContent.Controls[0].Dispose();
-            ObjectType objType = (ObjectType)((e as ToolStripItemClickedEventArgs).ClickedItem.Tag);
+            ObjectType objType = (ObjectType)e.ClickedItem.Tag;
 
             if (objType == ObjectType.msDS_PasswordSettings)
             {
