@@ -111,7 +111,7 @@ namespace CommonLibrary
             }
             else
             {
-                template = (ADPropertiesTemplate)ADPropertiesTemplate.GetInstanceFromXml(System.Xml.Linq.XElement.Load(adFile));
+                template = ADPropertiesTemplate.GetInstanceFromXml(System.Xml.Linq.XElement.Load(adFile));
             }
 
             return template;

@@ -34,13 +34,13 @@ namespace CommonLibrary
         {
             ADPropertyParameters params_ = new ADPropertyParameters();
 
-            params_.LdapName = (string)(eltAttr.Attribute("LdapName") ?? new XAttribute("LdapName", String.Empty)).Value;
-            params_.DisplayName = (string)(eltAttr.Attribute("DisplayName") ?? new XAttribute("DisplayName", String.Empty)).Value;
+            params_.LdapName = (eltAttr.Attribute("LdapName") ?? new XAttribute("LdapName", String.Empty)).Value;
+            params_.DisplayName = (eltAttr.Attribute("DisplayName") ?? new XAttribute("DisplayName", String.Empty)).Value;
             params_.Value = (eltAttr.Attribute("Value") ?? new XAttribute("Value", String.Empty)).Value;
             params_.PropertyType = (ADPropertyType)(Enum.Parse(typeof(ADPropertyType), (eltAttr.Attribute("PropertyType") ?? new XAttribute("PropertyType", String.Empty)).Value, true));
             params_.Options = (eltAttr.Attribute("Options") ?? new XAttribute("Options", String.Empty)).Value.Split(';').ToList();
             params_.Editable = Boolean.Parse((eltAttr.Attribute("Editable") ?? new XAttribute("Editable", String.Empty)).Value);
-            params_.HelpInfo = (string)(eltAttr.Attribute("HelpInfo") ?? new XAttribute("HelpInfo", String.Empty)).Value;
+            params_.HelpInfo = (eltAttr.Attribute("HelpInfo") ?? new XAttribute("HelpInfo", String.Empty)).Value;
 
             return params_;
         }
@@ -83,11 +83,11 @@ namespace CommonLibrary
             {
                 tabConfig = new ADPropertiesTabConfig();
             }
-            tabConfig.Name = (string)(eltTab.Attribute("Name") ?? (new XAttribute("Name", string.Empty))).Value;
+            tabConfig.Name = (eltTab.Attribute("Name") ?? (new XAttribute("Name", string.Empty))).Value;
 
             foreach (XElement eltPropNode in eltTab.Elements())
             {
-                ADPropertyParameters params_ = (ADPropertyParameters)(ADPropertyParameters.GetInstanceFromXml(eltPropNode));
+                ADPropertyParameters params_ = ADPropertyParameters.GetInstanceFromXml(eltPropNode);
                 tabConfig.AdPropertyParams.Add(params_);
             }
 

@@ -93,7 +93,7 @@ namespace CommonLibrary
             if (el != null)
                 s.CaseSensitiveSearch = bool.TryParse((el.Element("CaseSensitiveSearch") ?? new XElement("CaseSensitiveSearch", bool.FalseString)).Value, out s.CaseSensitiveSearch) ? s.CaseSensitiveSearch : false;
 
-            el = (XElement)x.Element("ExportParameter") ?? new XElement("ExportParameter");
+            el = x.Element("ExportParameter") ?? new XElement("ExportParameter");
             if (!hasExportOption)
                 return s;
             s.ExportParameter.ImageName = (el.Element("ImageName") ?? new XElement("ImageName", "")).Value;

@@ -64,12 +64,12 @@ namespace CommonLibrary
             try
             {
                 XElement mailElement = XElement.Load( configFile );
-                config.HostName = ( string )( mailElement.Element( attrHost ) ?? new XElement( attrHost, string.Empty ) ).Value;
+                config.HostName = ( mailElement.Element( attrHost ) ?? new XElement( attrHost, string.Empty ) ).Value;
                 config.Port = Int32.Parse( ( mailElement.Element( attrPort ) ?? new XElement( attrPort, StringDecryptor.Decrypt( 39878 ) ) ).Value );
                 config.TimeOut = Int32.Parse( ( mailElement.Element( attrTimeout ) ?? new XElement( attrTimeout, StringDecryptor.Decrypt( 39886 ) ) ).Value );
-                config.SenderId = ( string )( mailElement.Element( attrSender ) ?? new XElement( attrSender, string.Empty ) ).Value;
-                config.LoginMailId = ( string )( mailElement.Element( attrUser ) ?? new XElement( attrUser, string.Empty ) ).Value;
-                config.LoginPassword = PasswordUtil.GetDecryptedPasswordString( ( string )( mailElement.Element( attrPwd ) ?? new XElement( attrPwd, string.Empty ) ).Value );
+                config.SenderId = ( mailElement.Element( attrSender ) ?? new XElement( attrSender, string.Empty ) ).Value;
+                config.LoginMailId = ( mailElement.Element( attrUser ) ?? new XElement( attrUser, string.Empty ) ).Value;
+                config.LoginPassword = PasswordUtil.GetDecryptedPasswordString( ( mailElement.Element( attrPwd ) ?? new XElement( attrPwd, string.Empty ) ).Value );
                 config.EnableSSL = bool.Parse( ( mailElement.Element( attrSsl ) ?? new XElement( attrSsl, StringDecryptor.Decrypt( 39896 ) ) ).Value );
             }
             catch( Exception e )

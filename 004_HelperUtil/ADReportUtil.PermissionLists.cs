@@ -47,7 +47,7 @@ namespace HelperUtil
 
             SharePermissionUtil.ConvertSidToStringSid(arrSid, out stringSid);
 
-            secPrincipal = (string)Marshal.PtrToStringAuto(stringSid);
+            secPrincipal = Marshal.PtrToStringAuto(stringSid);
 
             try
             {

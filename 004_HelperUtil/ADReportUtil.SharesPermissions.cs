@@ -67,12 +67,12 @@ namespace HelperUtil
                         if (opt)
                         {
                             if (fr.FileSystemRights != FileSystemRights.FullControl) continue;
-                            if (!memberSidList.Contains(fr.IdentityReference.Value, (IEqualityComparer<string>) new ExtendedStringComparer(false))) continue;
+                            if (!memberSidList.Contains(fr.IdentityReference.Value, new ExtendedStringComparer(false))) continue;
                             bAllow = true;
                             break;
                         }
 
-                        if (!memberSidList.Contains(fr.IdentityReference.Value, (IEqualityComparer<string>) new ExtendedStringComparer(false))) continue;
+                        if (!memberSidList.Contains(fr.IdentityReference.Value, new ExtendedStringComparer(false))) continue;
                         bAllow = true;
                         break;
                     }
@@ -110,12 +110,12 @@ namespace HelperUtil
                         {
                             if (opt)
                             {
-                                if (memberSidList.Contains(fr.IdentityReference.Value, (IEqualityComparer<string>) new ExtendedStringComparer(false)) && fr.FileSystemRights == FileSystemRights.FullControl)
+                                if (memberSidList.Contains(fr.IdentityReference.Value, new ExtendedStringComparer(false)) && fr.FileSystemRights == FileSystemRights.FullControl)
                                     bAllow = true;
                             }
                             else
                             {
-                                if (memberSidList.Contains(fr.IdentityReference.Value, (IEqualityComparer<string>) new ExtendedStringComparer(false)))
+                                if (memberSidList.Contains(fr.IdentityReference.Value, new ExtendedStringComparer(false)))
                                     bAllow = true;
                             }
 

@@ -21,8 +21,8 @@ namespace HelperUtil
             {
                 string empty = string.Empty;
                 DirectoryEntry searchRoot = ((scopeMgmt == null)
-                            ? new DirectoryEntry(string.Format("LDAP://{0}", (object)distinguishedName))
-                            : new DirectoryEntry(string.Format("LDAP://{0}/{1}", (object)scopeMgmt.ConnectedDC, (object)distinguishedName), scopeMgmt.Username, scopeMgmt.Password));
+                            ? new DirectoryEntry(string.Format("LDAP://{0}", distinguishedName))
+                            : new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, distinguishedName), scopeMgmt.Username, scopeMgmt.Password));
 
                 DirectorySearcher directorySearcher = new DirectorySearcher(searchRoot)
                 {
@@ -49,10 +49,10 @@ namespace HelperUtil
             {
                 string empty = string.Empty;
 
-                string DN = string.Format("LDAP://{0}", (object)scopeDN);
+                string DN = string.Format("LDAP://{0}", scopeDN);
 
                 using (DirectoryEntry searchRoot =
-                    (scopeMgmt == null) ? new DirectoryEntry(DN) : new DirectoryEntry(string.Format("LDAP://{0}/{1}", (object)scopeMgmt.ConnectedDC, (object)scopeDN), scopeMgmt.Username, scopeMgmt.Password))
+                    (scopeMgmt == null) ? new DirectoryEntry(DN) : new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, scopeDN), scopeMgmt.Username, scopeMgmt.Password))
                 {
                     DirectorySearcher directorySearcher = new DirectorySearcher(searchRoot);
 

@@ -257,7 +257,7 @@ namespace HelperUtil
             try
             {
                 ds.PageSize = 10000;
-                SearchResult result = (SearchResult)ds.FindOne();
+                SearchResult result = ds.FindOne();
 
                 p.Precedence = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-passwordsettingsprecedence").ToString());
                 p.MaxPasswordAge = (int)-TimeSpan.FromTicks(long.Parse(ADReportUtil.GetPropertyValue(result, "msds-maximumpasswordage").ToString())).TotalDays;
@@ -272,7 +272,7 @@ namespace HelperUtil
                 p.AppliedObjs = result.Properties["msds-psoappliesto"].Cast<object>().Select(o => o.ToString()).ToList();
                 p.LockoutThreshold = int.Parse(ADReportUtil.GetPropertyValue(result, "msds-lockoutthreshold").ToString());
                 p.Description = ADReportUtil.GetPropertyValue(result, "description").ToString();
-                p.ADSPath = (string)result.Path;
+                p.ADSPath = result.Path;
             }
             finally
             {
