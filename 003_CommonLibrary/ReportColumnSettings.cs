@@ -10,21 +10,20 @@ namespace CommonLibrary
     public ObjectType AccType;
     public Dictionary<AvailableFilters, Dictionary<string, string>> AllFeatureColumns;
 
-    private static ReportColumnSettings GetInstanceFromXml(object xDoc)
+    private static ReportColumnSettings GetInstanceFromXml(XElement root)
     {
       ReportColumnSettings reportColumnSettings = new ReportColumnSettings();
       try
       {
-        XElement root = (XElement) xDoc;
-        reportColumnSettings.AccType = (ObjectType) Enum.Parse(typeof (ObjectType), (root.Attribute((XName) "AccType") ?? new XAttribute((XName) "AccType", (object) ObjectType.User)).Value, true);
-        foreach (XElement current in root.Elements())
+        reportColumnSettings.AccType = (ObjectType) Enum.Parse(typeof (ObjectType), (root.Attribute("AccType") ?? new XAttribute("AccType", ObjectType.User)).Value, true);
+        foreach (XElement feature in root.Elements())
         {
           Dictionary<string, string> dictionary = new Dictionary<string, string>();
-          foreach (XElement local in current.Elements())
+          foreach (XElement column in feature.Elements())
           {
-            dictionary.Add((local.Attribute((XName) "ColumnName") ?? new XAttribute((XName) "ColumnName", (object) string.Empty)).Value.ToLower(), (local.Attribute((XName) "FilterValue") ?? new XAttribute((XName) "FilterValue", (object) string.Empty)).Value);
+            dictionary.Add((column.Attribute("ColumnName") ?? new XAttribute("ColumnName", string.Empty)).Value.ToLower(), (column.Attribute("FilterValue") ?? new XAttribute("FilterValue", string.Empty)).Value);
           }
-          reportColumnSettings.AllFeatureColumns[(AvailableFilters) Enum.Parse(typeof (AvailableFilters), (current.Attribute((XName) "Name") ?? new XAttribute((XName) "Name", (object) string.Empty)).Value)] = dictionary;
+          reportColumnSettings.AllFeatureColumns[(AvailableFilters) Enum.Parse(typeof (AvailableFilters), (feature.Attribute("Name") ?? new XAttribute("Name", string.Empty)).Value)] = dictionary;
         }
       }
       catch (Exception ex)
@@ -36,56 +35,56 @@ namespace CommonLibrary
 
     private XElement GetXmlStringFromInstance()
     {
-      XElement root = new XElement((XName) "ReportColumnSettings");
-      root.Add((object) new XAttribute((XName) "AccType", (object) this.AccType));
+      XElement root = new XElement("ReportColumnSettings");
+      root.Add(new XAttribute("AccType", this.AccType));
       foreach (KeyValuePair<AvailableFilters, Dictionary<string, string>> feature in this.AllFeatureColumns)
       {
-        XElement featureElement = new XElement((XName) "Feature");
-        featureElement.SetAttributeValue((XName) "Name", (object) feature.Key);
+        XElement featureElement = new XElement("Feature");
+        featureElement.SetAttributeValue("Name", feature.Key);
         foreach (KeyValuePair<string, string> column in feature.Value)
         {
-          XElement columnElement = new XElement((XName) "Column");
-          columnElement.SetAttributeValue((XName) "ColumnName", (object) column.Key);
-          columnElement.SetAttributeValue((XName) "FilterValue", (object) column.Value);
-          featureElement.Add((object) columnElement);
+          XElement columnElement = new XElement("Column");
+          columnElement.SetAttributeValue("ColumnName", column.Key);
+          columnElement.SetAttributeValue("FilterValue", column.Value);
+          featureElement.Add(columnElement);
         }
-        root.Add((object) featureElement);
+        root.Add(featureElement);
       }
       return root;
     }
 
     public bool Save(string domainName, out string message)
     {
-      bool flag1 = false;
+      bool saved = false;
       message = string.Empty;
       try
       {
         XElement xmlStringFromInstance = this.GetXmlStringFromInstance();
-        string path2 = Path.Combine(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, domainName), CommonVariables.ColumnsDirName), string.Format("{0}.xml", (object) this.AccType));
-        xmlStringFromInstance.Save(path2);
-        flag1 = true;
+        string path = Path.Combine(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, domainName), CommonVariables.ColumnsDirName), string.Format("{0}.xml", this.AccType));
+        xmlStringFromInstance.Save(path);
+        saved = true;
         message = "Column settings saved successfully.";
       }
       catch (Exception ex)
       {
         message = ex.Message;
       }
-      return flag1;
+      return saved;
     }
 
     public static ReportColumnSettings LoadFilterColumns(ObjectType type, bool isDefault, string domainName)
     {
       ReportColumnSettings reportColumnSettings = new ReportColumnSettings();
       reportColumnSettings.AccType = type;
-      string path1;
+      string path;
       if (isDefault)
-        path1 = Path.Combine(CommonVariables.GetDefaultColumnsDirectory, string.Format("{0}.xml", (object) type));
+        path = Path.Combine(CommonVariables.GetDefaultColumnsDirectory, string.Format("{0}.xml", type));
       else
-        path1 = Path.Combine(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, domainName), CommonVariables.ColumnsDirName), string.Format("{0}.xml", (object) type));
-      if (File.Exists(path1))
+        path = Path.Combine(Path.Combine(Path.Combine(CommonVariables.GetConfigDirectory, domainName), CommonVariables.ColumnsDirName), string.Format("{0}.xml", type));
+      if (File.Exists(path))
       {
-        XElement xelement = XElement.Load(path1);
-        reportColumnSettings = GetInstanceFromXml((object) xelement);
+        XElement xelement = XElement.Load(path);
+        reportColumnSettings = GetInstanceFromXml(xelement);
       }
       return reportColumnSettings;
     }
