@@ -7,7 +7,7 @@ using CommonLibrary;
 using HelperUtil;
 using Xunit;
 
-// Step 2 jobs of HelperUtil against the AD stand-in (started by EngineTests.AdFixture), called as the forms call them.
+// Jobs of HelperUtil against the AD stand-in (started by EngineTests.AdFixture), called as the forms call them.
 public class DirectoryTests : IClassFixture<EngineTests.AdFixture>
 {
     static readonly object[] NoNotify = { false, "mail", string.Empty, string.Empty, string.Empty };

@@ -9,7 +9,7 @@ using CommonLibrary;
 using HelperUtil;
 using Xunit;
 
-// Step 11: FormCreateExchObjects (with FormExchServers), FormPasswordPolicyGenerator and FormMainPasswordPolicy,
+// FormCreateExchObjects (with FormExchServers), FormPasswordPolicyGenerator and FormMainPasswordPolicy,
 // opened from the Management panel and driven through their handlers over the AD and PowerShell stand-ins.
 public class ExchangeFormsTests : IClassFixture<EngineTests.AdFixture>, IDisposable
 {

@@ -8,7 +8,7 @@ using CommonLibrary;
 using HelperUtil;
 using Xunit;
 
-// Step 4 jobs of HelperUtil (Exchange, protection from accidental deletion, fine-grained password policies) through the
+// Jobs of HelperUtil (Exchange, protection from accidental deletion, fine-grained password policies) through the
 // PowerShell stand-in over the AD stand-in. The Exchange server is the stand-in's LDAP host; the AD cmdlets run as the
 // logon identity, here the domain admin (PS_LOGON_USER / PS_LOGON_PASSWORD).
 public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
