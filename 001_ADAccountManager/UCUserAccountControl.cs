@@ -25,7 +25,7 @@ namespace ADAccountManager
             lblAttribute.Text = attr.DisplayName;
             int flags;
             if (!int.TryParse(Convert.ToString(attr.Value), out flags))
-                flags = 0x200;
+                flags = (int)GeneralLib.ADUtil.ADS_USER_FLAG_ENUM.ADS_UF_NORMAL_ACCOUNT;
             cbDisabled.Checked = (flags & 0x2) != 0;
             cbPwdNotRequired.Checked = (flags & 0x20) != 0;
             cbPwdNeverExpires.Checked = (flags & 0x10000) != 0;
