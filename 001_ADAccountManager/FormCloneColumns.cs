@@ -85,8 +85,7 @@ namespace ADAccountManager
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string text = this.tbDisplayName.Text;
-				return text;
+				return this.tbDisplayName.Text;
 			}
 		}
 
@@ -96,8 +95,7 @@ namespace ADAccountManager
 			get
 			{
 				ListItemExtender listItemExtender = this.cmbCloning.SelectedItem as ListItemExtender;
-				string text = listItemExtender.Value.ToString();
-				return text;
+				return listItemExtender.Value.ToString();
 			}
 		}
 
@@ -107,8 +105,7 @@ namespace ADAccountManager
 			get
 			{
 				ListItemExtender listItemExtender = this.cmbNew.SelectedItem as ListItemExtender;
-				string text = listItemExtender.Value.ToString();
-				return text;
+				return listItemExtender.Value.ToString();
 			}
 		}
 

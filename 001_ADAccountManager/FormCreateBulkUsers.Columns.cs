@@ -182,8 +182,7 @@ namespace ADAccountManager
         {
             TextBox curbox = cmsMacros.Tag as TextBox;
             int sel = curbox.SelectionStart;
-            bool noSelection = curbox.SelectionLength <= 0;
-            if (!noSelection)
+            if (curbox.SelectionLength > 0)
             {
                 curbox.Text = curbox.Text.Remove(sel, curbox.SelectionLength);
             }

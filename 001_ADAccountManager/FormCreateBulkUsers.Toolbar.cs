@@ -154,9 +154,7 @@ namespace ADAccountManager
         {
             ADPropertiesTemplate temp;
             FormProperties propForm;
-            bool shouldCancel = (e.RowIndex < 0 || dgvData.Rows[e.RowIndex].IsNewRow) ? true : false;
-
-            if (shouldCancel) return;
+            if (e.RowIndex < 0 || dgvData.Rows[e.RowIndex].IsNewRow) return;
 
             if (e.ColumnIndex == 0) //delete
             {

@@ -122,9 +122,7 @@ namespace ADAccountManager
 
         private void tsbRemove_Click(object sender, EventArgs e)
         {
-            DataGridViewSelectedRowCollection dataGridViewSelectedRows = this.dgvData.SelectedRows;
-            bool b = dataGridViewSelectedRows.Count <= 0;
-            if (b)
+            if (this.dgvData.SelectedRows.Count <= 0)
                 return;
 
             if (DialogResult.OK != MessageBox.Show(Messages.REMOVE_ALL_MODIFIED_RECORDS_QUERY, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
@@ -139,8 +137,7 @@ namespace ADAccountManager
 
         private void tsbReset_Click(object sender, EventArgs e)
         {
-            bool b = DialogResult.OK != MessageBox.Show(Messages.RESET_RECORDS_QUERY, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
-            if (!b)
+            if (DialogResult.OK == MessageBox.Show(Messages.RESET_RECORDS_QUERY, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation))
             {
                 this.dgvData.Rows.Clear();
                 int count = this.dgvData.Columns.Count - 1;
@@ -168,8 +165,7 @@ namespace ADAccountManager
                 DataTable dt = new DataTable();
                 foreach (DataGridViewColumn col in this.dgvData.Columns)
                 {
-                    bool b = col.Index <= 1;
-                    if (!b)
+                    if (col.Index > 1)
                         dt.Columns.Add(col.HeaderText);
                 }
 

@@ -63,8 +63,7 @@ namespace ADAccountManager
                 List<ASNScheduler> lstSchedule = ScheduleUtil.GetAllSchedules(scheduler.TargetDomain);
 
                 schedule = lstSchedule.Find(x => x.ScheduleId == scheduler.ScheduleId);
-                bool notFound = schedule == null;
-                if (!notFound)
+                if (schedule != null)
                     lstSchedule.Remove(schedule);
 
                 if (lstSchedule.FindAll((x => { return x.ScheduleName == tbScheduleName.Text; })).FirstOrDefault() != null)
@@ -88,8 +87,7 @@ namespace ADAccountManager
 
         private void btnAddEmail_Click(object sender, EventArgs e)
         {
-            bool flag = string.IsNullOrEmpty(tbMail.Text) || lbMails.Items.Contains(tbMail.Text);
-            if (!flag)
+            if (!string.IsNullOrEmpty(tbMail.Text) && !lbMails.Items.Contains(tbMail.Text))
             {
                 lbMails.Items.Add(tbMail.Text);
                 tbMail.Text = "";
@@ -99,16 +97,13 @@ namespace ADAccountManager
 
         private void btnRemoveEmail_Click(object sender, EventArgs e)
         {
-            bool flag = lbMails.SelectedItem == null;
-            if (!flag)
+            if (lbMails.SelectedItem != null)
                 lbMails.Items.Remove(lbMails.SelectedItem);
         }
 
         private void FormNewSchedule_Load(object sender, EventArgs e)
         {
-            bool flag = CurrentSettings.MailServerSettings != null;
-
-            if (flag)
+            if (CurrentSettings.MailServerSettings != null)
                 return;
 
             if (DialogResult.OK != MessageBox.Show(lblmustPopMail.Text, CommonVariables.ApplicationName, MessageBoxButtons.OKCancel , MessageBoxIcon.Asterisk))
@@ -117,8 +112,7 @@ namespace ADAccountManager
                 return;
             }
 
-            bool dialog = DialogResult.OK != new FormMail().ShowDialog();
-            if (dialog)
+            if (DialogResult.OK != new FormMail().ShowDialog())
             {
                 DialogResult = DialogResult.Cancel;
                 return;

@@ -154,8 +154,7 @@ namespace ADAccountManager
         {
             set
             {
-                var f = this.apbProgress.Visible;
-                if (!f)
+                if (!this.apbProgress.Visible)
                     this.apbProgress.Visible = true;
 
                 this.apbProgress.Maximum = value;

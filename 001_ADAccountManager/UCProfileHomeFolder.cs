@@ -71,8 +71,7 @@ namespace ADAccountManager
 
         public override bool NeedUpdate()
         {
-            bool flag = cbEdit.Checked;
-            return flag;
+            return cbEdit.Checked;
         }
     }
 }

@@ -188,16 +188,12 @@ namespace ADAccountManager
         public override ADPropertyParameters GetAttributeAsTemp()
         {
             AttrPar.Value = GetAttribute().Value;
-            var temp = AttrPar;
-
-            return temp;
+            return AttrPar;
         }
 
         public override bool NeedUpdate()
         {
-            var edit = cbEdit.Checked;
-
-            return edit;
+            return cbEdit.Checked;
         }
 
         private ToolTip ttHelp;
