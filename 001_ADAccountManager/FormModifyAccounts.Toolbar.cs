@@ -21,7 +21,6 @@ namespace ADAccountManager
             ObjectType[] objTypes;
             FormObjectPicker frmAdObjPick;
             DialogResult dr;
-            bool b;
             switch (mode)
             {
                 case 0://Object List                                    
@@ -41,8 +40,7 @@ namespace ADAccountManager
                     }
                     break;
                 case 1://Directory Scope
-                    b = this.objType == ObjectType.OrganizationalUnit;
-                    if (!b)
+                    if (this.objType != ObjectType.OrganizationalUnit)
                     {
                         objTypes = new ObjectType[1] { ObjectType.Group };
 
@@ -93,14 +91,12 @@ namespace ADAccountManager
         private void tsddbRelatedConfig_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             int mode = this.tsddbRelatedConfig.DropDownItems.IndexOf(e.ClickedItem);
-            bool b;
             switch (mode)
             {
                 case 0://Settings
                     FormADMgmtSettings frmSettings = new FormADMgmtSettings();
                     DialogResult dr = frmSettings.ShowDialog();
-                    b = dr != DialogResult.OK;
-                    if (!b)
+                    if (dr == DialogResult.OK)
                     {
                         this.mgmtSettings = ADMgmtSettings.Load(CurrentSettings.CurrentDomainName);
                     }
@@ -111,8 +107,7 @@ namespace ADAccountManager
                     break;
                 case 2://Macros
                     FormMacros frmMacros = new FormMacros(false, false);
-                    b = DialogResult.OK != frmMacros.ShowDialog();
-                    if (!b)
+                    if (DialogResult.OK == frmMacros.ShowDialog())
                         InitializeMacrosMenu();
                     break;
                 default:
@@ -181,8 +176,7 @@ namespace ADAccountManager
                     List<string> data = new List<string>();
                     foreach (DataGridViewCell cell in row.Cells)
                     {
-                        b = cell.ColumnIndex <= 1;
-                        if (!b)
+                        if (cell.ColumnIndex > 1)
                         {
                             data.Add(Convert.ToString(cell.Value));
                         }
