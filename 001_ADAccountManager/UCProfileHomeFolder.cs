@@ -58,9 +58,8 @@ namespace ADAccountManager
 
         public override KeyValuePair<string, object> GetAttribute()
         {
-            string pair2 = rbLocal.Checked ? tbLocal.Text : string.Format("{0}+{1}", cmbConnect.Text, tbConnect.Text);
-            KeyValuePair<string, object> pair = new KeyValuePair<string, object>(this.NeedUpdate() ? AttrPar.LdapName : string.Empty, pair2);
-            return pair;
+            string value = rbLocal.Checked ? tbLocal.Text : string.Format("{0}+{1}", cmbConnect.Text, tbConnect.Text);
+            return new KeyValuePair<string, object>(this.NeedUpdate() ? AttrPar.LdapName : string.Empty, value);
         }
 
         public override ADPropertyParameters GetAttributeAsTemp()

@@ -1170,9 +1170,7 @@ namespace CommonLibrary
 
         public static Dictionary<string, string> GetAttributesByFilterType(AvailableFilters filterType)
         {
-            Dictionary<string, string> retOptionList = new Dictionary<string, string>();
-            
-            return retOptionList;
+            return new Dictionary<string, string>();
         }
 
         public static Dictionary<string, string> UserAttributes
