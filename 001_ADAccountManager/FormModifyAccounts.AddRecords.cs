@@ -87,7 +87,7 @@ namespace ADAccountManager
                             }));
                     }
                     break;
-                case 3:
+                case (int)Operations.Import:
                     DataTable data = args[1] as DataTable;
                     if (!StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME) &&
                         !StrUtil.EqualsIgnorecase(data.TableName, LocalResources.IMPORT_TABLE_NAME_ALT))
