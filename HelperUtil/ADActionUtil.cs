@@ -1102,14 +1102,9 @@ namespace HelperUtil
             return retVal;
         }
 
-        private static string EscapeSingleQuoted(string value)
+        internal static string EscapeSingleQuoted(string value)
         {
             return value == null ? null : value.Replace("'", "''").Replace("\u2018", "\u2018\u2018").Replace("\u2019", "\u2019\u2019").Replace("\u201A", "\u201A\u201A").Replace("\u201B", "\u201B\u201B");
-        }
-
-        private static string EscapeLdapFilterValue(string value)
-        {
-            return value == null ? null : value.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1118,7 +1113,7 @@ namespace HelperUtil
             DirectoryEntry entry = scopeMgmt == null ? new DirectoryEntry(string.Format("LDAP://{0}", scope)) : new DirectoryEntry(string.Format("LDAP://{0}/{1}", scopeMgmt.ConnectedDC, scope), scopeMgmt.Username, scopeMgmt.Password);
 
             using (DirectorySearcher ds =
-                new DirectorySearcher(entry, string.Format("(distinguishedName={0})", EscapeLdapFilterValue(objDn))))
+                new DirectorySearcher(entry, string.Format("(distinguishedName={0})", ADReportUtil.EscapeFilterValue(objDn))))
             {
                 try
                 {

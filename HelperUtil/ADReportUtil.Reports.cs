@@ -402,7 +402,7 @@ namespace HelperUtil
             return date.ToUniversalTime().ToString("yyyyMMddHHmmss.0Z");
         }
 
-        private static string EscapeFilterValue(object value)
+        internal static string EscapeFilterValue(object value)
         {
             return Convert.ToString(value).Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
         }

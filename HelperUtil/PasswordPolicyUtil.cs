@@ -286,7 +286,7 @@ namespace HelperUtil
 
         private static string EscapeScriptValue(string value)
         {
-            return value == null ? null : value.Replace("'", "''").Replace("\u2018", "\u2018\u2018").Replace("\u2019", "\u2019\u2019").Replace("\u201A", "\u201A\u201A").Replace("\u201B", "\u201B\u201B");
+            return ADActionUtil.EscapeSingleQuoted(value);
         }
 
         private static string EscapeLdapFilterValue(string value)
