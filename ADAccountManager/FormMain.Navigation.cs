@@ -308,7 +308,10 @@ namespace ADAccountManager
                     ucMgmt.Visible = true;
 
                     if (this.showMgmtWithIndex)
-                        ucMgmt.ShowMgmtPage(this.mgmtIndex);
+                    {
+                        ucMgmt.Dispose();
+                        this.ClickMgmt();
+                    }
                 }
                 else
                 {

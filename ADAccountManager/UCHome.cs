@@ -136,7 +136,7 @@ namespace ADAccountManager
         }
 
         /// <summary>
-        /// shows the form e.g., management, config and report.
+        /// shows the management page that the quick link names.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -148,16 +148,16 @@ namespace ADAccountManager
             switch (index)
             {
                 case 0:
-                    (this.ParentForm as FormMain).ShowReportPanel();
-                    break;
-                case 1:
                     (this.ParentForm as FormMain).ShowMgmtPanel(0, ObjectType.User, ADAction.New);
                     break;
+                case 1:
+                    (this.ParentForm as FormMain).ShowMgmtPanel(0, ObjectType.Group, ADAction.New);
+                    break;
                 case 2:
-                    (this.ParentForm as FormMain).ShowMgmtPanel(1, ObjectType.User, ADAction.New);
+                    (this.ParentForm as FormMain).ShowMgmtPanel(0, ObjectType.Contact, ADAction.New);
                     break;
                 case 3:
-                    (this.ParentForm as FormMain).ShowConfigPanel(0);
+                    (this.ParentForm as FormMain).ShowMgmtPanel(2, ObjectType.OrganizationalUnit, ADAction.Permissions);
                     break;
             }
         }
@@ -282,7 +282,8 @@ namespace ADAccountManager
         /// <param name="e"></param>
         private void lnkRefreshChat_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.bgwUpdate.RunWorkerAsync(true);
+            if (!this.bgwUpdate.IsBusy)
+                this.bgwUpdate.RunWorkerAsync(true);
         }
 
         private void User_Paint(object sender, PaintEventArgs e)

@@ -62,19 +62,19 @@ namespace HelperUtil
                     query = string.Empty;
                     break;
                 case AvailableFilters.UsersModifiedInDays:
-                    query = string.Format(query, string.Format("(&(whenChanged>={0}))", DateTime.Now.ToFileTimeUtc()));
+                    query = string.Format(query, string.Format("(&(whenChanged>={0:yyyyMMddHHmmss}.0Z))", DateTime.Today.ToUniversalTime()));
                     break;
                 case AvailableFilters.UsersModifiedInDaysGTE:
-                    query = string.Format(query, string.Format("(&(whenChanged>={0}))", DateTime.Now.ToFileTimeUtc()));
+                    query = string.Format(query, string.Format("(&(whenChanged>={0:yyyyMMddHHmmss}.0Z))", DateTime.Today.ToUniversalTime()));
                     break;
                 case AvailableFilters.ModifiedinLastXDays:
-                    query = string.Format(query, string.Format("(&(whenChanged>={0}))", DateTime.Now.ToFileTimeUtc()));
+                    query = string.Format(query, string.Format("(&(whenChanged>={0:yyyyMMddHHmmss}.0Z))", DateTime.Today.ToUniversalTime()));
                     break;
                 case AvailableFilters.ModifiedinLastXDaysGTE:
-                    query = string.Format(query, string.Format("(&(whenChanged>={0}))", DateTime.Now.ToFileTimeUtc()));
+                    query = string.Format(query, string.Format("(&(whenChanged>={0:yyyyMMddHHmmss}.0Z))", DateTime.Today.ToUniversalTime()));
                     break;
                 case AvailableFilters.UsersWithoutMessageTraffic:
-                    query = string.Format(query, string.Format("(&(sAMAccountName={0}))", DateTime.Now.ToFileTimeUtc()));
+                    query = string.Format(query, string.Format("(&(sAMAccountName=*))"));
                     break;
                 case AvailableFilters.UsersWithNoActiveADSyncEnabled:
                     query = string.Empty;
@@ -188,10 +188,7 @@ namespace HelperUtil
                         int daysBackID = Convert.ToInt32(arg);
                         DateTime date = curDateTime.AddDays(daysBackID);
 
-                        long curFileTime = curDateTime.ToFileTime();
-                        long filetime = date.ToFileTime();
-
-                        query = string.Format(query, string.Format("(&(whenChanged<={0})(whenChanged>={1}))", curFileTime, filetime));
+                        query = string.Format(query, string.Format("(&(whenChanged<={0:yyyyMMddHHmmss}.0Z)(whenChanged>={1:yyyyMMddHHmmss}.0Z))", curDateTime.ToUniversalTime(), date.ToUniversalTime()));
                     }
                     break;
                 case AvailableFilters.UsersModifiedInDaysGTE:

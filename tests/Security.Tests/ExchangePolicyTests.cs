@@ -42,7 +42,7 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
         Directory.CreateDirectory(columns);
         ReportColumnSettings cols = new ReportColumnSettings();
         cols.AccType = ObjectType.Exch_MailBox;
-        cols.AllFeatureColumns[AvailableFilters.All] = cols.AllFeatureColumns[AvailableFilters.ContaineridentyPath] = new Dictionary<string, string> { { "sAMAccountName", "NT Name" }, { "homeMDB", "Database" } };
+        cols.AllFeatureColumns[AvailableFilters.All] = cols.AllFeatureColumns[AvailableFilters.ContaineridentyPath] = cols.AllFeatureColumns[AvailableFilters.UsersModifiedInDays] = cols.AllFeatureColumns[AvailableFilters.UsersWithoutMessageTraffic] = new Dictionary<string, string> { { "sAMAccountName", "NT Name" }, { "homeMDB", "Database" } };
         string message;
         Assert.True(cols.Save("adm.local", out message), message);
         try
@@ -63,6 +63,8 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
                 Assert.All(new[] { "h4MbxOne", "h4MbxTwo" }, sam => Assert.StartsWith("cn=Mailbox Database 02,", rows.Single(r => r[0] == sam)[1], StringComparison.OrdinalIgnoreCase));
                 Assert.All(rows, r => Assert.NotEqual(string.Empty, r[1]));
             }
+            Assert.Contains(Report(AvailableFilters.UsersModifiedInDays), r => r[0] == "h4MbxOne");
+            Assert.Contains(Report(AvailableFilters.UsersWithoutMessageTraffic), r => r[0] == "asmith");
         }
         finally
         {

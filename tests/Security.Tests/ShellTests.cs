@@ -167,11 +167,37 @@ public class ShellTests
             PumpUntil(() => shown() == 999 && message != null && !worker.IsBusy);
 
             int before = CountUsers();
-            typeof(UCHome).GetMethod("lnkRefreshChat_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(home, new object[] { null, null });
+            MethodInfo refresh = typeof(UCHome).GetMethod("lnkRefreshChat_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+            refresh.Invoke(home, new object[] { null, null });
+            refresh.Invoke(home, new object[] { null, null }); // a second click while the recount runs is let be
             PumpUntil(() => shown() != 999 && !worker.IsBusy);
             int after = CountUsers();
             Assert.InRange(shown(), Math.Min(before, after), Math.Max(before, after));
             Assert.Equal(shown(), DashBoardManager.GetDashData().dashData.Single(d => d.ObjType == ObjectType.User).Values["Users"]);
+        }
+    }
+
+    [Fact]
+    public void QuickLinks_OpenTheCreatePagesTheyName()
+    {
+        CurrentSettings.CurrentDomainName = "adm.local";
+        CurrentSettings.CurrentScope = new ScopeManagement { DomainName = "adm.local", Scope = "DC=adm,DC=local", Username = Admin, Password = "Passw0rd!", ConnectedDC = Dc };
+        using (FormMain main = new FormMain())
+        {
+            UCHome home = new UCHome();
+            main.Controls.Add(home);
+            Assert.NotEqual(IntPtr.Zero, main.Handle);
+            typeof(UCHome).GetMethod("LoadQuickLinks", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(home, null);
+            typeof(UCHome).GetMethod("btnNav_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(home, new object[] { Find<Button>(home, "creategroupicon"), EventArgs.Empty });
+            UCMainMgmtPanel mgmt = null;
+            PumpUntil(() => (mgmt = (UCMainMgmtPanel)typeof(FormMain).GetField("ucMgmt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)) != null && main.Enabled);
+            Assert.Equal("ADAM Groups : Create a Group", Find<Label>(mgmt, "lblTitle").Text);
+
+            // back on the home page, the next quick link opens its own page in the management panel that is there
+            ((RadioButton)typeof(FormMain).GetField("rbHome", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Checked = true;
+            typeof(UCHome).GetMethod("btnNav_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(home, new object[] { Find<Button>(home, "createcontacticon"), EventArgs.Empty });
+            mgmt = (UCMainMgmtPanel)typeof(FormMain).GetField("ucMgmt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.Equal("ADAM Contacts : Create a Contact", Find<Label>(mgmt, "lblTitle").Text);
         }
     }
 
