@@ -110,7 +110,7 @@ namespace HelperUtil
                     query = string.Empty;
                     break;
                 case AvailableFilters.CalendarEventsOrganizedByUser:
-                    query = string.Format(query, string.Format("&(objectClass=User)(objectCategory=Person)(!(cn=SystemMailbox*))"));
+                    query = string.Format(query, string.Format("(&(objectClass=User)(objectCategory=Person)(!(cn=SystemMailbox*)))"));
                     break;
                 case AvailableFilters.GroupsNoUser:
                     query = string.Format(query, string.Format("(cn=*all admin*)"));

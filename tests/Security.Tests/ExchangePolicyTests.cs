@@ -42,7 +42,8 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
         Directory.CreateDirectory(columns);
         ReportColumnSettings cols = new ReportColumnSettings();
         cols.AccType = ObjectType.Exch_MailBox;
-        cols.AllFeatureColumns[AvailableFilters.All] = cols.AllFeatureColumns[AvailableFilters.ContaineridentyPath] = cols.AllFeatureColumns[AvailableFilters.UsersModifiedInDays] = cols.AllFeatureColumns[AvailableFilters.UsersWithoutMessageTraffic] = new Dictionary<string, string> { { "sAMAccountName", "NT Name" }, { "homeMDB", "Database" } };
+        foreach (AvailableFilters filter in new[] { AvailableFilters.All, AvailableFilters.ContaineridentyPath, AvailableFilters.UsersModifiedInDays, AvailableFilters.UsersWithoutMessageTraffic, AvailableFilters.CalendarEventsOrganizedByUser })
+            cols.AllFeatureColumns[filter] = new Dictionary<string, string> { { "sAMAccountName", "NT Name" }, { "homeMDB", "Database" } };
         string message;
         Assert.True(cols.Save("adm.local", out message), message);
         try
@@ -65,6 +66,7 @@ public class ExchangePolicyTests : IClassFixture<EngineTests.AdFixture>
             }
             Assert.Contains(Report(AvailableFilters.UsersModifiedInDays), r => r[0] == "h4MbxOne");
             Assert.Contains(Report(AvailableFilters.UsersWithoutMessageTraffic), r => r[0] == "asmith");
+            Assert.Contains(Report(AvailableFilters.CalendarEventsOrganizedByUser), r => r[0] == "asmith");
         }
         finally
         {
